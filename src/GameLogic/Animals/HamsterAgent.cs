@@ -1,0 +1,16 @@
+using UnityEngine;
+using elbeRo;
+using PetHotel.GameLogic.Agent;
+using PetHotel.GameLogic.NavMesh;
+
+
+namespace PetHotel.GameLogic.Animals
+{
+	/// <summary>
+	/// Hamster agent.
+	/// </summary>
+	[AddComponentMenu("PetHotel/GameLogic/Animals/HamsterAgent")]
+	public sealed class HamsterAgent : AbstractRodentAgent
+	{}
+
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+using elbeRo;
+using PetHotel.GameLogic.Agent;
+using PetHotel.GameLogic.NavMesh;
+
+
+namespace PetHotel.GameLogic.Animals
+{
+	/// <summary>
+	/// Rat agent.
+	/// </summary>
+	[AddComponentMenu("PetHotel/GameLogic/Animals/Rat Agent")]
+	public sealed class RatAgent : AbstractRodentAgent
+	{}
+
+}
