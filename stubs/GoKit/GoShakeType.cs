@@ -1,0 +1,9 @@
+// Stand-in for the GoKit tween library: GoShakeType, what a shake moves.
+/// <summary>
+/// What a shake moves.
+/// </summary>
+public enum GoShakeType
+{
+	/// <summary>The local euler angles.</summary>
+	Eulers,
+}

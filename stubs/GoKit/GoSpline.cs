@@ -1,0 +1,76 @@
+// Stand-in for the GoKit tween library: GoSpline, a path through points.
+using UnityEngine;
+
+/// <summary>
+/// A path for <see cref="GoTweenConfig.positionPath"/>. With four or more nodes it is a Catmull-Rom curve through
+/// the inner nodes (the first and last nodes only shape the ends); with fewer it is straight lines through all nodes.
+/// </summary>
+public class GoSpline
+{
+	#region Fields
+
+	/// <summary>
+	/// The nodes.
+	/// </summary>
+	private readonly Vector3[] nodes;
+
+	#endregion
+
+	#region Constructors
+
+	/// <summary>
+	/// Creates the path.
+	/// </summary>
+	/// <param name="nodes">The nodes.</param>
+	public GoSpline(Vector3[] nodes)
+	{
+		this.nodes = (Vector3[])nodes.Clone();
+	}
+
+	#endregion
+
+	#region Methods
+
+	/// <summary>
+	/// Gets the point at a fraction of the path.
+	/// </summary>
+	/// <param name="t">0 at the start, 1 at the end.</param>
+	/// <param name="offset">Added to every node (for relative paths).</param>
+	/// <returns>The point.</returns>
+	internal Vector3 GetPoint(float t, Vector3 offset)
+	{
+		int count = this.nodes.Length;
+		if (count == 0)
+		{
+			return offset;
+		}
+
+		if (count == 1)
+		{
+			return this.nodes[0] + offset;
+		}
+
+		t = Mathf.Clamp01(t);
+		if (count < 4)
+		{
+			int segments = count - 1;
+			int index = Mathf.Min((int)(t * segments), segments - 1);
+			float u = (t * segments) - index;
+			return Vector3.Lerp(this.nodes[index], this.nodes[index + 1], u) + offset;
+		}
+
+		int curves = count - 3;
+		int segment = Mathf.Min((int)(t * curves), curves - 1);
+		float s = (t * curves) - segment;
+		Vector3 p0 = this.nodes[segment];
+		Vector3 p1 = this.nodes[segment + 1];
+		Vector3 p2 = this.nodes[segment + 2];
+		Vector3 p3 = this.nodes[segment + 3];
+		float s2 = s * s;
+		float s3 = s2 * s;
+		Vector3 point = 0.5f * ((2f * p1) + ((p2 - p0) * s) + (((2f * p0) - (5f * p1) + (4f * p2) - p3) * s2) + (((3f * p1) - p0 - (3f * p2) + p3) * s3));
+		return point + offset;
+	}
+
+	#endregion
+}

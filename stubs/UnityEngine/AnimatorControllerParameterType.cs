@@ -1,0 +1,12 @@
+// Stand-in for the Unity engine: AnimatorControllerParameterType (animator parameter kinds).
+namespace UnityEngine
+{
+	/// <summary>
+	/// Kinds of animator parameters (Unity's values).
+	/// </summary>
+	public enum AnimatorControllerParameterType
+	{
+		/// <summary>A trigger.</summary>
+		Trigger = 9,
+	}
+}

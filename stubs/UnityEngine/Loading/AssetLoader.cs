@@ -1,0 +1,456 @@
+// Stand-in for the Unity engine's asset loading: reads one asset file (JSON, format in Resources.cs) into objects.
+namespace UnityEngine
+{
+	using System;
+	using System.Collections;
+	using System.Collections.Generic;
+	using System.IO;
+	using System.Reflection;
+	using System.Runtime.CompilerServices;
+	using System.Text.Json;
+
+	/// <summary>
+	/// Reads asset files for <see cref="Resources"/> and keeps what it loaded: assets by file, blank art by type,
+	/// prefabs by name. One instance reads one file.
+	/// </summary>
+	internal sealed class AssetLoader
+	{
+		#region Fields
+
+		/// <summary>
+		/// Loaded assets by full file path.
+		/// </summary>
+		private static readonly Dictionary<string, ScriptableObject> assets = new Dictionary<string, ScriptableObject>();
+
+		/// <summary>
+		/// The blank placeholder per type.
+		/// </summary>
+		private static readonly Dictionary<Type, Object> blanks = new Dictionary<Type, Object>();
+
+		/// <summary>
+		/// Prefab templates by name.
+		/// </summary>
+		private static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
+
+		/// <summary>
+		/// Types by full name.
+		/// </summary>
+		private static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
+
+		/// <summary>
+		/// The file this instance reads.
+		/// </summary>
+		private readonly string file;
+
+		/// <summary>
+		/// The sub-assets created so far, in file order.
+		/// </summary>
+		private readonly List<ScriptableObject> subAssets = new List<ScriptableObject>();
+
+		#endregion
+
+		#region Constructors
+
+		/// <summary>
+		/// Drops the caches when the engine resets.
+		/// </summary>
+		static AssetLoader()
+		{
+			EngineHost.Resetting += () =>
+			{
+				assets.Clear();
+				blanks.Clear();
+				prefabs.Clear();
+			};
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="AssetLoader"/> class.
+		/// </summary>
+		/// <param name="file">The file to read.</param>
+		private AssetLoader(string file)
+		{
+			this.file = file;
+		}
+
+		#endregion
+
+		#region Internal methods
+
+		/// <summary>
+		/// Loads (once) the asset of a Resources path.
+		/// </summary>
+		/// <param name="path">The path under Resources, without extension.</param>
+		/// <returns>The asset, or null if the file is missing.</returns>
+		internal static ScriptableObject Load(string path)
+		{
+			return LoadFile(Path.GetFullPath(Path.Combine(Application.dataPath, "Resources", path + ".json")));
+		}
+
+		/// <summary>
+		/// Loads (once each) the assets of every file in a Resources folder and its subfolders, in path order.
+		/// </summary>
+		/// <param name="folder">The folder under Resources.</param>
+		/// <returns>The assets.</returns>
+		internal static List<ScriptableObject> LoadAll(string folder)
+		{
+			List<ScriptableObject> found = new List<ScriptableObject>();
+			string directory = Path.GetFullPath(Path.Combine(Application.dataPath, "Resources", folder));
+			if (Directory.Exists(directory))
+			{
+				string[] files = Directory.GetFiles(directory, "*.json", SearchOption.AllDirectories);
+				Array.Sort(files, StringComparer.Ordinal);
+				foreach (string file in files)
+				{
+					found.Add(LoadFile(file));
+				}
+			}
+
+			return found;
+		}
+
+		#endregion
+
+		#region Private methods
+
+		/// <summary>
+		/// Loads (once) the asset of a file: creates and caches it, fills it, then sends Awake and OnEnable to its
+		/// sub-assets and to it.
+		/// </summary>
+		/// <param name="file">The full file path.</param>
+		/// <returns>The asset, or null if the file is missing.</returns>
+		private static ScriptableObject LoadFile(string file)
+		{
+			ScriptableObject asset = null;
+			if ((assets.TryGetValue(file, out asset) && asset) || !File.Exists(file))
+			{
+				return asset;
+			}
+
+			JsonDocument parsed;
+			try
+			{
+				parsed = JsonDocument.Parse(File.ReadAllText(file));
+			}
+			catch (JsonException e)
+			{
+				throw new InvalidDataException(file + ": " + e.Message, e);
+			}
+
+			using (JsonDocument document = parsed)
+			{
+				AssetLoader loader = new AssetLoader(file);
+				asset = loader.Create(document.RootElement);
+				asset.name = Path.GetFileNameWithoutExtension(file);
+				assets[file] = asset;
+				try
+				{
+					loader.Fill(asset, document.RootElement);
+				}
+				catch
+				{
+					assets.Remove(file);
+					throw;
+				}
+
+				foreach (ScriptableObject sub in loader.subAssets)
+				{
+					sub.SendCreated();
+				}
+
+				asset.SendCreated();
+			}
+
+			return asset;
+		}
+
+		/// <summary>
+		/// Creates the object an element's "$type" names, with its initializers and the serializer's defaults.
+		/// </summary>
+		/// <param name="element">The JSON object.</param>
+		/// <returns>The object.</returns>
+		private ScriptableObject Create(JsonElement element)
+		{
+			JsonElement name;
+			if (element.ValueKind != JsonValueKind.Object || !element.TryGetProperty("$type", out name))
+			{
+				throw this.Error("an asset must be a JSON object with \"$type\"");
+			}
+
+			Type type = this.FindType(name.GetString());
+			if (!typeof(ScriptableObject).IsAssignableFrom(type) || type.IsAbstract)
+			{
+				throw this.Error(type.FullName + " is not a concrete ScriptableObject class");
+			}
+
+			return ScriptableObject.CreateRaw(type);
+		}
+
+		/// <summary>
+		/// Sets the serialized fields named by the keys of a JSON object.
+		/// </summary>
+		/// <param name="target">The object to fill.</param>
+		/// <param name="element">The JSON object.</param>
+		private void Fill(object target, JsonElement element)
+		{
+			Type type = target.GetType();
+			foreach (JsonProperty property in element.EnumerateObject())
+			{
+				if (property.Name == "$type")
+				{
+					continue;
+				}
+
+				FieldInfo field = null;
+				foreach (FieldInfo f in SerializedFields.Of(type))
+				{
+					if (f.Name == property.Name)
+					{
+						field = f;
+					}
+				}
+
+				if (field == null)
+				{
+					throw this.Error(type.FullName + " has no serialized field \"" + property.Name + "\"");
+				}
+
+				try
+				{
+					field.SetValue(target, this.Read(property.Value, field.FieldType, field.GetValue(target)));
+				}
+				catch (Exception e) when (!(e is InvalidDataException))
+				{
+					throw this.Error(type.FullName + "." + field.Name + ": " + e.Message);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Reads a value of a field type.
+		/// </summary>
+		/// <param name="value">The JSON value.</param>
+		/// <param name="type">The field or element type.</param>
+		/// <param name="current">The field's current value (kept by null, filled by an object).</param>
+		/// <returns>The value.</returns>
+		private object Read(JsonElement value, Type type, object current)
+		{
+			if (typeof(Object).IsAssignableFrom(type))
+			{
+				return this.ReadReference(value, type);
+			}
+
+			if (value.ValueKind == JsonValueKind.Null)
+			{
+				return current;
+			}
+
+			if (type.IsEnum)
+			{
+				return value.ValueKind == JsonValueKind.Number ? Enum.ToObject(type, value.GetInt64()) : Enum.Parse(type, value.GetString());
+			}
+
+			if (type.IsPrimitive || type == typeof(string))
+			{
+				return value.Deserialize(type);
+			}
+
+			if (type.IsArray || typeof(IList).IsAssignableFrom(type))
+			{
+				Type elementType = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
+				IList list = type.IsArray ? Array.CreateInstance(elementType, value.GetArrayLength()) : (IList)Activator.CreateInstance(type);
+				int i = 0;
+				foreach (JsonElement item in value.EnumerateArray())
+				{
+					object element = this.Read(item, elementType, null);
+					if (type.IsArray)
+					{
+						list[i++] = element;
+					}
+					else
+					{
+						list.Add(element);
+					}
+				}
+
+				return list;
+			}
+
+			object nested = current;
+			if (nested == null)
+			{
+				nested = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null || type.IsValueType
+					? Activator.CreateInstance(type, true)
+					: RuntimeHelpers.GetUninitializedObject(type);
+				SerializedFields.ApplyDefaults(nested);
+			}
+
+			this.Fill(nested, value);
+			return nested;
+		}
+
+		/// <summary>
+		/// Reads a reference to a UnityEngine.Object: null, "$blank", "$ref", "$prefab" or an inline "$type" sub-asset.
+		/// </summary>
+		/// <param name="value">The JSON value.</param>
+		/// <param name="type">The field or element type.</param>
+		/// <returns>The object or null.</returns>
+		private Object ReadReference(JsonElement value, Type type)
+		{
+			JsonElement key;
+			Object found;
+			if (value.ValueKind == JsonValueKind.Null)
+			{
+				return null;
+			}
+			else if (value.ValueKind == JsonValueKind.String && value.GetString() == "$blank")
+			{
+				found = this.Blank(type);
+			}
+			else if (value.ValueKind != JsonValueKind.Object)
+			{
+				throw this.Error("a reference to a " + type.Name + " must be null, \"$blank\" or an object with \"$ref\", \"$type\" or \"$prefab\"");
+			}
+			else if (value.TryGetProperty("$ref", out key))
+			{
+				found = Load(key.GetString());
+				if (found == null)
+				{
+					throw this.Error("no asset file for \"$ref\": \"" + key.GetString() + "\"");
+				}
+			}
+			else if (value.TryGetProperty("$prefab", out key))
+			{
+				found = this.Prefab(key.GetString(), value, type);
+			}
+			else
+			{
+				ScriptableObject sub = this.Create(value);
+				this.subAssets.Add(sub);
+				this.Fill(sub, value);
+				found = sub;
+			}
+
+			if (!type.IsInstanceOfType(found))
+			{
+				throw this.Error(found.GetType().FullName + " is not a " + type.FullName);
+			}
+
+			return found;
+		}
+
+		/// <summary>
+		/// The blank placeholder of an art type, created once.
+		/// </summary>
+		/// <param name="type">The type.</param>
+		/// <returns>The blank object.</returns>
+		private Object Blank(Type type)
+		{
+			Object blank;
+			if (!blanks.TryGetValue(type, out blank) || !blank)
+			{
+				if (type.IsAbstract || typeof(GameObject).IsAssignableFrom(type) || typeof(Component).IsAssignableFrom(type))
+				{
+					throw this.Error("\"$blank\" cannot stand for a " + type.FullName);
+				}
+
+				ScriptableObject asset = typeof(ScriptableObject).IsAssignableFrom(type) ? ScriptableObject.CreateRaw(type) : null;
+				blank = asset ?? (Object)Activator.CreateInstance(type, true);
+				blank.name = "Blank";
+				blanks[type] = blank;
+				if (asset != null)
+				{
+					asset.SendCreated();
+				}
+			}
+
+			return blank;
+		}
+
+		/// <summary>
+		/// The prefab template of a name, carrying at least the listed components.
+		/// </summary>
+		/// <param name="name">The prefab name.</param>
+		/// <param name="value">The JSON object, with an optional "components" list of type names.</param>
+		/// <param name="type">The field type: GameObject or a component type.</param>
+		/// <returns>The root GameObject, or its component of the field type.</returns>
+		private Object Prefab(string name, JsonElement value, Type type)
+		{
+			List<Type> componentTypes = new List<Type>();
+			JsonElement components;
+			if (value.TryGetProperty("components", out components))
+			{
+				foreach (JsonElement component in components.EnumerateArray())
+				{
+					componentTypes.Add(this.FindType(component.GetString()));
+				}
+			}
+
+			GameObject root;
+			if (!prefabs.TryGetValue(name, out root) || !root)
+			{
+				root = GameObject.CreateAsset(name, componentTypes.Contains(typeof(RectTransform)));
+				prefabs[name] = root;
+			}
+
+			foreach (Type componentType in componentTypes)
+			{
+				if (!root.GetComponent(componentType))
+				{
+					root.AddComponent(componentType);
+				}
+			}
+
+			if (type.IsAssignableFrom(typeof(GameObject)))
+			{
+				return root;
+			}
+
+			Component found = root.GetComponent(type);
+			if (!found)
+			{
+				throw this.Error("prefab \"" + name + "\" has no " + type.FullName);
+			}
+
+			return found;
+		}
+
+		/// <summary>
+		/// Finds a type by full name in the loaded assemblies.
+		/// </summary>
+		/// <param name="name">The full name.</param>
+		/// <returns>The type.</returns>
+		private Type FindType(string name)
+		{
+			Type type;
+			if (!types.TryGetValue(name ?? string.Empty, out type))
+			{
+				foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+				{
+					type = type ?? assembly.GetType(name ?? string.Empty);
+				}
+
+				if (type == null)
+				{
+					throw this.Error("no type \"" + name + "\" in the loaded assemblies");
+				}
+
+				types[name] = type;
+			}
+
+			return type;
+		}
+
+		/// <summary>
+		/// An error about the file being read.
+		/// </summary>
+		/// <param name="message">The message.</param>
+		/// <returns>The exception.</returns>
+		private InvalidDataException Error(string message)
+		{
+			return new InvalidDataException(this.file + ": " + message);
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,37 @@
+// Stand-in for the Unity engine: Screen (a fixed portrait phone screen; dpi set by the host).
+namespace UnityEngine
+{
+	/// <summary>
+	/// The screen: 1080 x 1920 pixels; the dpi is EngineHost.ScreenDpi (default 326).
+	/// </summary>
+	public static class Screen
+	{
+		#region Properties
+
+		/// <summary>
+		/// Gets the width in pixels.
+		/// </summary>
+		public static int width
+		{
+			get { return 1080; }
+		}
+
+		/// <summary>
+		/// Gets the height in pixels.
+		/// </summary>
+		public static int height
+		{
+			get { return 1920; }
+		}
+
+		/// <summary>
+		/// Gets the dots per inch.
+		/// </summary>
+		public static float dpi
+		{
+			get { return EngineHost.ScreenDpi; }
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,21 @@
+// Stand-in for the maker's framework (elbeRo): RuntimePlayerSettings, player settings readable at runtime.
+using UnityEngine;
+
+namespace elbeRo
+{
+	/// <summary>
+	/// Player settings at runtime.
+	/// </summary>
+	public static class RuntimePlayerSettings
+	{
+		#region Properties
+		/// <summary>
+		/// Gets the application's bundle identifier.
+		/// </summary>
+		public static string BundleIdentifier
+		{
+			get { return Application.identifier; }
+		}
+		#endregion
+	}
+}

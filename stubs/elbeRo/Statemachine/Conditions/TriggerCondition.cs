@@ -1,0 +1,33 @@
+// Stand-in for the maker's framework (elbeRo.Statemachine.Conditions): TriggerCondition, holds while a trigger is set.
+namespace elbeRo.Statemachine.Conditions
+{
+	using UnityEngine;
+
+	/// <summary>
+	/// Holds while the named trigger parameter of the controller is set (until the end of the runtime's next Update).
+	/// </summary>
+	public class TriggerCondition : SerializedCondition
+	{
+		#region Fields
+
+		/// <summary>
+		/// The name of the trigger parameter.
+		/// </summary>
+		[SerializeField]
+		private string parameter;
+
+		#endregion
+
+		#region Methods
+
+		/// <inheritdoc />
+		public override bool Validate()
+		{
+			StatemachineController controller = this.Controller;
+			StatemachineParameter trigger = controller != null ? controller.FindParameter(this.parameter) : null;
+			return trigger != null && trigger.Type == StatemachineParameterType.Trigger && trigger.NumericValue != 0;
+		}
+
+		#endregion
+	}
+}

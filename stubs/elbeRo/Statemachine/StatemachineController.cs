@@ -1,0 +1,453 @@
+// Stand-in for the maker's framework (elbeRo.Statemachine): StatemachineController, the asset holding a statemachine graph.
+//
+// DATA SHAPE (JSON asset, format in stubs/UnityEngine/Resources.cs). A controller fills "statemachine" (the root, a
+// sub-asset) and "parameters" (plain objects: name, type Trigger|Float|Bool|Object, floatValue, boolValue, objectValue).
+// A statemachine fills "uniqueName", "nodes" (sub-assets: states and nested statemachines) and "defaultNode" (a node's
+// id; empty = the first node). Every node fills "uniqueName" (unique in the controller), optionally "guid" (its id and
+// hash source; the unique name when empty) and "transitions" (sub-assets: "target" = the id of any node of the
+// controller, "conditions" = sub-assets, all must hold). A state fills "actions" (sub-assets). A GameObjectParameter
+// field fills "parameter" (an object parameter's name) or "constant" (a GameObject).
+//
+//   {
+//     "$type": "PetHotel.GameLogic.World.Buildings.BuildingSettings",
+//     "parameters": [ { "name": "Upgrade", "type": "Trigger" } ],
+//     "statemachine": {
+//       "$type": "PetHotel.GameLogic.World.Buildings.Statemachine.BuildingStatemachine",
+//       "uniqueName": "Dogs",
+//       "nodes": [
+//         { "$type": "PetHotel.GameLogic.World.Buildings.Statemachine.BuildingState", "uniqueName": "Locked",
+//           "transitions": [ { "$type": "PetHotel.GameLogic.World.Buildings.Statemachine.Transition", "target": "Level 1",
+//             "conditions": [ { "$type": "elbeRo.Statemachine.Conditions.TriggerCondition", "parameter": "Upgrade" } ] } ] },
+//         { "$type": "PetHotel.GameLogic.World.Buildings.Statemachine.UpgradeState", "uniqueName": "Level 1", "level": 1,
+//           "actions": [ { "$type": "PetHotel.GameLogic.World.Buildings.Statemachine.Actions.SetModel",
+//             "model": { "constant": { "$prefab": "DogHouse1" } } } ] }
+//       ]
+//     }
+//   }
+namespace elbeRo.Statemachine
+{
+	using System;
+	using System.Collections.Generic;
+	using System.Reflection;
+	using elbeRo.Graphs;
+	using elbeRo.Statemachine.Conditions;
+	using UnityEngine;
+
+	/// <summary>
+	/// A statemachine asset: the root statemachine (nodes, transitions, conditions and actions as sub-assets) and the
+	/// parameters. Links between sub-assets are stored as ids (<see cref="SerializedNode.Guid"/>) and resolved the
+	/// first time the graph is used. A runtime runs on the asset itself and registers as <see cref="Runtime"/>.
+	/// </summary>
+	public class StatemachineController : ScriptableObject
+	{
+		#region Fields
+
+		/// <summary>
+		/// The root statemachine.
+		/// </summary>
+		[SerializeField]
+		private SerializedStatemachine statemachine;
+
+		/// <summary>
+		/// The parameters.
+		/// </summary>
+		[SerializeField]
+		private List<StatemachineParameter> parameters = new List<StatemachineParameter>();
+
+		/// <summary>
+		/// Whether the graph's links have been resolved.
+		/// </summary>
+		[NonSerialized]
+		private bool linked;
+
+		/// <summary>
+		/// For each node, the nodes a transition leads from into it.
+		/// </summary>
+		[NonSerialized]
+		private Dictionary<SerializedNode, List<SerializedNode>> predecessors;
+
+		#endregion
+
+		#region Properties
+
+		/// <summary>
+		/// Gets the runtime currently running this controller, or null.
+		/// </summary>
+		public StatemachineRuntime Runtime { get; internal set; }
+
+		/// <summary>
+		/// Gets the root statemachine, linked.
+		/// </summary>
+		public SerializedStatemachine Statemachine
+		{
+			get
+			{
+				this.Link();
+				return this.statemachine;
+			}
+		}
+
+		#endregion
+
+		#region Methods
+
+		/// <summary>
+		/// Binds a saved parameter store: float and bool values in it replace the current values, the others are
+		/// written into it, and every later change is written into it.
+		/// </summary>
+		/// <param name="store">The store kept by the record.</param>
+		public void InitializeParameters(ParameterStore store)
+		{
+			this.Link();
+			for (int i = 0; i < this.parameters.Count; i++)
+			{
+				if (this.parameters[i] != null)
+				{
+					this.parameters[i].Bind(store);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Sets a trigger; the runtime's next Update sees it and then clears it.
+		/// </summary>
+		/// <param name="name">The parameter name.</param>
+		public void SetTrigger(string name)
+		{
+			this.SetValue(name, true);
+		}
+
+		/// <summary>
+		/// Sets a float parameter.
+		/// </summary>
+		/// <param name="name">The parameter name.</param>
+		/// <param name="value">The value.</param>
+		public void SetFloat(string name, float value)
+		{
+			this.SetValue(name, value);
+		}
+
+		/// <summary>
+		/// Sets an object parameter.
+		/// </summary>
+		/// <param name="name">The parameter name.</param>
+		/// <param name="value">The object.</param>
+		public void SetObject(string name, UnityEngine.Object value)
+		{
+			this.SetValue(name, value);
+		}
+
+		/// <summary>
+		/// Gets the Unity object held by an object parameter.
+		/// </summary>
+		/// <param name="name">The parameter name.</param>
+		/// <returns>The object, or null when missing or not a Unity object.</returns>
+		public UnityEngine.Object GetObject(string name)
+		{
+			StatemachineParameter parameter = this.FindParameter(name);
+			return parameter != null ? parameter.InstanceValue as UnityEngine.Object : null;
+		}
+
+		/// <summary>
+		/// Gets a parameter by name.
+		/// </summary>
+		/// <param name="name">The parameter name.</param>
+		/// <returns>The parameter, or null.</returns>
+		public StatemachineParameter GetParameter(string name)
+		{
+			return this.FindParameter(name);
+		}
+
+		/// <summary>
+		/// Searches breadth first from a node towards the nodes that lead into it (transition sources, and for the
+		/// default node of a statemachine that statemachine) for the nearest node matching the predicate. The start
+		/// node itself is not tested.
+		/// </summary>
+		/// <param name="start">The node to start from.</param>
+		/// <param name="predicate">The test.</param>
+		/// <returns>The nearest matching node, or null.</returns>
+		public SerializedNode BreadthFirstBottomUp(SerializedNode start, Predicate<SerializedNode> predicate)
+		{
+			this.Link();
+			HashSet<SerializedNode> seen = new HashSet<SerializedNode>();
+			Queue<SerializedNode> open = new Queue<SerializedNode>();
+			seen.Add(start);
+			open.Enqueue(start);
+			while (open.Count > 0)
+			{
+				SerializedNode node = open.Dequeue();
+				List<SerializedNode> from;
+				if (this.predecessors.TryGetValue(node, out from))
+				{
+					for (int i = 0; i < from.Count; i++)
+					{
+						if (seen.Add(from[i]))
+						{
+							if (predicate(from[i]))
+							{
+								return from[i];
+							}
+
+							open.Enqueue(from[i]);
+						}
+					}
+				}
+			}
+
+			return null;
+		}
+
+		/// <summary>
+		/// Finds a parameter by name.
+		/// </summary>
+		/// <param name="name">The name.</param>
+		/// <returns>The parameter, or null.</returns>
+		internal StatemachineParameter FindParameter(string name)
+		{
+			this.Link();
+			for (int i = 0; i < this.parameters.Count; i++)
+			{
+				if (this.parameters[i] != null && this.parameters[i].Name == name)
+				{
+					return this.parameters[i];
+				}
+			}
+
+			return null;
+		}
+
+		/// <summary>
+		/// Unbinds the parameter store and puts every parameter back to its default value.
+		/// </summary>
+		internal void ResetParameters()
+		{
+			for (int i = 0; i < this.parameters.Count; i++)
+			{
+				if (this.parameters[i] != null)
+				{
+					this.parameters[i].Bind(null);
+					this.parameters[i].ResetValue();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Clears every trigger.
+		/// </summary>
+		internal void ResetTriggers()
+		{
+			for (int i = 0; i < this.parameters.Count; i++)
+			{
+				if (this.parameters[i] != null && this.parameters[i].Type == StatemachineParameterType.Trigger)
+				{
+					this.parameters[i].ResetValue();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Resolves the graph once: parents, controller, transition sources and targets, the predecessor map, the
+		/// action and condition checks and the GameObjectParameter fields.
+		/// </summary>
+		internal void Link()
+		{
+			if (this.linked)
+			{
+				return;
+			}
+
+			this.linked = true;
+			this.predecessors = new Dictionary<SerializedNode, List<SerializedNode>>();
+			this.ResetParameters();
+			if (this.statemachine == null)
+			{
+				Debug.LogError("Statemachine controller " + this.name + " has no statemachine");
+				return;
+			}
+
+			// First pass: parents and ids of every node.
+			Dictionary<string, SerializedNode> byGuid = new Dictionary<string, SerializedNode>();
+			List<SerializedNode> all = new List<SerializedNode>();
+			Queue<SerializedStatemachine> open = new Queue<SerializedStatemachine>();
+			this.statemachine.Parent = null;
+			this.statemachine.Controller = this;
+			open.Enqueue(this.statemachine);
+			while (open.Count > 0)
+			{
+				SerializedStatemachine machine = open.Dequeue();
+				for (int i = 0; i < machine.Nodes.Count; i++)
+				{
+					SerializedNode node = machine.Nodes[i];
+					if (node == null)
+					{
+						continue;
+					}
+
+					node.Parent = machine;
+					all.Add(node);
+					if (byGuid.ContainsKey(node.Guid))
+					{
+						Debug.LogError("Statemachine " + this.name + ": two nodes have the id " + node.Guid);
+					}
+					else
+					{
+						byGuid.Add(node.Guid, node);
+					}
+
+					SerializedStatemachine child = node as SerializedStatemachine;
+					if (child != null)
+					{
+						child.Controller = this;
+						open.Enqueue(child);
+					}
+				}
+			}
+
+			// Second pass: transitions, conditions and actions.
+			for (int n = 0; n < all.Count; n++)
+			{
+				SerializedNode node = all[n];
+				SerializedStatemachine parent = node.Parent;
+				if (parent != null && parent.DefaultNode == node)
+				{
+					this.AddPredecessor(node, parent);
+				}
+
+				SerializedState state = node as SerializedState;
+				if (state != null)
+				{
+					for (int i = 0; i < state.Actions.Count; i++)
+					{
+						SerializedAction action = state.Actions[i];
+						if (action == null)
+						{
+							continue;
+						}
+
+						action.Parent = state;
+						this.CheckType(action, state.ActionTypes, state.UniqueName);
+						this.BindParameterFields(action, state.UniqueName);
+					}
+				}
+
+				for (int t = 0; t < node.Transitions.Count; t++)
+				{
+					SerializedTransition transition = node.Transitions[t];
+					if (transition == null)
+					{
+						continue;
+					}
+
+					transition.Source = node;
+					SerializedNode target;
+					if (transition.TargetGuid != null && byGuid.TryGetValue(transition.TargetGuid, out target))
+					{
+						transition.Target = target;
+						this.AddPredecessor(target, node);
+					}
+					else
+					{
+						Debug.LogError("Statemachine " + this.name + ": transition from " + node.UniqueName + " leads to unknown node " + transition.TargetGuid);
+					}
+
+					for (int c = 0; c < transition.Conditions.Count; c++)
+					{
+						SerializedCondition condition = transition.Conditions[c];
+						if (condition == null)
+						{
+							continue;
+						}
+
+						condition.Parent = transition;
+						this.CheckType(condition, transition.ConditionTypes, node.UniqueName);
+						this.BindParameterFields(condition, node.UniqueName);
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Records that a node leads into another.
+		/// </summary>
+		/// <param name="node">The node led into.</param>
+		/// <param name="from">The node leading into it.</param>
+		private void AddPredecessor(SerializedNode node, SerializedNode from)
+		{
+			List<SerializedNode> list;
+			if (!this.predecessors.TryGetValue(node, out list))
+			{
+				list = new List<SerializedNode>();
+				this.predecessors.Add(node, list);
+			}
+
+			if (!list.Contains(from))
+			{
+				list.Add(from);
+			}
+		}
+
+		/// <summary>
+		/// Reports an action or condition that implements none of the accepted types.
+		/// </summary>
+		/// <param name="item">The action or condition.</param>
+		/// <param name="accepted">The accepted interfaces.</param>
+		/// <param name="where">The node name, for the error text.</param>
+		private void CheckType(object item, Type[] accepted, string where)
+		{
+			for (int i = 0; i < accepted.Length; i++)
+			{
+				if (accepted[i].IsInstanceOfType(item))
+				{
+					return;
+				}
+			}
+
+			Debug.LogError("Statemachine " + this.name + ": " + item.GetType().Name + " at " + where + " is not accepted there");
+		}
+
+		/// <summary>
+		/// Binds every GameObjectParameter field of an action or condition to this controller.
+		/// </summary>
+		/// <param name="item">The action or condition.</param>
+		/// <param name="where">The node name, for the error text.</param>
+		private void BindParameterFields(object item, string where)
+		{
+			foreach (FieldInfo field in SerializedFields.Of(item.GetType()))
+			{
+				if (field.FieldType != typeof(GameObjectParameter))
+				{
+					continue;
+				}
+
+				GameObjectParameter parameter = (GameObjectParameter)field.GetValue(item);
+				if (parameter == null)
+				{
+					parameter = new GameObjectParameter();
+					field.SetValue(item, parameter);
+				}
+
+				ParameterAttribute attribute = field.GetCustomAttribute<ParameterAttribute>();
+				parameter.Bind(this, attribute != null && attribute.Optional, item.GetType().Name + " at " + where);
+			}
+		}
+
+		/// <summary>
+		/// Sets a parameter's value, or warns when the controller has no such parameter.
+		/// </summary>
+		/// <param name="name">The parameter name.</param>
+		/// <param name="value">The value.</param>
+		private void SetValue(string name, object value)
+		{
+			StatemachineParameter parameter = this.FindParameter(name);
+			if (parameter == null)
+			{
+				Debug.LogWarning("Statemachine " + this.name + " has no parameter " + name);
+				return;
+			}
+
+			parameter.InstanceValue = value;
+		}
+
+		#endregion
+	}
+}
