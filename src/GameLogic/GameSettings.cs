@@ -1,7 +1,6 @@
 using UnityEngine;
 using elbeRo;
 using PetHotel.GameLogic.Items;
-using PetHotel.Utility;
 using System;
 using System.Collections.Generic;
 using elbeRo.Attributes;

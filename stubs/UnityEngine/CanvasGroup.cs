@@ -16,10 +16,6 @@ namespace UnityEngine
 		[SerializeField]
 		private bool m_Interactable = true;
 
-		/// <summary>Whether the subtree blocks raycasts.</summary>
-		[SerializeField]
-		private bool m_BlocksRaycasts = true;
-
 		#endregion
 
 		#region Properties
@@ -40,15 +36,6 @@ namespace UnityEngine
 		{
 			get { return this.m_Interactable; }
 			set { this.m_Interactable = value; }
-		}
-
-		/// <summary>
-		/// Gets or sets whether the subtree blocks raycasts.
-		/// </summary>
-		public bool blocksRaycasts
-		{
-			get { return this.m_BlocksRaycasts; }
-			set { this.m_BlocksRaycasts = value; }
 		}
 
 		#endregion

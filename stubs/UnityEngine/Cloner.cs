@@ -18,12 +18,9 @@ namespace UnityEngine
 		/// Clones an object.
 		/// </summary>
 		/// <param name="original">A GameObject, a component or a ScriptableObject.</param>
-		/// <param name="parent">The parent of the clone, or null.</param>
-		/// <param name="place">Whether position and rotation are the clone's world placement.</param>
-		/// <param name="position">The world position.</param>
-		/// <param name="rotation">The world rotation.</param>
+		/// <param name="parent">The parent of the clone (keeping the original's local placement), or null.</param>
 		/// <returns>The clone (of the same kind as the original).</returns>
-		internal static Object Clone(Object original, Transform parent, bool place, Vector3 position, Quaternion rotation)
+		internal static Object Clone(Object original, Transform parent)
 		{
 			if (!original)
 			{
@@ -55,11 +52,6 @@ namespace UnityEngine
 			}
 
 			root.transform.SetParentRaw(parent);
-			if (place)
-			{
-				root.transform.position = position;
-				root.transform.rotation = rotation;
-			}
 
 			root.RefreshTree();
 			return map[original];

@@ -43,5 +43,18 @@ namespace UnityEngine
 		}
 
 		#endregion
+
+		#region Operators
+
+		/// <summary>
+		/// The colour with components from 0 to 1.
+		/// </summary>
+		/// <param name="c">The colour.</param>
+		public static implicit operator Color(Color32 c)
+		{
+			return new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f);
+		}
+
+		#endregion
 	}
 }

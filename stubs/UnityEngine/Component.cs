@@ -117,26 +117,6 @@ namespace UnityEngine
 			return this.go.GetComponentInParent<T>(includeInactive);
 		}
 
-		/// <summary>
-		/// Calls the named method on every component of the GameObject.
-		/// </summary>
-		/// <param name="methodName">The method name.</param>
-		/// <param name="value">The argument, passed if the method takes one.</param>
-		public void SendMessage(string methodName, object value = null)
-		{
-			this.go.SendMessage(methodName, value);
-		}
-
-		/// <summary>
-		/// Calls the named method on every component of the GameObject and its active children.
-		/// </summary>
-		/// <param name="methodName">The method name.</param>
-		/// <param name="parameter">The argument, passed if the method takes one.</param>
-		public void BroadcastMessage(string methodName, object parameter = null)
-		{
-			this.go.BroadcastMessage(methodName, parameter);
-		}
-
 		#endregion
 
 		#region Internal methods

@@ -18,16 +18,6 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Logs a formatted message.
-		/// </summary>
-		/// <param name="format">The format.</param>
-		/// <param name="args">The arguments.</param>
-		public static void LogFormat(string format, params object[] args)
-		{
-			Write(string.Empty, string.Format(format, args));
-		}
-
-		/// <summary>
 		/// Logs a warning.
 		/// </summary>
 		/// <param name="message">The message.</param>

@@ -175,6 +175,7 @@ namespace UnityEngine
 			Time.frameCount = 0;
 			Input.KeysDown.Clear();
 			Input.KeysPressed.Clear();
+			Input.mousePosition = Vector3.zero;
 			Application.isEditor = false;
 			Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 			ScreenDpi = DefaultDpi;

@@ -36,13 +36,6 @@ namespace UnityEngine
 		#region Constructors
 
 		/// <summary>
-		/// Creates an active object named "New Game Object" at the scene root.
-		/// </summary>
-		public GameObject() : this("New Game Object")
-		{
-		}
-
-		/// <summary>
 		/// Creates an active object at the scene root with the given components; a RectTransform among them
 		/// becomes the object's transform.
 		/// </summary>

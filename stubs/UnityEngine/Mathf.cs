@@ -15,6 +15,11 @@ namespace UnityEngine
 		/// </summary>
 		public const float PI = (float)Math.PI;
 
+		/// <summary>
+		/// Degrees to radians.
+		/// </summary>
+		public const float Deg2Rad = PI / 180f;
+
 		#endregion
 
 		#region Public methods
@@ -104,6 +109,23 @@ namespace UnityEngine
 		public static float Sin(float f)
 		{
 			return (float)Math.Sin(f);
+		}
+
+		/// <summary>The cosine, in float.</summary>
+		/// <param name="f">The angle in radians.</param>
+		/// <returns>The cosine.</returns>
+		public static float Cos(float f)
+		{
+			return (float)Math.Cos(f);
+		}
+
+		/// <summary>Wraps t into [0, length).</summary>
+		/// <param name="t">The value.</param>
+		/// <param name="length">The period.</param>
+		/// <returns>t modulo length, never negative.</returns>
+		public static float Repeat(float t, float length)
+		{
+			return Math.Clamp(t - (float)Math.Floor(t / length) * length, 0f, length);
 		}
 
 		#endregion

@@ -102,7 +102,7 @@ namespace UnityEngine
 		/// <returns>The clone.</returns>
 		public static T Instantiate<T>(T original) where T : Object
 		{
-			return (T)Cloner.Clone(original, null, false, Vector3.zero, Quaternion.identity);
+			return (T)Cloner.Clone(original, null);
 		}
 
 		/// <summary>
@@ -114,21 +114,7 @@ namespace UnityEngine
 		/// <returns>The clone.</returns>
 		public static T Instantiate<T>(T original, Transform parent) where T : Object
 		{
-			return (T)Cloner.Clone(original, parent, false, Vector3.zero, Quaternion.identity);
-		}
-
-		/// <summary>
-		/// Clones an object at a world position and rotation under a parent (or at the root).
-		/// </summary>
-		/// <typeparam name="T">The object type.</typeparam>
-		/// <param name="original">The original.</param>
-		/// <param name="position">The world position.</param>
-		/// <param name="rotation">The world rotation.</param>
-		/// <param name="parent">The parent or null.</param>
-		/// <returns>The clone.</returns>
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-		{
-			return (T)Cloner.Clone(original, parent, true, position, rotation);
+			return (T)Cloner.Clone(original, parent);
 		}
 
 		/// <summary>

@@ -106,6 +106,18 @@ namespace UnityEngine
 		}
 
 		/// <summary>
+		/// A rotation from Euler angles in degrees.
+		/// </summary>
+		/// <param name="x">Degrees about x.</param>
+		/// <param name="y">Degrees about y.</param>
+		/// <param name="z">Degrees about z.</param>
+		/// <returns>The rotation.</returns>
+		public static Quaternion Euler(float x, float y, float z)
+		{
+			return Euler(new Vector3(x, y, z));
+		}
+
+		/// <summary>
 		/// The inverse rotation.
 		/// </summary>
 		/// <param name="q">The rotation.</param>

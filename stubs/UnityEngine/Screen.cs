@@ -2,19 +2,11 @@
 namespace UnityEngine
 {
 	/// <summary>
-	/// The screen: 1080 x 1920 pixels; the dpi is EngineHost.ScreenDpi (default 326).
+	/// The screen: 1920 pixels high; the dpi is EngineHost.ScreenDpi (default 326).
 	/// </summary>
 	public static class Screen
 	{
 		#region Properties
-
-		/// <summary>
-		/// Gets the width in pixels.
-		/// </summary>
-		public static int width
-		{
-			get { return 1080; }
-		}
 
 		/// <summary>
 		/// Gets the height in pixels.

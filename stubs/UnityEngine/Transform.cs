@@ -101,6 +101,14 @@ namespace UnityEngine
 		}
 
 		/// <summary>
+		/// Gets the topmost transform of the hierarchy.
+		/// </summary>
+		public Transform root
+		{
+			get { return this.parentTransform == null ? this : this.parentTransform.root; }
+		}
+
+		/// <summary>
 		/// Gets the number of children.
 		/// </summary>
 		public int childCount

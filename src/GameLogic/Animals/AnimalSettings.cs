@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using elbeRo.Database;
 using UnityEngine;
 using Random = UnityEngine.Random;
-using elbeRo.BaseConversation;
 using PetHotel.GameLogic.Animals.Behaviour;
 using elbeRo.Attributes;
 using PetHotel.GameLogic.Agent;

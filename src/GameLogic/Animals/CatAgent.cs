@@ -1,7 +1,6 @@
 using UnityEngine;
 using elbeRo;
 using PetHotel.GameLogic.Agent;
-using PetHotel.GameLogic.NavMesh;
 using PetHotel.GameLogic.Animals.Behaviour;
 
 

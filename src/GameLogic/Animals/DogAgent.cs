@@ -1,7 +1,6 @@
 using UnityEngine;
 using elbeRo;
 using PetHotel.GameLogic.Agent;
-using PetHotel.GameLogic.NavMesh;
 
 
 namespace PetHotel.GameLogic.Animals

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using elbeRo.Database;
 using UnityEngine;
-using elbeRo.BaseConversation;
 using elbeRo;
 using PetHotel.GameLogic.Minigames;
 using elbeRo.Attributes;

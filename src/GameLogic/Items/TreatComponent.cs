@@ -1,6 +1,5 @@
 using UnityEngine;
 using elbeRo;
-using PetHotel.Utility;
 using PetHotel.GameLogic.Animals;
 
 

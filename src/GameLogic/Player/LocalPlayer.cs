@@ -1,21 +1,14 @@
 using System;
-using themenbar;
 using UnityEngine;
 using elbeRo;
-using elbeRo.Pooling;
-using elbeRo.PropertyList;
 using elbeRo.Serialization;
 using PetHotel.Events.Player;
 using PetHotel.Events.Quests;
 using PetHotel.Camera;
-using PetHotel.Events.Minigames;
 using PetHotel.GameLogic.Agent;
 using PetHotel.GameLogic.Animals;
-using PetHotel.GameLogic.Animals.Statemachine;
 using PetHotel.GameLogic.Items;
 using PetHotel.GameLogic.Minigames;
-using PetHotel.GameLogic.Minigames.Records;
-using PetHotel.GameLogic.Minigames.Statemachine;
 using PetHotel.GameLogic.Missions;
 using PetHotel.GameLogic.Quests;
 using PetHotel.GameLogic.Quests.Goals;
@@ -26,7 +19,6 @@ using PetHotel.GameLogic.World.Buildings;
 using PetHotel.GameLogic.World.Buildings.Statemachine;
 using PetHotel.Platform;
 using PetHotel.Platform.Social.Achievements;
-using PetHotel.Platform.Social.Sharing;
 using PetHotel.Platform.Ads;
 using PetHotel.UI.Dialogs;
 
@@ -206,7 +198,7 @@ namespace PetHotel.GameLogic.Player
         {
             MissionFinishError result = base.FinishMission(missionRecord);
 
-            if(result == MissionFinishError.Success)
+            if(result == MissionFinishError.None)
             {
                 // Only animals that have a controller, and so were spawned, are destroyed.
                 missionRecord.ForEachAnimal((animalRecord) =>
@@ -332,7 +324,7 @@ namespace PetHotel.GameLogic.Player
         {
             UpgradeError error = base.UpgradeBuilding(record, state);
 
-            if(error == UpgradeError.Success)
+            if(error == UpgradeError.NoError)
                 Save();
 
             return error;

@@ -18,7 +18,7 @@ namespace PetHotel.Platform.IAP
 
         public override void OnPurchased(bool restored)
         {
-            LocalPlayer.Instance.Record.UnlockBuildings(type);
+            LocalPlayer.Instance.UnlockBuildings(type);
         }
     }
 }

@@ -1,5 +1,4 @@
 using elbeRo;
-using elbeRo.Localization;
 using PetHotel.Platform;
 using PetHotel.UI.Dialogs;
 using UnityEngine;

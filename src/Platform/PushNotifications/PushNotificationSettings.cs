@@ -2,7 +2,6 @@ using System;
 using elbeRo;
 using elbeRo.Attributes;
 using elbeRo.Database;
-using elbeRo.Localization;
 using UnityEngine;
 
 namespace PetHotel.Platform.PushNotifications

@@ -1,6 +1,5 @@
 using System;
 using elbeRo;
-using PetHotel.GameInstance;
 
 namespace PetHotel.UI.Dialogs
 {

@@ -130,15 +130,15 @@ namespace PetHotel.UI.Dialogs
 			Coroutine.Create(UICanvas.ShowItemsCollectMessage(this.coinImage.sprite,
 															  this.currentMission.GetReward(),
 															  sound: singleRewardSound,
-															  fromPosition: imagePosition,
-															  toPosition: coinCounterPosition,
-															  delayBetweenClaims: 0.1f,
-															  onSingleComplete: () =>
+															  endSound: null, from: imagePosition,
+															  to: coinCounterPosition,
+															  interval: 0.1f,
+															  onUpdate: () =>
 			{
 				UIHUDMenu.Instance.HighlightCoinDisplay();
 				UIMinigameEnclosure.Instance.HighlightCoinDisplay();
 			},
-															  onComplete: () =>
+															  onCompleted: () =>
 			{
 				base.PerformDefaultAction();
 			}), true);

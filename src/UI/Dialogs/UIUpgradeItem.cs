@@ -6,7 +6,6 @@ using PetHotel.Extensions;
 using PetHotel.GameLogic.World.Buildings;
 using PetHotel.GameLogic.World.Buildings.Statemachine;
 using elbeRo.Graphs;
-using elbeRo.UI.Dialog;
 using elbeRo.Extensions;
 using PetHotel.GameLogic.Player;
 using UnityEngine.EventSystems;

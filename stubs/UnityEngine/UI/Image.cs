@@ -14,6 +14,12 @@ namespace UnityEngine.UI
 		[SerializeField]
 		private Sprite m_Sprite;
 
+		/// <summary>
+		/// The filled share of the image (0 to 1).
+		/// </summary>
+		[SerializeField]
+		private float m_FillAmount = 1f;
+
 		#endregion
 
 		#region Properties
@@ -25,6 +31,15 @@ namespace UnityEngine.UI
 		{
 			get { return this.m_Sprite; }
 			set { this.m_Sprite = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets the filled share of the image, clamped to 0..1.
+		/// </summary>
+		public float fillAmount
+		{
+			get { return this.m_FillAmount; }
+			set { this.m_FillAmount = Mathf.Clamp01(value); }
 		}
 
 		#endregion

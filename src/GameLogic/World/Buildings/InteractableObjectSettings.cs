@@ -3,7 +3,6 @@ namespace PetHotel.GameLogic.World.Buildings
     using elbeRo;
     using elbeRo.Attributes;
     using elbeRo.Database;
-    using PetHotel.GameData;
     using UnityEngine;
 
     /// <summary>

@@ -8,7 +8,6 @@ using PetHotel.GameLogic.Missions;
 using PetHotel.GameLogic.Player;
 using PetHotel.GameLogic.World.Buildings;
 using PetHotel.Platform.IAP;
-using PetHotel.Platform.IAP.IOS;
 using PetHotel.UI.Dialogs;
 using System;
 using System.Collections.Generic;
@@ -117,7 +116,7 @@ namespace PetHotel.UI.Menus.HUD
         {
             // The back key acts as the home button, but not while a dialog is open so the dialog
             // gets the key.
-            if (Input.GetKeyDown(KeyCode.Escape) && !MenuManager.Instance.IsAnyDialogActive)
+            if (UnityEngine.Input.GetKeyDown(KeyCode.Escape) && !MenuManager.Instance.IsAnyDialogActive)
             {
                 UGUIEventListener.Get(homeButton).OnPointerClick(null);
             }

@@ -97,7 +97,7 @@ namespace PetHotel.UI.Menus.MainMenu
 		{
 			// check for back press
 
-			if (Input.GetKeyDown(KeyCode.Escape) && !Application.isEditor && !MenuManager.Instance.IsAnyDialogActive && !CrossPromo.CrossPromo.IsVisible)
+			if (UnityEngine.Input.GetKeyDown(KeyCode.Escape) && !Application.isEditor && !MenuManager.Instance.IsAnyDialogActive && !CrossPromo.CrossPromo.IsVisible)
 			{
 				// Android back key: move the activity to the background instead of quitting.
 				// Skipped in the editor, where AndroidJavaClass has no player activity, and while

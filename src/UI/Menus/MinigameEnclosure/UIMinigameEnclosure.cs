@@ -2,7 +2,6 @@ namespace PetHotel.UI.Menus.MinigameEnclosure
 {
 	using GameLogic;
 	using GameLogic.Animals;
-	using GameLogic.Enclosures;
 	using GameLogic.Items;
 	using GameLogic.Minigames;
 	using GameLogic.World.Buildings;
@@ -147,7 +146,7 @@ namespace PetHotel.UI.Menus.MinigameEnclosure
 			// Escape reuses the back button's click path, so any rule added to that handler also
 			// covers the keyboard. It is ignored while a dialog is open or an item is being
 			// dragged.
-			if (Input.GetKeyDown(KeyCode.Escape) && MenuManager.Instance.IsAnyDialogActive == false && UGUIDragDropItem.IsAnyDrag == false)
+			if (UnityEngine.Input.GetKeyDown(KeyCode.Escape) && MenuManager.Instance.IsAnyDialogActive == false && UGUIDragDropItem.IsAnyDrag == false)
 			{
 				// The handler ignores its argument, so passing null here is enough.
 				UGUIEventListener.Get(backButton).OnPointerClick(null);

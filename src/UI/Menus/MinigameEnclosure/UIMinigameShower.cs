@@ -125,7 +125,7 @@ namespace PetHotel.UI.Menus.MinigameEnclosure
 		{
 			// Escape acts as the back button only when no dialog is open. Otherwise it would
 			// cancel the minigame underneath the dialog.
-			if (Input.GetKeyDown(KeyCode.Escape) && !MonoBehaviourSingleton<elbeRo.UI.Menu.MenuManager>.Instance.IsAnyDialogActive)
+			if (UnityEngine.Input.GetKeyDown(KeyCode.Escape) && !MonoBehaviourSingleton<elbeRo.UI.Menu.MenuManager>.Instance.IsAnyDialogActive)
 			{
 				// The back handler never reads its argument, so passing null is enough.
 				UGUIEventListener.Get(this.backButton).OnPointerClick(null);
@@ -307,7 +307,7 @@ namespace PetHotel.UI.Menus.MinigameEnclosure
 				if (controller)
 				{
 					GameLogic.Animals.AbstractAnimalAgent agent = controller.Agent as GameLogic.Animals.AbstractAnimalAgent;
-					Camera cam = elbeRo.UI.GUIUtility.FindCameraForLayer(effect.gameObject.layer);
+					UnityEngine.Camera cam = elbeRo.UI.GUIUtility.FindCameraForLayer(effect.gameObject.layer);
 					Vector3 pos = InputHelper.GetInputScreenPosition();
 					// The straight-line distance from the camera to the animal is used as the
 					// depth along the pointer's ray.

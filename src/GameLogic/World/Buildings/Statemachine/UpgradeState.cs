@@ -1,7 +1,6 @@
 namespace PetHotel.GameLogic.World.Buildings.Statemachine
 {
     using elbeRo.Attributes;
-    using elbeRo.Collections;
     using UnityEngine;
 
     /// <summary>
