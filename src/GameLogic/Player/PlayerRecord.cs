@@ -13,7 +13,6 @@ using PetHotel.GameLogic.Quests;
 using PetHotel.GameLogic.World;
 using PetHotel.GameLogic.World.Buildings;
 using PetHotel.GameLogic.World.Buildings.Statemachine;
-using UnityEngine;
 
 namespace PetHotel.GameLogic.Player
 {

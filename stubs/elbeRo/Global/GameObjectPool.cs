@@ -74,7 +74,8 @@ public static class GameObjectPool
 	}
 
 	/// <summary>
-	/// Sends OnReturnedToPool to the instance's behaviours, deactivates it and keeps it for reuse.
+	/// Sends OnReturnedToPool to the instance's behaviours (children and inactive ones included),
+	/// deactivates it, moves it under the pool's hidden root and keeps it for reuse.
 	/// An instance already in the pool is left alone.
 	/// </summary>
 	public static void ReturnToPool(GameObject instance)
@@ -84,7 +85,7 @@ public static class GameObjectPool
 			return;
 		}
 
-		instance.BroadcastMessage("OnReturnedToPool");
+		SendReturned(instance.transform);
 		instance.SetActive(false);
 		instance.transform.SetParent(Root, false);
 		pooled.Add(instance);
@@ -109,6 +110,19 @@ public static class GameObjectPool
 	public static bool Contains(GameObject instance)
 	{
 		return !ReferenceEquals(instance, null) && pooled.Contains(instance);
+	}
+
+	/// <summary>
+	/// Sends OnReturnedToPool to the behaviours of the object and of all its children, inactive
+	/// ones included (they clean up even when returned from a hidden parent).
+	/// </summary>
+	private static void SendReturned(Transform t)
+	{
+		t.gameObject.SendMessage("OnReturnedToPool");
+		for (int i = 0; i < t.childCount; i++)
+		{
+			SendReturned(t.GetChild(i));
+		}
 	}
 
 	private static GameObject TakeFree(GameObject prefab)

@@ -1,6 +1,7 @@
 namespace PetHotel.UI.Menus.MinigameEnclosure
 {
 	using System;
+	using GameLogic.Animals;
 	using GameLogic.World.Buildings;
 	using elbeRo.UI.UGUI;
 	using UnityEngine;
@@ -9,7 +10,8 @@ namespace PetHotel.UI.Menus.MinigameEnclosure
 	/// <summary>
 	/// A care item of the enclosure menu (food, water, cleaning, treat, petting, custom minigame)
 	/// that the player drags into the scene. A drop on a drag target of the same
-	/// <see cref="DragTarget"/> raises <see cref="OnTargetHit"/>.
+	/// <see cref="DragTarget"/> raises <see cref="OnTargetHit"/>; treat, petting and custom
+	/// minigame items are used on an animal instead.
 	/// </summary>
 	[AddComponentMenu("PetHotel/UI/Menus/MinigamePet/UI: MinigameEnclosure DragDropItem")]
 	public sealed class UIMinigameEnclosureDragDropItem : UGUIDragDropItem
@@ -52,8 +54,9 @@ namespace PetHotel.UI.Menus.MinigameEnclosure
 		}
 
 		/// <summary>
-		/// Looks at the object under the pointer at the drop and its parents for a drag target;
-		/// a drop anywhere else does nothing.
+		/// Looks at the object under the pointer at the drop and its parents: an animal for treat,
+		/// petting and custom minigame items, otherwise a drag target of the item's kind (a bowl,
+		/// the enclosure). A drop anywhere else does nothing.
 		/// </summary>
 		private void HandleEndDraggingEvent(UGUIDragDropItem item, PointerEventData eventData)
 		{
@@ -68,8 +71,18 @@ namespace PetHotel.UI.Menus.MinigameEnclosure
 				return;
 			}
 
-			var target = hit.GetComponentInParent<IEnclosureDragTarget>();
-			if (target != null && target.DragTarget == this.dragTarget && this.OnTargetHit != null)
+			bool isHit;
+			if (this.dragTarget == DragTargetType.Treat || this.dragTarget == DragTargetType.Pet || this.dragTarget == DragTargetType.CustomMinigame)
+			{
+				isHit = hit.GetComponentInParent<AbstractAnimalAgent>();
+			}
+			else
+			{
+				var target = hit.GetComponentInParent<IEnclosureDragTarget>();
+				isHit = target != null && target.DragTarget == this.dragTarget;
+			}
+
+			if (isHit && this.OnTargetHit != null)
 			{
 				this.OnTargetHit(hit);
 			}

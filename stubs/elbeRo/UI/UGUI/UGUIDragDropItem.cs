@@ -13,7 +13,7 @@ namespace elbeRo.UI.UGUI
 	public class UGUIDragDropItem : CachedMonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
 	{
 		#region Static
-		private static readonly HashSet<UGUIDragDropItem> dragging = new HashSet<UGUIDragDropItem>();
+		private static readonly HashSet<UGUIDragDropItem> dragging = new HashSet<UGUIDragDropItem>(ReferenceEqualityComparer.Instance);
 
 		static UGUIDragDropItem()
 		{
