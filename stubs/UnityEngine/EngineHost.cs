@@ -130,11 +130,12 @@ namespace UnityEngine
 		/// </summary>
 		/// <param name="item">The object pressed and dragged.</param>
 		/// <param name="target">The object under the pointer at the drop.</param>
-		public static void Drag(GameObject item, GameObject target)
+		/// <param name="hold">The seconds of frames run while the pointer is held over the target, before the drop.</param>
+		public static void Drag(GameObject item, GameObject target, float hold = 0f)
 		{
 			CheckPointerTarget(item);
 			CheckPointerTarget(target);
-			PointerDispatch.Drag(item, target);
+			PointerDispatch.Drag(item, target, hold);
 		}
 
 		/// <summary>

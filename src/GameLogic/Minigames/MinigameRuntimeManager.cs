@@ -61,8 +61,9 @@ namespace PetHotel.GameLogic.Minigames
 
 		#region Methods
 		/// <summary>
-		/// Starts a minigame on top of the running ones: it becomes Current first, then its
-		/// statemachine starts and then its menu is shown, so the menu finds it when it is enabled.
+		/// Starts a minigame on top of the running ones: it becomes Current first, then its menu is
+		/// shown and then its statemachine starts, so the menu finds it when it is enabled and sees
+		/// the first state entered.
 		/// </summary>
 		/// <param name="settings">The minigame.</param>
 		/// <param name="target">The object it is played on.</param>
@@ -88,14 +89,13 @@ namespace PetHotel.GameLogic.Minigames
 
 			MinigameRuntime runtime = new MinigameRuntime(settings, target);
 			runtimes.Add(runtime);
+			ShowMenu(runtime);
 			runtime.Start();
 
 			if (OnMinigameStarted != null)
 			{
 				OnMinigameStarted(runtime);
 			}
-
-			ShowMenu(runtime);
 
 			return runtime;
 		}

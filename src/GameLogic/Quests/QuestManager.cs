@@ -60,8 +60,8 @@ namespace PetHotel.GameLogic.Quests
 
 		/// <summary>
 		/// Counts progress toward every running quest of the current player. A quest whose goals
-		/// moved is announced with <see cref="QuestChangedEvent"/>; one whose goals are all reached
-		/// is reported to the player as succeeded.
+		/// are all reached is reported to the player as succeeded; then a quest whose goals moved
+		/// is announced with <see cref="QuestChangedEvent"/>.
 		/// </summary>
 		/// <param name="progress">The progress.</param>
 		public static void ReportQuestProgress(QuestProgress progress)
@@ -90,12 +90,13 @@ namespace PetHotel.GameLogic.Quests
 					continue;
 				}
 
-				EventSystem.Instance.SendEvent<QuestChangedEvent>((e) => { e.Quest = record; });
-
 				if(controller.IsComplete && QuestManager.currentPlayer != null)
 				{
 					QuestManager.currentPlayer.OnQuestSucceeded(record);
 				}
+
+				// Sent after the success, so the menus' marks see the quest as succeeded.
+				EventSystem.Instance.SendEvent<QuestChangedEvent>((e) => { e.Quest = record; });
 			}
 		}
 
@@ -114,7 +115,8 @@ namespace PetHotel.GameLogic.Quests
 		}
 
 		/// <summary>
-		/// Unregisters a finished quest and fills the slot it freed.
+		/// Unregisters a finished quest, fills the slot it freed and announces the change with
+		/// <see cref="QuestChangedEvent"/>.
 		/// </summary>
 		/// <param name="controller">The quest's controller.</param>
 		public static void RemoveQuest(QuestController controller)
@@ -128,6 +130,9 @@ namespace PetHotel.GameLogic.Quests
 			controller.Dispose();
 
 			QuestManager.FillQuestSlots();
+
+			// The menus' marks follow the quests that are left.
+			EventSystem.Instance.SendEvent<QuestChangedEvent>((e) => { e.Quest = controller.Record; });
 		}
 
 		/// <summary>

@@ -104,6 +104,7 @@ namespace PetHotel.UI.Dialogs
         {
             foreach(KeyValuePair<GameObject, System.Action> pair in this.buttonInstances)
             {
+                UGUIEventListener.Get(pair.Key).onPointerClick -= HandleButtonClickedEvent;
                 GameObjectPool.ReturnToPool(pair.Key);
             }
 

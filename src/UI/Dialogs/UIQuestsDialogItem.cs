@@ -1,4 +1,5 @@
 using elbeRo.UI.UGUI;
+using PetHotel.Events.Quests;
 using PetHotel.Extensions;
 using PetHotel.GameLogic.Player;
 using PetHotel.GameLogic.Quests.Records;
@@ -56,8 +57,8 @@ namespace PetHotel.UI.Dialogs
 		}
 
 		/// <summary>
-		/// Shows the quest; an empty slot (null) hides the row. Showing a new quest marks it as
-		/// seen, so the new mark appears once.
+		/// Shows the quest; an empty slot (null) hides the row. The new mark stays while the dialog
+		/// is open; <see cref="OnDisable"/> marks the quest as seen.
 		/// </summary>
 		public void UpdateData(QuestRecord quest)
 		{
@@ -76,8 +77,20 @@ namespace PetHotel.UI.Dialogs
 
 			this.newIndicator.SetActive(quest.IsNew);
 			this.claimButton.SetActive(quest.IsSucceeded);
+		}
 
-			quest.IsNew = false;
+		/// <summary>
+		/// When the dialog closes, a new quest shown here counts as seen; QuestChangedEvent lets the
+		/// menus update their new-quest mark.
+		/// </summary>
+		private void OnDisable()
+		{
+			if (this.quest && this.quest.IsNew)
+			{
+				var seen = this.quest;
+				seen.IsNew = false;
+				EventSystem.Instance.SendEvent<QuestChangedEvent>((e) => { e.Quest = seen; });
+			}
 		}
 
 		/// <summary>

@@ -24,11 +24,13 @@ namespace UnityEngine.EventSystems
 		}
 
 		/// <summary>
-		/// Press on an item, begin drag, move over the target, drag, release (drop), end drag.
+		/// Press on an item, begin drag, move over the target, drag, hold there for some frames, release (drop),
+		/// end drag.
 		/// </summary>
 		/// <param name="item">The object pressed and dragged.</param>
 		/// <param name="target">The object under the pointer at the release.</param>
-		internal static void Drag(GameObject item, GameObject target)
+		/// <param name="hold">The seconds of frames run while the pointer is held over the target.</param>
+		internal static void Drag(GameObject item, GameObject target, float hold)
 		{
 			PointerEventData data = Press(item);
 			data.pointerDrag = GetHandler<IDragHandler>(item);
@@ -53,6 +55,7 @@ namespace UnityEngine.EventSystems
 				Execute<IDragHandler>(data.pointerDrag, h => h.OnDrag(data));
 			}
 
+			EngineHost.Run(hold);
 			Release(data, target);
 			Hover(data, null);
 		}

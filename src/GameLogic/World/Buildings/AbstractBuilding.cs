@@ -169,7 +169,7 @@ namespace PetHotel.GameLogic.World.Buildings {
 
 		private void HandleStateExitEvent(StatemachineRuntime runtime, IState state, IState nextState) {
 			// Leaving an upgrade state unlocks its saved upgrade record.
-			if (state is UpgradeState && this.Record.TryGetUpgradeStateRecord(state.GuidHash, out var upgradeStateRecord)) {
+			if (state is UpgradeState && this.Record.TryGetUpgradeStateRecord(elbeRo.Graphs.GraphUtilities.StringToHash(state.UniqueName), out var upgradeStateRecord)) {
 				upgradeStateRecord.Unlocked = true;
 			}
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using elbeRo.Database;
+using elbeRo.Graphs;
 using elbeRo.Serialization;
 using elbeRo.Statemachine;
 using PetHotel.GameLogic.World.Buildings.Statemachine;
@@ -46,7 +47,8 @@ namespace PetHotel.GameLogic.World.Buildings
 		private ParameterStore parameters = new ParameterStore();
 
 		/// <summary>
-		/// One record per upgrade state of the statemachine, keyed by the state's GuidHash.
+		/// One record per upgrade state of the statemachine, keyed by the hash of the state's name
+		/// (GraphUtilities.StringToHash(UniqueName)), as IsUpgradeStateUnlocked looks them up.
 		/// </summary>
 		[SerializeField]
 		[DataMember]
@@ -241,10 +243,10 @@ namespace PetHotel.GameLogic.World.Buildings
 		}
 
 		/// <summary>
-		/// Finds the record of an upgrade state by the state's GuidHash. Records of upgrade states
+		/// Finds the record of an upgrade state by the hash of the state's name. Records of upgrade states
 		/// added to the settings after the game was saved are created first.
 		/// </summary>
-		/// <param name="hash">The GuidHash of the upgrade state.</param>
+		/// <param name="hash">The hash of the upgrade state's name.</param>
 		/// <param name="record">The record, or null.</param>
 		/// <returns>true if found.</returns>
 		public bool TryGetUpgradeStateRecord(int hash, out UpgradeStateRecord record)
@@ -273,9 +275,10 @@ namespace PetHotel.GameLogic.World.Buildings
 				return false;
 			}
 
-			if (!this.TryGetUpgradeStateRecord(state.GuidHash, out record))
+			int hash = GraphUtilities.StringToHash(state.UniqueName);
+			if (!this.TryGetUpgradeStateRecord(hash, out record))
 			{
-				record = new UpgradeStateRecord(state.GuidHash, state.Unlocked);
+				record = new UpgradeStateRecord(hash, state.Unlocked);
 				this.upgradeStateRecords.Add(record);
 			}
 
@@ -388,7 +391,7 @@ namespace PetHotel.GameLogic.World.Buildings
 			List<UpgradeState> states = this.GetUpgradeStates();
 			for (int i = 0; i < states.Count; i++)
 			{
-				int hash = states[i].GuidHash;
+				int hash = GraphUtilities.StringToHash(states[i].UniqueName);
 				if (!this.upgradeStateRecords.Exists(r => r.UniqueHash == hash))
 				{
 					this.upgradeStateRecords.Add(new UpgradeStateRecord(hash, states[i].Unlocked));

@@ -215,7 +215,7 @@ namespace PetHotel.GameLogic.World.Buildings
 		}
 
 		/// <summary>
-		/// Gets or sets whether the player asked to pet the animal; the pet state reads and clears it.
+		/// Gets or sets whether the player petted the animals today; the night spares them its satisfaction loss.
 		/// </summary>
 		[IgnoreDataMember]
 		public bool PetAnimal

@@ -81,6 +81,7 @@ namespace PetHotel.UI.Menus.HUD
             UGUIEventListener.Get(cycleDayButton).onPointerClick += HandleCycleDayButtonClickEvent;
             UGUIEventListener.Get(dailySpinButton).onPointerClick += HandleDailySpinButtonClickEvent;
             UGUIEventListener.Get(iapButton).onPointerClick += HandleIAPButtonClickEvent;
+            UGUIEventListener.Get(optionsButton).onPointerClick += HandleOptionsButtonClickEvent;
 
             // IAP.
             if (!IAPManager.Instance.IsConnected)

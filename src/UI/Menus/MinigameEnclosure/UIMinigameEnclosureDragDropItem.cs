@@ -2,6 +2,7 @@ namespace PetHotel.UI.Menus.MinigameEnclosure
 {
 	using System;
 	using GameLogic.Animals;
+	using GameLogic.Minigames;
 	using GameLogic.World.Buildings;
 	using elbeRo.UI.UGUI;
 	using UnityEngine;
@@ -54,9 +55,9 @@ namespace PetHotel.UI.Menus.MinigameEnclosure
 		}
 
 		/// <summary>
-		/// Looks at the object under the pointer at the drop and its parents: an animal for treat,
-		/// petting and custom minigame items, otherwise a drag target of the item's kind (a bowl,
-		/// the enclosure). A drop anywhere else does nothing.
+		/// Looks at the object under the pointer at the drop and its parents, inside the enclosure of
+		/// the running minigame: an animal for treat, petting and custom minigame items, otherwise a
+		/// drag target of the item's kind (a bowl, the enclosure). A drop anywhere else does nothing.
 		/// </summary>
 		private void HandleEndDraggingEvent(UGUIDragDropItem item, PointerEventData eventData)
 		{
@@ -66,7 +67,9 @@ namespace PetHotel.UI.Menus.MinigameEnclosure
 				hit = eventData.pointerEnter;
 			}
 
-			if (!hit)
+			// Only the enclosure of the running minigame (its bowls, itself, its animals) takes the item.
+			var enclosure = MinigameRuntimeManager.Current ? MinigameRuntimeManager.Current.Target as EnclosureController : null;
+			if (!hit || !enclosure || hit.GetComponentInParent<Enclosure>() != enclosure.Enclosure)
 			{
 				return;
 			}
