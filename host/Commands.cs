@@ -13,23 +13,17 @@ namespace PetHotel.Host
 	{
 		#region Fields
 
-		/// <summary>
-		/// Frames run after a command so that its effects settle.
-		/// </summary>
+		/// <summary>Frames run after a command so that its effects settle.</summary>
 		public const int SettleFrames = 10;
 
-		/// <summary>
-		/// Where the command results go.
-		/// </summary>
+		/// <summary>Where the command results go.</summary>
 		private readonly TextWriter output;
 
 		#endregion
 
 		#region Constructors
 
-		/// <summary>
-		/// Initializes a new instance of the <see cref="Commands"/> class.
-		/// </summary>
+		/// <summary>Initializes a new instance of the <see cref="Commands"/> class.</summary>
 		/// <param name="output">Where the command results go.</param>
 		public Commands(TextWriter output)
 		{
@@ -40,9 +34,7 @@ namespace PetHotel.Host
 
 		#region Public methods
 
-		/// <summary>
-		/// Runs one command line.
-		/// </summary>
+		/// <summary>Runs one command line.</summary>
 		/// <param name="line">The line.</param>
 		/// <returns>False once the line asks to quit, otherwise true.</returns>
 		public bool Execute(string line)
@@ -81,9 +73,7 @@ namespace PetHotel.Host
 			}
 		}
 
-		/// <summary>
-		/// Runs the frames that let a command's effects settle.
-		/// </summary>
+		/// <summary>Runs the frames that let a command's effects settle.</summary>
 		public static void Settle()
 		{
 			for (int i = 0; i < SettleFrames; i++)
@@ -96,9 +86,7 @@ namespace PetHotel.Host
 
 		#region Private methods
 
-		/// <summary>
-		/// A pointer click on the object at the path.
-		/// </summary>
+		/// <summary>A pointer click on the object at the path.</summary>
 		/// <param name="path">The path.</param>
 		private void Click(string path)
 		{
@@ -134,9 +122,7 @@ namespace PetHotel.Host
 			}
 		}
 
-		/// <summary>
-		/// Presses a key for the next frame.
-		/// </summary>
+		/// <summary>Presses a key for the next frame.</summary>
 		/// <param name="name">The key name, e.g. escape.</param>
 		private void Key(string name)
 		{
@@ -151,9 +137,7 @@ namespace PetHotel.Host
 			Settle();
 		}
 
-		/// <summary>
-		/// Runs frames for that much simulated time.
-		/// </summary>
+		/// <summary>Runs frames for that much simulated time.</summary>
 		/// <param name="value">The seconds.</param>
 		private void Wait(string value)
 		{

@@ -12,9 +12,7 @@ namespace PetHotel.Host
 	{
 		#region Public methods
 
-		/// <summary>
-		/// Runs the game.
-		/// </summary>
+		/// <summary>Runs the game.</summary>
 		/// <param name="args">Optional <c>--save DIR</c> (default ./save).</param>
 		/// <returns>The exit code.</returns>
 		public static int Main(string[] args)
@@ -67,9 +65,7 @@ namespace PetHotel.Host
 
 		#region Private methods
 
-		/// <summary>
-		/// Runs an action; like Unity, a fault in game code is reported and the game goes on.
-		/// </summary>
+		/// <summary>Runs an action; like Unity, a fault in game code is reported and the game goes on.</summary>
 		/// <param name="action">The action.</param>
 		private static void Report(Action action)
 		{

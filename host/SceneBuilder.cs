@@ -36,28 +36,20 @@ namespace PetHotel.Host
 	{
 		#region Fields
 
-		/// <summary>
-		/// Spawnpoints per enclosure: a mission brings at most three animals (MissionSettings.numAnimals).
-		/// </summary>
+		/// <summary>Spawnpoints per enclosure: a mission brings at most three animals (MissionSettings.numAnimals).</summary>
 		public const int EnclosureSpawnpoints = 3;
 
-		/// <summary>
-		/// Stars of the mission finish dialog: one per satisfaction level.
-		/// </summary>
+		/// <summary>Stars of the mission finish dialog: one per satisfaction level.</summary>
 		public const int SatisfactionLevels = 4;
 
-		/// <summary>
-		/// Rows of the quests dialog when the quest database is missing.
-		/// </summary>
+		/// <summary>Rows of the quests dialog when the quest database is missing.</summary>
 		private const int DefaultQuestSlots = 3;
 
 		#endregion
 
 		#region Public methods
 
-		/// <summary>
-		/// Builds the scene and activates it (Awake and OnEnable run; Start runs with the first frame).
-		/// </summary>
+		/// <summary>Builds the scene and activates it (Awake and OnEnable run; Start runs with the first frame).</summary>
 		/// <returns>The root objects of the scene.</returns>
 		public static GameObject[] Build()
 		{
@@ -90,9 +82,7 @@ namespace PetHotel.Host
 
 		#region Roots
 
-		/// <summary>
-		/// The camera of the hotel view, looking down on the world.
-		/// </summary>
+		/// <summary>The camera of the hotel view, looking down on the world.</summary>
 		/// <returns>The root.</returns>
 		private static GameObject BuildCamera()
 		{
@@ -104,9 +94,7 @@ namespace PetHotel.Host
 			return camera;
 		}
 
-		/// <summary>
-		/// The event system with the game's input module and its drag threshold.
-		/// </summary>
+		/// <summary>The event system with the game's input module and its drag threshold.</summary>
 		/// <returns>The root.</returns>
 		private static GameObject BuildEventSystem()
 		{
@@ -117,9 +105,7 @@ namespace PetHotel.Host
 			return root;
 		}
 
-		/// <summary>
-		/// The scene singletons of the platform: quality detection, push notifications, ads.
-		/// </summary>
+		/// <summary>The scene singletons of the platform: quality detection, push notifications, ads.</summary>
 		/// <returns>The root.</returns>
 		private static GameObject BuildManagers()
 		{
@@ -130,9 +116,7 @@ namespace PetHotel.Host
 			return root;
 		}
 
-		/// <summary>
-		/// The world: its bounds, one building per building asset, the bathroom and the collectibles.
-		/// </summary>
+		/// <summary>The world: its bounds, one building per building asset, the bathroom and the collectibles.</summary>
 		/// <param name="prefabs">Where templates are kept.</param>
 		/// <returns>The root.</returns>
 		private static GameObject BuildWorld(Transform prefabs)
@@ -217,9 +201,7 @@ namespace PetHotel.Host
 
 		#region World
 
-		/// <summary>
-		/// One building: its component with the settings, a collider for taps, and its enclosures.
-		/// </summary>
+		/// <summary>One building: its component with the settings, a collider for taps, and its enclosures.</summary>
 		/// <param name="world">The world.</param>
 		/// <param name="settings">The building asset.</param>
 		/// <param name="position">Where it stands.</param>
@@ -273,9 +255,7 @@ namespace PetHotel.Host
 			}
 		}
 
-		/// <summary>
-		/// A food or water bowl of an enclosure.
-		/// </summary>
+		/// <summary>A food or water bowl of an enclosure.</summary>
 		/// <param name="enclosure">The enclosure.</param>
 		/// <param name="name">The name.</param>
 		/// <param name="target">What is dropped into it.</param>
@@ -297,9 +277,7 @@ namespace PetHotel.Host
 			SceneObjects.Set(bowl, "filledTrigger", "Filled");
 		}
 
-		/// <summary>
-		/// A spawnpoint whose GUID is the same on every run, so that saved animals and collectibles find it again.
-		/// </summary>
+		/// <summary>A spawnpoint whose GUID is the same on every run, so that saved animals and collectibles find it again.</summary>
 		/// <param name="key">Its place in the scene.</param>
 		/// <param name="position">Its position.</param>
 		/// <returns>The spawnpoint.</returns>
@@ -311,9 +289,7 @@ namespace PetHotel.Host
 			return spawnpoint;
 		}
 
-		/// <summary>
-		/// The asset's name as an object name (no spaces, so that paths can be typed), or a fallback.
-		/// </summary>
+		/// <summary>The asset's name as an object name (no spaces, so that paths can be typed), or a fallback.</summary>
 		/// <param name="asset">The asset.</param>
 		/// <param name="fallback">The name if the asset has none.</param>
 		/// <returns>The name.</returns>
@@ -326,9 +302,7 @@ namespace PetHotel.Host
 
 		#region UI
 
-		/// <summary>
-		/// A menu under the MenuManager, named as the code asks for it.
-		/// </summary>
+		/// <summary>A menu under the MenuManager, named as the code asks for it.</summary>
 		/// <typeparam name="T">The menu type.</typeparam>
 		/// <param name="manager">The MenuManager.</param>
 		/// <param name="name">The name passed to MenuManager.ActivateMenu.</param>
@@ -421,9 +395,7 @@ namespace PetHotel.Host
 			SceneObjects.Fill(component);
 		}
 
-		/// <summary>
-		/// A template child (a "prefab" of the scene) carrying the component the code looks up on its copies.
-		/// </summary>
+		/// <summary>A template child (a "prefab" of the scene) carrying the component the code looks up on its copies.</summary>
 		/// <typeparam name="T">The component.</typeparam>
 		/// <param name="owner">The component holding the template field.</param>
 		/// <param name="field">The field (GameObject).</param>
@@ -436,9 +408,7 @@ namespace PetHotel.Host
 			return template;
 		}
 
-		/// <summary>
-		/// A drag item of the enclosure menu and what it is dropped on.
-		/// </summary>
+		/// <summary>A drag item of the enclosure menu and what it is dropped on.</summary>
 		/// <param name="menu">The menu.</param>
 		/// <param name="field">The field.</param>
 		/// <param name="target">The drag target kind.</param>
@@ -450,9 +420,7 @@ namespace PetHotel.Host
 			Setup(item);
 		}
 
-		/// <summary>
-		/// One reward setup of the daily spin: how many prizes it puts on the wheel and the items they are drawn from.
-		/// </summary>
+		/// <summary>One reward setup of the daily spin: how many prizes it puts on the wheel and the items they are drawn from.</summary>
 		/// <param name="count">The number of prizes.</param>
 		/// <param name="items">Pairs of item asset path and weight.</param>
 		/// <returns>The setup.</returns>
@@ -477,9 +445,7 @@ namespace PetHotel.Host
 			return setup;
 		}
 
-		/// <summary>
-		/// Whether a type is one of the game's dialogs (a concrete AbstractDialog).
-		/// </summary>
+		/// <summary>Whether a type is one of the game's dialogs (a concrete AbstractDialog).</summary>
 		/// <param name="type">The type.</param>
 		/// <returns>True if so.</returns>
 		private static bool IsDialog(Type type)

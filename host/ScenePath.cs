@@ -13,9 +13,7 @@ namespace PetHotel.Host
 	{
 		#region Public methods
 
-		/// <summary>
-		/// The active root objects, in the order the engine lists them.
-		/// </summary>
+		/// <summary>The active root objects, in the order the engine lists them.</summary>
 		/// <returns>The roots.</returns>
 		public static List<Transform> Roots()
 		{
@@ -31,9 +29,7 @@ namespace PetHotel.Host
 			return roots;
 		}
 
-		/// <summary>
-		/// The active children of a transform, in sibling order.
-		/// </summary>
+		/// <summary>The active children of a transform, in sibling order.</summary>
 		/// <param name="parent">The parent.</param>
 		/// <returns>The children.</returns>
 		public static List<Transform> ActiveChildren(Transform parent)
@@ -51,9 +47,7 @@ namespace PetHotel.Host
 			return children;
 		}
 
-		/// <summary>
-		/// The path segment of an active object: its name, with '#n' if an active sibling shares the name.
-		/// </summary>
+		/// <summary>The path segment of an active object: its name, with '#n' if an active sibling shares the name.</summary>
 		/// <param name="t">The object.</param>
 		/// <returns>The segment.</returns>
 		public static string Segment(Transform t)
@@ -63,9 +57,7 @@ namespace PetHotel.Host
 			return same.Count > 1 ? t.name + "#" + (same.IndexOf(t) + 1) : t.name;
 		}
 
-		/// <summary>
-		/// The full path of an active object.
-		/// </summary>
+		/// <summary>The full path of an active object.</summary>
 		/// <param name="t">The object.</param>
 		/// <returns>The path.</returns>
 		public static string Of(Transform t)
@@ -73,9 +65,7 @@ namespace PetHotel.Host
 			return Of(t, null);
 		}
 
-		/// <summary>
-		/// The path of an active object, starting below <paramref name="above"/> (or at the root if null).
-		/// </summary>
+		/// <summary>The path of an active object, starting below <paramref name="above"/> (or at the root if null).</summary>
 		/// <param name="t">The object.</param>
 		/// <param name="above">The ancestor where the path starts, not included.</param>
 		/// <returns>The path.</returns>
@@ -135,9 +125,7 @@ namespace PetHotel.Host
 
 		#region Private methods
 
-		/// <summary>
-		/// Adds every active object at or below <paramref name="t"/> whose path ends with the query.
-		/// </summary>
+		/// <summary>Adds every active object at or below <paramref name="t"/> whose path ends with the query.</summary>
 		/// <param name="t">The object.</param>
 		/// <param name="query">The query segments.</param>
 		/// <param name="matches">The matches.</param>
@@ -154,9 +142,7 @@ namespace PetHotel.Host
 			}
 		}
 
-		/// <summary>
-		/// Whether the path of <paramref name="t"/> ends with the query segments.
-		/// </summary>
+		/// <summary>Whether the path of <paramref name="t"/> ends with the query segments.</summary>
 		/// <param name="t">The object.</param>
 		/// <param name="query">The query segments.</param>
 		/// <returns>True if it does.</returns>

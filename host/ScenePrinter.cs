@@ -19,9 +19,7 @@ namespace PetHotel.Host
 	{
 		#region Public methods
 
-		/// <summary>
-		/// Prints the active menus, dialogs and the rest of the scene.
-		/// </summary>
+		/// <summary>Prints the active menus, dialogs and the rest of the scene.</summary>
 		/// <param name="output">Where the lines go.</param>
 		public static void Print(TextWriter output)
 		{
@@ -63,9 +61,7 @@ namespace PetHotel.Host
 
 		#region Private methods
 
-		/// <summary>
-		/// Adds the lines of an active object and its active children.
-		/// </summary>
+		/// <summary>Adds the lines of an active object and its active children.</summary>
 		/// <param name="t">The object.</param>
 		/// <param name="above">Where the printed paths start (not included); null for the root.</param>
 		/// <param name="skip">A subtree left out (the menu manager, printed on its own); may be null.</param>

@@ -13,49 +13,33 @@ namespace PetHotel.Camera
 	{
 
 		#region Variables
-		/// <summary>
-		/// The seconds an animated focus takes.
-		/// </summary>
+		/// <summary>The seconds an animated focus takes.</summary>
 		[SerializeField]
 		private float focusTime = 0.5f;
 
-		/// <summary>
-		/// The view of the scene, taken when the camera wakes.
-		/// </summary>
+		/// <summary>The view of the scene, taken when the camera wakes.</summary>
 		private CameraState initialState;
 
-		/// <summary>
-		/// Whether an animated move is running.
-		/// </summary>
+		/// <summary>Whether an animated move is running.</summary>
 		private bool moving;
 
-		/// <summary>
-		/// The position the move started at.
-		/// </summary>
+		/// <summary>The position the move started at.</summary>
 		private Vector3 moveFrom;
 
-		/// <summary>
-		/// The position the move ends at.
-		/// </summary>
+		/// <summary>The position the move ends at.</summary>
 		private Vector3 moveTo;
 
-		/// <summary>
-		/// The seconds the move has run.
-		/// </summary>
+		/// <summary>The seconds the move has run.</summary>
 		private float moveTime;
 		#endregion
 
 
 		#region Properties
-		/// <summary>
-		/// Gets or sets the gestures the player may move the camera with.
-		/// </summary>
+		/// <summary>Gets or sets the gestures the player may move the camera with.</summary>
 		/// <value>The flag.</value>
 		public CameraStateFlag Flag { get; set; }
 
-		/// <summary>
-		/// Gets the view of the scene as it was loaded, with every gesture allowed.
-		/// </summary>
+		/// <summary>Gets the view of the scene as it was loaded, with every gesture allowed.</summary>
 		/// <value>The initial state.</value>
 		public CameraState InitialState
 		{
@@ -128,9 +112,7 @@ namespace PetHotel.Camera
 			}
 		}
 
-		/// <summary>
-		/// Puts the camera into a saved view at once, gestures included.
-		/// </summary>
+		/// <summary>Puts the camera into a saved view at once, gestures included.</summary>
 		/// <param name="state">The view.</param>
 		public void SetCameraState(CameraState state)
 		{
@@ -145,9 +127,7 @@ namespace PetHotel.Camera
 			this.Flag = state.Flag;
 		}
 
-		/// <summary>
-		/// Runs the animated move, eased in and out.
-		/// </summary>
+		/// <summary>Runs the animated move, eased in and out.</summary>
 		private void Update()
 		{
 			if (!this.moving)

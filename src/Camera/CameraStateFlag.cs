@@ -3,15 +3,11 @@ using System;
 
 namespace PetHotel.Camera
 {
-	/// <summary>
-	/// The gestures the player may move the camera with.
-	/// </summary>
+	/// <summary>The gestures the player may move the camera with.</summary>
 	[Flags]
 	public enum CameraStateFlag
 	{
-		/// <summary>
-		/// Moving the camera with three fingers.
-		/// </summary>
+		/// <summary>Moving the camera with three fingers.</summary>
 		ThreeFingerGesture = 1
 	}
 }

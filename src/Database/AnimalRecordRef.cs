@@ -15,16 +15,12 @@ namespace PetHotel.Database
 	public sealed class AnimalRecordRef
 	{
 		#region Variables
-		/// <summary>
-		/// The Guid of the referenced record.
-		/// </summary>
+		/// <summary>The Guid of the referenced record.</summary>
 		[SerializeField]
 		[DataMember]
 		private string guid;
 
-		/// <summary>
-		/// The referenced record.
-		/// </summary>
+		/// <summary>The referenced record.</summary>
 		[NonSerialized]
 		[IgnoreDataMember]
 		private AnimalRecord record;
@@ -32,9 +28,7 @@ namespace PetHotel.Database
 
 
 		#region Constructors
-		/// <summary>
-		/// Initializes a new instance of the <see cref="AnimalRecordRef"/> class.
-		/// </summary>
+		/// <summary>Initializes a new instance of the <see cref="AnimalRecordRef"/> class.</summary>
 		/// <param name="record">The animal record.</param>
 		public AnimalRecordRef(AnimalRecord record)
 		{
@@ -45,9 +39,7 @@ namespace PetHotel.Database
 
 
 		#region Properties
-		/// <summary>
-		/// Gets the referenced record; null if it could not be found after a load.
-		/// </summary>
+		/// <summary>Gets the referenced record; null if it could not be found after a load.</summary>
 		[IgnoreDataMember]
 		public AnimalRecord Record
 		{
@@ -57,9 +49,7 @@ namespace PetHotel.Database
 
 
 		#region Operators
-		/// <summary>
-		/// Gives the referenced record; null for a null reference.
-		/// </summary>
+		/// <summary>Gives the referenced record; null for a null reference.</summary>
 		/// <param name="reference">The reference.</param>
 		public static implicit operator AnimalRecord(AnimalRecordRef reference)
 		{
@@ -69,9 +59,7 @@ namespace PetHotel.Database
 
 
 		#region Methods
-		/// <summary>
-		/// Asks to be joined to the record once the whole graph is read.
-		/// </summary>
+		/// <summary>Asks to be joined to the record once the whole graph is read.</summary>
 		[OnDeserialized]
 		private void OnDeserialized(StreamingContext context)
 		{
@@ -81,9 +69,7 @@ namespace PetHotel.Database
 			}
 		}
 
-		/// <summary>
-		/// Joins the reference to its record.
-		/// </summary>
+		/// <summary>Joins the reference to its record.</summary>
 		private void Resolve()
 		{
 			if (!RecordRefScope.TryGet(this.guid, out this.record))

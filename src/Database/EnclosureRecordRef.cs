@@ -14,16 +14,12 @@ namespace PetHotel.Database
 	public sealed class EnclosureRecordRef
 	{
 		#region Variables
-		/// <summary>
-		/// The Guid of the referenced record.
-		/// </summary>
+		/// <summary>The Guid of the referenced record.</summary>
 		[SerializeField]
 		[DataMember]
 		private string guid;
 
-		/// <summary>
-		/// The referenced record.
-		/// </summary>
+		/// <summary>The referenced record.</summary>
 		[NonSerialized]
 		[IgnoreDataMember]
 		private EnclosureRecord record;
@@ -31,9 +27,7 @@ namespace PetHotel.Database
 
 
 		#region Properties
-		/// <summary>
-		/// Gets or sets the referenced record; null when unset or not found after a load.
-		/// </summary>
+		/// <summary>Gets or sets the referenced record; null when unset or not found after a load.</summary>
 		[IgnoreDataMember]
 		public EnclosureRecord Record
 		{
@@ -48,9 +42,7 @@ namespace PetHotel.Database
 
 
 		#region Methods
-		/// <summary>
-		/// Asks to be joined to the record once the whole graph is read.
-		/// </summary>
+		/// <summary>Asks to be joined to the record once the whole graph is read.</summary>
 		[OnDeserialized]
 		private void OnDeserialized(StreamingContext context)
 		{
@@ -60,9 +52,7 @@ namespace PetHotel.Database
 			}
 		}
 
-		/// <summary>
-		/// Joins the reference to its record.
-		/// </summary>
+		/// <summary>Joins the reference to its record.</summary>
 		private void Resolve()
 		{
 			if (!RecordRefScope.TryGet(this.guid, out this.record))

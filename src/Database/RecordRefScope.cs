@@ -13,9 +13,7 @@ namespace PetHotel.Database
 	internal static class RecordRefScope
 	{
 		#region Variables
-		/// <summary>
-		/// The open scope of this thread, or null.
-		/// </summary>
+		/// <summary>The open scope of this thread, or null.</summary>
 		[ThreadStatic]
 		private static Scope current;
 		#endregion
@@ -65,9 +63,7 @@ namespace PetHotel.Database
 			}
 		}
 
-		/// <summary>
-		/// Defers the resolution of a reference until the graph is complete.
-		/// </summary>
+		/// <summary>Defers the resolution of a reference until the graph is complete.</summary>
 		/// <param name="resolve">Called once from End.</param>
 		/// <returns>false if no scope is open, so the reference cannot be resolved.</returns>
 		public static bool Defer(Action resolve)
@@ -81,9 +77,7 @@ namespace PetHotel.Database
 			return true;
 		}
 
-		/// <summary>
-		/// Looks up a record of the open scope by Guid.
-		/// </summary>
+		/// <summary>Looks up a record of the open scope by Guid.</summary>
 		/// <typeparam name="T">The record type.</typeparam>
 		/// <param name="guid">The Guid.</param>
 		/// <param name="record">The record, or null.</param>
@@ -103,19 +97,13 @@ namespace PetHotel.Database
 
 
 		#region Nested classes
-		/// <summary>
-		/// The records and pending references of one graph.
-		/// </summary>
+		/// <summary>The records and pending references of one graph.</summary>
 		private sealed class Scope
 		{
-			/// <summary>
-			/// The records by Guid.
-			/// </summary>
+			/// <summary>The records by Guid.</summary>
 			public readonly Dictionary<string, SerializedUnique> Records = new Dictionary<string, SerializedUnique>();
 
-			/// <summary>
-			/// The pending resolutions.
-			/// </summary>
+			/// <summary>The pending resolutions.</summary>
 			public readonly List<Action> Deferred = new List<Action>();
 		}
 		#endregion

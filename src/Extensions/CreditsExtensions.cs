@@ -2,9 +2,7 @@ using System.Globalization;
 
 namespace PetHotel.Extensions
 {
-	/// <summary>
-	/// Formatting of credit amounts for display.
-	/// </summary>
+	/// <summary>Formatting of credit amounts for display.</summary>
 	public static class CreditsExtensions
 	{
 		#region Methods

@@ -11,29 +11,21 @@ namespace PetHotel.UI
 	public sealed class UIShutterMask : MonoBehaviourSingleton<UIShutterMask>
 	{
 		#region Fields
-		/// <summary>
-		/// Seconds the shutter takes to close and to open.
-		/// </summary>
+		/// <summary>Seconds the shutter takes to close and to open.</summary>
 		[SerializeField]
 		private float transitionTime = 0.3f;
 
 		private CanvasGroup cachedCanvasGroup;
 
-		/// <summary>
-		/// The running open or close animation, or null.
-		/// </summary>
+		/// <summary>The running open or close animation, or null.</summary>
 		private AbstractGoTween transition;
 
-		/// <summary>
-		/// False from Show until Hide, also while it is covering or opening.
-		/// </summary>
+		/// <summary>False from Show until Hide, also while it is covering or opening.</summary>
 		private bool isOpen = true;
 		#endregion
 
 		#region MonoBehaviourSingleton
-		/// <summary>
-		/// Overrides <see cref="MonoBehaviourSingleton{T}.OnAwake"/>
-		/// </summary>
+		/// <summary>Overrides <see cref="MonoBehaviourSingleton{T}.OnAwake"/></summary>
 		protected override void OnAwake()
 		{
 			base.OnAwake();
@@ -93,9 +85,7 @@ namespace PetHotel.UI
 			}
 		}
 
-		/// <summary>
-		/// Opens the shutter again and stops taking input once it is open.
-		/// </summary>
+		/// <summary>Opens the shutter again and stops taking input once it is open.</summary>
 		public void Hide()
 		{
 			this.isOpen = true;

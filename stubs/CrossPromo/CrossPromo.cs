@@ -3,17 +3,11 @@ namespace CrossPromo
 {
 	using UnityEngine;
 
-	/// <summary>
-	/// The cross-promotion panel. The stand-in draws nothing and fetches nothing: every call is logged with
-	/// <see cref="Debug.Log(object)"/>, and since no panel is ever shown, <see cref="IsVisible"/> stays false.
-	/// </summary>
+	/// <summary>The cross-promotion panel. The stand-in draws nothing and fetches nothing: every call is logged with <see cref="Debug.Log(object)"/>, and since no panel is ever shown, <see cref="IsVisible"/> stays false.</summary>
 	public static class CrossPromo
 	{
 		#region Properties
 
-		/// <summary>
-		/// Gets a value indicating whether the panel is on screen; never, as the stand-in shows none.
-		/// </summary>
 		public static bool IsVisible
 		{
 			get { return false; }
@@ -23,19 +17,11 @@ namespace CrossPromo
 
 		#region Methods
 
-		/// <summary>
-		/// Initializes the SDK.
-		/// </summary>
-		/// <param name="options">The settings.</param>
 		public static void Init(Options options)
 		{
 			Debug.Log("CrossPromo: Init (id " + options.id + ", platform " + options.platform + ", language " + options.language + ")");
 		}
 
-		/// <summary>
-		/// Asks the panel to open or close.
-		/// </summary>
-		/// <param name="state">The state.</param>
 		public static void SetState(State state)
 		{
 			Debug.Log("CrossPromo: SetState " + state);

@@ -1,12 +1,9 @@
 // Stand-in for the cross-promotion SDK: PlatformID, the store the promoted games link to.
 namespace CrossPromo
 {
-	/// <summary>
-	/// The store platform.
-	/// </summary>
+	/// <summary>The store platform.</summary>
 	public enum PlatformID
 	{
-		/// <summary>Google Play.</summary>
 		GOOGLE_PLAY,
 	}
 }

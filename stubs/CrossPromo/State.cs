@@ -1,15 +1,11 @@
 // Stand-in for the cross-promotion SDK: State, the states of the promotion panel.
 namespace CrossPromo
 {
-	/// <summary>
-	/// The state the promotion panel is asked to take.
-	/// </summary>
+	/// <summary>The state the promotion panel is asked to take.</summary>
 	public enum State
 	{
-		/// <summary>The panel is closed.</summary>
 		CLOSED,
 
-		/// <summary>The panel is open (the full promotion view).</summary>
 		TALTAVEL,
 	}
 }

@@ -2,37 +2,25 @@
 using System.Reflection;
 using UnityEngine;
 
-/// <summary>
-/// Tweens a public Color property or field of the target, found by name.
-/// </summary>
+/// <summary>Tweens a public Color property or field of the target, found by name.</summary>
 internal sealed class ColorGoTweenProperty : GoTweenProperty
 {
 	#region Fields
 
-	/// <summary>The member name.</summary>
 	private readonly string name;
 
-	/// <summary>The given value.</summary>
 	private readonly Color value;
 
-	/// <summary>The member.</summary>
 	private MemberInfo member;
 
-	/// <summary>The start value.</summary>
 	private Color start;
 
-	/// <summary>The end value.</summary>
 	private Color end;
 
 	#endregion
 
 	#region Constructors
 
-	/// <summary>
-	/// Initializes the property.
-	/// </summary>
-	/// <param name="name">The member name.</param>
-	/// <param name="value">The end value.</param>
 	internal ColorGoTweenProperty(string name, Color value)
 		: base(false)
 	{
@@ -44,7 +32,6 @@ internal sealed class ColorGoTweenProperty : GoTweenProperty
 
 	#region Methods
 
-	/// <inheritdoc />
 	protected override bool PrepareValues(object target, bool reverse)
 	{
 		this.member = FindMember(target, this.name);
@@ -59,7 +46,6 @@ internal sealed class ColorGoTweenProperty : GoTweenProperty
 		return true;
 	}
 
-	/// <inheritdoc />
 	internal override void Apply(object target, float t)
 	{
 		SetValue(this.member, target, Color.Lerp(this.start, this.end, t));

@@ -1,15 +1,7 @@
 // Stand-in for the GoKit tween library: GoEasing, the easing curves.
-/// <summary>
-/// Maps linear progress to eased progress.
-/// </summary>
+/// <summary>Maps linear progress to eased progress.</summary>
 internal static class GoEasing
 {
-	/// <summary>
-	/// Eases a progress.
-	/// </summary>
-	/// <param name="type">The curve.</param>
-	/// <param name="t">The linear progress, 0 to 1.</param>
-	/// <returns>The eased progress, 0 to 1.</returns>
 	internal static float Ease(GoEaseType type, float t)
 	{
 		switch (type)

@@ -1,14 +1,9 @@
 // Stand-in for the GoKit tween library: GoRunner, the hidden behaviour that advances tweens each frame.
 using UnityEngine;
 
-/// <summary>
-/// Advances <see cref="Go"/>'s tweens in its Update.
-/// </summary>
+/// <summary>Advances <see cref="Go"/>'s tweens in its Update.</summary>
 internal sealed class GoRunner : MonoBehaviour
 {
-	/// <summary>
-	/// Advances the tweens by one frame.
-	/// </summary>
 	private void Update()
 	{
 		Go.Update(Time.deltaTime);

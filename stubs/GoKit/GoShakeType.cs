@@ -1,9 +1,6 @@
 // Stand-in for the GoKit tween library: GoShakeType, what a shake moves.
-/// <summary>
-/// What a shake moves.
-/// </summary>
+/// <summary>What a shake moves.</summary>
 public enum GoShakeType
 {
-	/// <summary>The local euler angles.</summary>
 	Eulers,
 }

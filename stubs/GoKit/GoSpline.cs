@@ -1,27 +1,17 @@
 // Stand-in for the GoKit tween library: GoSpline, a path through points.
 using UnityEngine;
 
-/// <summary>
-/// A path for <see cref="GoTweenConfig.positionPath"/>. With four or more nodes it is a Catmull-Rom curve through
-/// the inner nodes (the first and last nodes only shape the ends); with fewer it is straight lines through all nodes.
-/// </summary>
+/// <summary>A path for <see cref="GoTweenConfig.positionPath"/>. With four or more nodes it is a Catmull-Rom curve through the inner nodes (the first and last nodes only shape the ends); with fewer it is straight lines through all nodes.</summary>
 public class GoSpline
 {
 	#region Fields
 
-	/// <summary>
-	/// The nodes.
-	/// </summary>
 	private readonly Vector3[] nodes;
 
 	#endregion
 
 	#region Constructors
 
-	/// <summary>
-	/// Creates the path.
-	/// </summary>
-	/// <param name="nodes">The nodes.</param>
 	public GoSpline(Vector3[] nodes)
 	{
 		this.nodes = (Vector3[])nodes.Clone();
@@ -31,12 +21,6 @@ public class GoSpline
 
 	#region Methods
 
-	/// <summary>
-	/// Gets the point at a fraction of the path.
-	/// </summary>
-	/// <param name="t">0 at the start, 1 at the end.</param>
-	/// <param name="offset">Added to every node (for relative paths).</param>
-	/// <returns>The point.</returns>
 	internal Vector3 GetPoint(float t, Vector3 offset)
 	{
 		int count = this.nodes.Length;

@@ -2,63 +2,41 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>
-/// Moves values of one target over a duration, after a delay, for a number of iterations.
-/// </summary>
+/// <summary>Moves values of one target over a duration, after a delay, for a number of iterations.</summary>
 public class GoTween : AbstractGoTween
 {
 	#region Constants
 
-	/// <summary>
-	/// Slack for summing frame times, so a 0.5 s tween completes on frame 15 at 30 frames per second.
-	/// </summary>
 	private const float Epsilon = 0.0001f;
 
 	#endregion
 
 	#region Fields
 
-	/// <summary>The target.</summary>
 	private readonly object target;
 
-	/// <summary>The duration of one iteration, in seconds.</summary>
 	private readonly float duration;
 
-	/// <summary>Whether the tween runs from the given values to the current ones.</summary>
 	private readonly bool isFrom;
 
-	/// <summary>The delay in seconds.</summary>
 	private readonly float delay;
 
-	/// <summary>The number of iterations; -1 loops forever.</summary>
 	private readonly int iterations;
 
-	/// <summary>How iterations follow each other.</summary>
 	private readonly GoLoopType loopType;
 
-	/// <summary>The easing curve.</summary>
 	private readonly GoEaseType easeType;
 
-	/// <summary>This tween's copies of the values.</summary>
 	private readonly List<GoTweenProperty> properties = new List<GoTweenProperty>();
 
-	/// <summary>The seconds since the tween was created.</summary>
 	private float elapsed;
 
-	/// <summary>Whether the start values were taken.</summary>
 	private bool prepared;
 
 	#endregion
 
 	#region Constructors
 
-	/// <summary>
-	/// Creates the tween from a config.
-	/// </summary>
-	/// <param name="target">The target.</param>
-	/// <param name="duration">The duration of one iteration, in seconds.</param>
-	/// <param name="config">The config.</param>
-	/// <param name="isFrom">Whether the tween runs from the given values to the current ones.</param>
 	internal GoTween(object target, float duration, GoTweenConfig config, bool isFrom)
 	{
 		this.target = target;
@@ -86,7 +64,6 @@ public class GoTween : AbstractGoTween
 
 	#region Properties
 
-	/// <inheritdoc />
 	internal override object Target
 	{
 		get { return this.target; }
@@ -96,7 +73,6 @@ public class GoTween : AbstractGoTween
 
 	#region Methods
 
-	/// <inheritdoc />
 	internal override bool? Advance(float deltaTime)
 	{
 		UnityEngine.Object unityObject = this.target as UnityEngine.Object;
@@ -143,9 +119,6 @@ public class GoTween : AbstractGoTween
 		return null;
 	}
 
-	/// <summary>
-	/// Takes the start values; values the target lacks are dropped.
-	/// </summary>
 	private void Prepare()
 	{
 		this.prepared = true;
@@ -158,10 +131,6 @@ public class GoTween : AbstractGoTween
 		}
 	}
 
-	/// <summary>
-	/// Sets every value at a linear progress.
-	/// </summary>
-	/// <param name="t">The linear progress, 0 to 1.</param>
 	private void ApplyAt(float t)
 	{
 		float eased = GoEasing.Ease(this.easeType, Mathf.Clamp01(t));

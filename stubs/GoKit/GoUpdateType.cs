@@ -1,12 +1,8 @@
 // Stand-in for the GoKit tween library: GoUpdateType, which clock drives a tween.
-/// <summary>
-/// Which clock drives a tween. The host never scales time, so both advance by <c>Time.deltaTime</c>.
-/// </summary>
+/// <summary>Which clock drives a tween. The host never scales time, so both advance by <c>Time.deltaTime</c>.</summary>
 public enum GoUpdateType
 {
-	/// <summary>Advanced in Update (the default).</summary>
 	Update,
 
-	/// <summary>Advanced in Update, ignoring the time scale.</summary>
 	TimeScaleIndependentUpdate,
 }

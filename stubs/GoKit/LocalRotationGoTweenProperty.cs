@@ -1,31 +1,21 @@
 // Stand-in for the GoKit tween library (this game's variant): LocalRotationGoTweenProperty, tweens local euler angles.
 using UnityEngine;
 
-/// <summary>
-/// Tweens the local rotation of the target transform, as euler angles.
-/// </summary>
+/// <summary>Tweens the local rotation of the target transform, as euler angles.</summary>
 internal sealed class LocalRotationGoTweenProperty : GoTweenProperty
 {
 	#region Fields
 
-	/// <summary>The given euler angles.</summary>
 	private readonly Vector3 value;
 
-	/// <summary>The start angles.</summary>
 	private Vector3 start;
 
-	/// <summary>The end angles.</summary>
 	private Vector3 end;
 
 	#endregion
 
 	#region Constructors
 
-	/// <summary>
-	/// Initializes the property.
-	/// </summary>
-	/// <param name="value">The end angles (the start angles when from).</param>
-	/// <param name="isFrom">Whether to run from the angles to the current ones.</param>
 	internal LocalRotationGoTweenProperty(Vector3 value, bool isFrom)
 		: base(isFrom)
 	{
@@ -36,7 +26,6 @@ internal sealed class LocalRotationGoTweenProperty : GoTweenProperty
 
 	#region Methods
 
-	/// <inheritdoc />
 	protected override bool PrepareValues(object target, bool reverse)
 	{
 		Transform transform = AsTransform(target);
@@ -51,7 +40,6 @@ internal sealed class LocalRotationGoTweenProperty : GoTweenProperty
 		return true;
 	}
 
-	/// <inheritdoc />
 	internal override void Apply(object target, float t)
 	{
 		((Transform)target).localRotation = Quaternion.Euler(Vector3.LerpUnclamped(this.start, this.end, t));

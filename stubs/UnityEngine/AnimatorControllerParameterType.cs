@@ -1,12 +1,9 @@
 // Stand-in for the Unity engine: AnimatorControllerParameterType (animator parameter kinds).
 namespace UnityEngine
 {
-	/// <summary>
-	/// Kinds of animator parameters (Unity's values).
-	/// </summary>
+	/// <summary>Kinds of animator parameters (Unity's values).</summary>
 	public enum AnimatorControllerParameterType
 	{
-		/// <summary>A trigger.</summary>
 		Trigger = 9,
 	}
 }

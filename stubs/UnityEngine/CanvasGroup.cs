@@ -1,18 +1,14 @@
 // Stand-in for the Unity engine: CanvasGroup (alpha and input flags of a UI subtree; stored only).
 namespace UnityEngine
 {
-	/// <summary>
-	/// Alpha and input flags for a UI subtree. Properties, as tweens set "alpha" by reflection.
-	/// </summary>
+	/// <summary>Alpha and input flags for a UI subtree. Properties, as tweens set "alpha" by reflection.</summary>
 	public class CanvasGroup : Behaviour
 	{
 		#region Fields
 
-		/// <summary>The alpha.</summary>
 		[SerializeField]
 		private float m_Alpha = 1f;
 
-		/// <summary>Whether the subtree takes input.</summary>
 		[SerializeField]
 		private bool m_Interactable = true;
 
@@ -20,18 +16,12 @@ namespace UnityEngine
 
 		#region Properties
 
-		/// <summary>
-		/// Gets or sets the alpha.
-		/// </summary>
 		public float alpha
 		{
 			get { return this.m_Alpha; }
 			set { this.m_Alpha = value; }
 		}
 
-		/// <summary>
-		/// Gets or sets whether the subtree takes input.
-		/// </summary>
 		public bool interactable
 		{
 			get { return this.m_Interactable; }

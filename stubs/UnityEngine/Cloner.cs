@@ -6,20 +6,11 @@ namespace UnityEngine
 	using System.Collections.Generic;
 	using System.Reflection;
 
-	/// <summary>
-	/// Clones objects as Instantiate does: a GameObject hierarchy with its components, serialized fields
-	/// copied, references into the cloned hierarchy pointed at the clones, then Awake and OnEnable.
-	/// </summary>
+	/// <summary>Clones objects as Instantiate does: a GameObject hierarchy with its components, serialized fields copied, references into the cloned hierarchy pointed at the clones, then Awake and OnEnable.</summary>
 	internal static class Cloner
 	{
 		#region Internal methods
 
-		/// <summary>
-		/// Clones an object.
-		/// </summary>
-		/// <param name="original">A GameObject, a component or a ScriptableObject.</param>
-		/// <param name="parent">The parent of the clone (keeping the original's local placement), or null.</param>
-		/// <returns>The clone (of the same kind as the original).</returns>
 		internal static Object Clone(Object original, Transform parent)
 		{
 			if (!original)
@@ -61,12 +52,6 @@ namespace UnityEngine
 
 		#region Private methods
 
-		/// <summary>
-		/// Creates the clone objects and components of a hierarchy (no field values, no messages).
-		/// </summary>
-		/// <param name="source">The original object.</param>
-		/// <param name="map">Original to clone.</param>
-		/// <returns>The cloned object (a scene root).</returns>
 		private static GameObject CloneTree(GameObject source, Dictionary<Object, Object> map)
 		{
 			Transform from = source.transform;
@@ -105,12 +90,6 @@ namespace UnityEngine
 			return clone;
 		}
 
-		/// <summary>
-		/// Copies the serialized fields of an object onto its clone.
-		/// </summary>
-		/// <param name="from">The original.</param>
-		/// <param name="to">The clone.</param>
-		/// <param name="map">Original to clone.</param>
 		private static void CopyFields(object from, object to, Dictionary<Object, Object> map)
 		{
 			foreach (FieldInfo f in SerializedFields.Of(from.GetType()))
@@ -119,14 +98,6 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// Copies a serialized value: references into the clone are remapped, lists, arrays and
-		/// [Serializable] classes are copied deeply, anything else is shared.
-		/// </summary>
-		/// <param name="value">The value.</param>
-		/// <param name="map">Original to clone.</param>
-		/// <param name="depth">The nesting depth.</param>
-		/// <returns>The copy.</returns>
 		private static object CopyValue(object value, Dictionary<Object, Object> map, int depth)
 		{
 			if (value == null || value is string || value.GetType().IsValueType || depth > 10)

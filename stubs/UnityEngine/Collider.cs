@@ -1,16 +1,11 @@
 // Stand-in for the Unity engine: Collider (its enabled flag; no physics).
 namespace UnityEngine
 {
-	/// <summary>
-	/// A collider; only its enabled flag is kept.
-	/// </summary>
+	/// <summary>A collider; only its enabled flag is kept.</summary>
 	public class Collider : Component
 	{
 		#region Fields
 
-		/// <summary>
-		/// The enabled flag.
-		/// </summary>
 		[SerializeField]
 		private bool m_Enabled = true;
 
@@ -18,9 +13,6 @@ namespace UnityEngine
 
 		#region Properties
 
-		/// <summary>
-		/// Gets or sets whether the collider is enabled.
-		/// </summary>
 		public bool enabled
 		{
 			get { return this.m_Enabled; }

@@ -1,14 +1,9 @@
 // Stand-in for the Unity engine: Coroutine (the handle StartCoroutine returns).
 namespace UnityEngine
 {
-	/// <summary>
-	/// A running coroutine, as returned by MonoBehaviour.StartCoroutine; pass it to StopCoroutine.
-	/// </summary>
+	/// <summary>A running coroutine, as returned by MonoBehaviour.StartCoroutine; pass it to StopCoroutine.</summary>
 	public sealed class Coroutine
 	{
-		/// <summary>
-		/// Creates the handle.
-		/// </summary>
 		internal Coroutine()
 		{
 		}

@@ -3,9 +3,7 @@ namespace UnityEngine
 {
 	using System;
 
-	/// <summary>
-	/// Lets a script run in edit mode.
-	/// </summary>
+	/// <summary>Lets a script run in edit mode.</summary>
 	[AttributeUsage(AttributeTargets.Class)]
 	public sealed class ExecuteInEditMode : Attribute
 	{

@@ -4,43 +4,23 @@ namespace UnityEngine
 	using System;
 	using System.Collections.Generic;
 
-	/// <summary>
-	/// An object in the scene: a Transform, other components, and an active flag.
-	/// </summary>
+	/// <summary>An object in the scene: a Transform, other components, and an active flag.</summary>
 	public sealed class GameObject : Object
 	{
 		#region Fields
 
-		/// <summary>
-		/// The components; the Transform comes first.
-		/// </summary>
 		internal readonly List<Component> components = new List<Component>();
 
-		/// <summary>
-		/// Whether this object lives in the scene (false for prefab assets, which get no messages).
-		/// </summary>
 		internal readonly bool inScene;
 
-		/// <summary>
-		/// The object's own name.
-		/// </summary>
 		private string goName;
 
-		/// <summary>
-		/// The local active flag.
-		/// </summary>
 		private bool active = true;
 
 		#endregion
 
 		#region Constructors
 
-		/// <summary>
-		/// Creates an active object at the scene root with the given components; a RectTransform among them
-		/// becomes the object's transform.
-		/// </summary>
-		/// <param name="name">The name.</param>
-		/// <param name="components">Component types to add.</param>
 		public GameObject(string name, params Type[] components) : this(name, true, Array.IndexOf(components, typeof(RectTransform)) >= 0)
 		{
 			foreach (Type t in components)
@@ -52,12 +32,6 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// Creates an object without messages: in the scene at the root, or as a prefab asset.
-		/// </summary>
-		/// <param name="name">The name.</param>
-		/// <param name="inScene">Whether it lives in the scene.</param>
-		/// <param name="rect">Whether its transform is a RectTransform.</param>
 		internal GameObject(string name, bool inScene, bool rect)
 		{
 			this.goName = name ?? string.Empty;
@@ -76,38 +50,23 @@ namespace UnityEngine
 
 		#region Properties
 
-		/// <summary>
-		/// Gets the transform.
-		/// </summary>
 		public Transform transform
 		{
 			get { return (Transform)this.components[0]; }
 		}
 
-		/// <summary>
-		/// Gets this object.
-		/// </summary>
 		public GameObject gameObject
 		{
 			get { return this; }
 		}
 
-		/// <summary>
-		/// Gets or sets the layer (storage).
-		/// </summary>
 		public int layer { get; set; }
 
-		/// <summary>
-		/// Gets the local active flag.
-		/// </summary>
 		public bool activeSelf
 		{
 			get { return this.active; }
 		}
 
-		/// <summary>
-		/// Gets whether this object and all its parents are active.
-		/// </summary>
 		public bool activeInHierarchy
 		{
 			get
@@ -117,9 +76,6 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// Gets or sets the name.
-		/// </summary>
 		internal override string Name
 		{
 			get { return this.goName; }
@@ -130,10 +86,6 @@ namespace UnityEngine
 
 		#region Public methods
 
-		/// <summary>
-		/// Activates or deactivates the object; Awake, OnEnable and OnDisable run at once in the subtree.
-		/// </summary>
-		/// <param name="value">The new active flag.</param>
 		public void SetActive(bool value)
 		{
 			if (this.active == value || this.destroyed)
@@ -145,21 +97,11 @@ namespace UnityEngine
 			this.RefreshTree();
 		}
 
-		/// <summary>
-		/// Adds a component; on an active object its Awake and OnEnable run at once.
-		/// </summary>
-		/// <typeparam name="T">The component type.</typeparam>
-		/// <returns>The component.</returns>
 		public T AddComponent<T>() where T : Component
 		{
 			return (T)this.AddComponent(typeof(T));
 		}
 
-		/// <summary>
-		/// Adds a component; on an active object its Awake and OnEnable run at once.
-		/// </summary>
-		/// <param name="type">The component type.</param>
-		/// <returns>The component.</returns>
 		public Component AddComponent(Type type)
 		{
 			if (type == typeof(RectTransform))
@@ -179,11 +121,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		/// <summary>
-		/// The first component assignable to T, or null.
-		/// </summary>
-		/// <typeparam name="T">The type (class or interface).</typeparam>
-		/// <returns>The component or null.</returns>
 		public T GetComponent<T>()
 		{
 			foreach (Component c in this.components)
@@ -197,11 +134,6 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		/// <summary>
-		/// The first component assignable to a type, or null.
-		/// </summary>
-		/// <param name="type">The type (class or interface).</param>
-		/// <returns>The component or null.</returns>
 		public Component GetComponent(Type type)
 		{
 			foreach (Component c in this.components)
@@ -215,11 +147,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		/// <summary>
-		/// All components assignable to T.
-		/// </summary>
-		/// <typeparam name="T">The type (class or interface).</typeparam>
-		/// <returns>The components.</returns>
 		public T[] GetComponents<T>()
 		{
 			List<T> list = new List<T>();
@@ -227,24 +154,12 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
-		/// <summary>
-		/// The first T found depth-first in this object and its children (active objects only unless asked).
-		/// </summary>
-		/// <typeparam name="T">The type.</typeparam>
-		/// <param name="includeInactive">Whether inactive objects are searched.</param>
-		/// <returns>The component or null.</returns>
 		public T GetComponentInChildren<T>(bool includeInactive = false)
 		{
 			T[] all = this.GetComponentsInChildren<T>(includeInactive);
 			return all.Length > 0 ? all[0] : default(T);
 		}
 
-		/// <summary>
-		/// All T found depth-first in this object and its children (active objects only unless asked).
-		/// </summary>
-		/// <typeparam name="T">The type.</typeparam>
-		/// <param name="includeInactive">Whether inactive objects are searched.</param>
-		/// <returns>The components.</returns>
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
 		{
 			List<T> list = new List<T>();
@@ -256,12 +171,6 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
-		/// <summary>
-		/// The first T on this object or a parent (active objects only unless asked).
-		/// </summary>
-		/// <typeparam name="T">The type.</typeparam>
-		/// <param name="includeInactive">Whether inactive objects are searched.</param>
-		/// <returns>The component or null.</returns>
 		public T GetComponentInParent<T>(bool includeInactive = false)
 		{
 			for (Transform t = this.transform; t != null; t = t.parent)
@@ -279,11 +188,6 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		/// <summary>
-		/// Calls the named method on every component of this object.
-		/// </summary>
-		/// <param name="methodName">The method name.</param>
-		/// <param name="value">The argument, passed if the method takes one.</param>
 		public void SendMessage(string methodName, object value = null)
 		{
 			foreach (Component c in this.components.ToArray())
@@ -295,11 +199,6 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// Calls the named method on every component of this object and its active children.
-		/// </summary>
-		/// <param name="methodName">The method name.</param>
-		/// <param name="parameter">The argument, passed if the method takes one.</param>
 		public void BroadcastMessage(string methodName, object parameter = null)
 		{
 			foreach (GameObject go in this.Tree(false))
@@ -312,22 +211,11 @@ namespace UnityEngine
 
 		#region Internal methods
 
-		/// <summary>
-		/// Creates a prefab asset object: outside the scene, never sent messages.
-		/// </summary>
-		/// <param name="name">The name.</param>
-		/// <param name="rect">Whether its transform is a RectTransform.</param>
-		/// <returns>The object.</returns>
 		internal static GameObject CreateAsset(string name, bool rect)
 		{
 			return new GameObject(name, false, rect);
 		}
 
-		/// <summary>
-		/// Adds a component without defaults or messages.
-		/// </summary>
-		/// <param name="type">The component type.</param>
-		/// <returns>The component.</returns>
 		internal Component Attach(Type type)
 		{
 			Component c = (Component)Activator.CreateInstance(type, true);
@@ -341,11 +229,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		/// <summary>
-		/// This object and its descendants depth-first; inactive branches skipped unless asked.
-		/// </summary>
-		/// <param name="includeInactive">Whether inactive objects are included.</param>
-		/// <returns>The objects.</returns>
 		internal List<GameObject> Tree(bool includeInactive)
 		{
 			List<GameObject> list = new List<GameObject>();
@@ -357,9 +240,6 @@ namespace UnityEngine
 			return list;
 		}
 
-		/// <summary>
-		/// Brings Awake, OnEnable and OnDisable up to date for every component in the subtree.
-		/// </summary>
 		internal void RefreshTree()
 		{
 			List<Component> all = new List<Component>();
@@ -374,9 +254,6 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// Destroys the object and its subtree: OnDisable, then OnDestroy, then unlinking.
-		/// </summary>
 		internal override void DestroyNow()
 		{
 			List<GameObject> tree = this.Tree(true);
@@ -403,9 +280,6 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// Marks this object and its components destroyed and removes them from the scene lists.
-		/// </summary>
 		internal void MarkDestroyed()
 		{
 			this.destroyed = true;
@@ -420,11 +294,6 @@ namespace UnityEngine
 
 		#region Private methods
 
-		/// <summary>
-		/// Adds this object's live components assignable to T to a list.
-		/// </summary>
-		/// <typeparam name="T">The type.</typeparam>
-		/// <param name="list">The list.</param>
 		private void Collect<T>(List<T> list)
 		{
 			foreach (Component c in this.components)
@@ -436,11 +305,6 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// Adds this object and its descendants depth-first.
-		/// </summary>
-		/// <param name="list">The list.</param>
-		/// <param name="includeInactive">Whether inactive children are included.</param>
 		private void AddTree(List<GameObject> list, bool includeInactive)
 		{
 			list.Add(this);

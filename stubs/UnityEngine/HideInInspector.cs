@@ -3,9 +3,7 @@ namespace UnityEngine
 {
 	using System;
 
-	/// <summary>
-	/// Hides a serialized field in the inspector.
-	/// </summary>
+	/// <summary>Hides a serialized field in the inspector.</summary>
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class HideInInspector : Attribute
 	{

@@ -1,16 +1,11 @@
 // Stand-in for the Unity engine: Material (holds its main texture; nothing is drawn).
 namespace UnityEngine
 {
-	/// <summary>
-	/// A material; only the main texture is kept.
-	/// </summary>
+	/// <summary>A material; only the main texture is kept.</summary>
 	public class Material : Object
 	{
 		#region Properties
 
-		/// <summary>
-		/// Gets or sets the main texture.
-		/// </summary>
 		public Texture mainTexture { get; set; }
 
 		#endregion

@@ -3,33 +3,24 @@ namespace UnityEngine
 {
 	using System;
 
-	/// <summary>
-	/// A 4x4 matrix; mRC is row R, column C; points are column vectors.
-	/// </summary>
+	/// <summary>A 4x4 matrix; mRC is row R, column C; points are column vectors.</summary>
 	[Serializable]
 	public struct Matrix4x4
 	{
 		#region Fields
 
-		/// <summary>Row 0.</summary>
 		public float m00, m01, m02, m03;
 
-		/// <summary>Row 1.</summary>
 		public float m10, m11, m12, m13;
 
-		/// <summary>Row 2.</summary>
 		public float m20, m21, m22, m23;
 
-		/// <summary>Row 3.</summary>
 		public float m30, m31, m32, m33;
 
 		#endregion
 
 		#region Properties
 
-		/// <summary>
-		/// Gets the inverse (zero if the matrix is singular).
-		/// </summary>
 		public Matrix4x4 inverse
 		{
 			get
@@ -105,12 +96,6 @@ namespace UnityEngine
 
 		#region Operators
 
-		/// <summary>
-		/// Multiplies two matrices.
-		/// </summary>
-		/// <param name="a">The left matrix.</param>
-		/// <param name="b">The right matrix.</param>
-		/// <returns>The product.</returns>
 		public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b)
 		{
 			float[] x = a.ToArray();
@@ -131,13 +116,6 @@ namespace UnityEngine
 
 		#region Public methods
 
-		/// <summary>
-		/// A translation, rotation and scale matrix.
-		/// </summary>
-		/// <param name="pos">The translation.</param>
-		/// <param name="q">The rotation.</param>
-		/// <param name="s">The scale.</param>
-		/// <returns>The matrix.</returns>
 		public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
 		{
 			Vector3 ax = q * new Vector3(s.x, 0f, 0f);
@@ -152,11 +130,6 @@ namespace UnityEngine
 			};
 		}
 
-		/// <summary>
-		/// Transforms a point, with the projective divide.
-		/// </summary>
-		/// <param name="p">The point.</param>
-		/// <returns>The transformed point.</returns>
 		public Vector3 MultiplyPoint(Vector3 p)
 		{
 			Vector3 v = this.MultiplyPoint3x4(p);
@@ -164,11 +137,6 @@ namespace UnityEngine
 			return w == 1f || w == 0f ? v : v / w;
 		}
 
-		/// <summary>
-		/// Transforms a point by the affine part.
-		/// </summary>
-		/// <param name="p">The point.</param>
-		/// <returns>The transformed point.</returns>
 		public Vector3 MultiplyPoint3x4(Vector3 p)
 		{
 			return new Vector3(
@@ -181,20 +149,11 @@ namespace UnityEngine
 
 		#region Private methods
 
-		/// <summary>
-		/// The elements row by row.
-		/// </summary>
-		/// <returns>16 floats.</returns>
 		private float[] ToArray()
 		{
 			return new[] { this.m00, this.m01, this.m02, this.m03, this.m10, this.m11, this.m12, this.m13, this.m20, this.m21, this.m22, this.m23, this.m30, this.m31, this.m32, this.m33 };
 		}
 
-		/// <summary>
-		/// A matrix from elements row by row.
-		/// </summary>
-		/// <param name="a">16 floats.</param>
-		/// <returns>The matrix.</returns>
 		private static Matrix4x4 FromArray(float[] a)
 		{
 			return new Matrix4x4

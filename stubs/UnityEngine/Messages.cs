@@ -6,42 +6,22 @@ namespace UnityEngine
 	using System.Collections.Generic;
 	using System.Reflection;
 
-	/// <summary>
-	/// Calls a message method the way Unity finds it: the first declaration met walking up from the
-	/// object's own class, private ones included; with no parameter or with one.
-	/// </summary>
+	/// <summary>Calls a message method the way Unity finds it: the first declaration met walking up from the object's own class, private ones included; with no parameter or with one.</summary>
 	internal static class Messages
 	{
 		#region Fields
 
-		/// <summary>
-		/// The method found per type and name (null if none).
-		/// </summary>
 		private static readonly Dictionary<(Type, string), MethodInfo> cache = new Dictionary<(Type, string), MethodInfo>();
 
 		#endregion
 
 		#region Internal methods
 
-		/// <summary>
-		/// Sends a message without argument.
-		/// </summary>
-		/// <param name="target">The receiver.</param>
-		/// <param name="message">The method name.</param>
-		/// <returns>True if the receiver had the method.</returns>
 		internal static bool Send(object target, string message)
 		{
 			return Send(target, message, null);
 		}
 
-		/// <summary>
-		/// Sends a message with an argument (passed only if the method takes one). A method returning
-		/// IEnumerator on a MonoBehaviour is started as a coroutine. Exceptions reach the caller unwrapped.
-		/// </summary>
-		/// <param name="target">The receiver.</param>
-		/// <param name="message">The method name.</param>
-		/// <param name="arg">The argument.</param>
-		/// <returns>True if the receiver had the method.</returns>
 		internal static bool Send(object target, string message, object arg)
 		{
 			MethodInfo method = Find(target.GetType(), message);
@@ -66,12 +46,6 @@ namespace UnityEngine
 
 		#region Private methods
 
-		/// <summary>
-		/// Finds the most-derived declaration of a message method.
-		/// </summary>
-		/// <param name="type">The receiver type.</param>
-		/// <param name="message">The method name.</param>
-		/// <returns>The method or null.</returns>
 		private static MethodInfo Find(Type type, string message)
 		{
 			lock (cache)

@@ -3,28 +3,17 @@ namespace UnityEngine
 {
 	using System.Collections;
 
-	/// <summary>
-	/// Base class of scripts. It declares no message methods: Awake, OnEnable, Start, Update, LateUpdate,
-	/// OnDisable and OnDestroy are found by name on the script's own classes.
-	/// </summary>
+	/// <summary>Base class of scripts. It declares no message methods: Awake, OnEnable, Start, Update, LateUpdate, OnDisable and OnDestroy are found by name on the script's own classes.</summary>
 	public class MonoBehaviour : Behaviour
 	{
 		#region Fields
 
-		/// <summary>
-		/// Whether Start has run.
-		/// </summary>
 		internal bool started;
 
 		#endregion
 
 		#region Public methods
 
-		/// <summary>
-		/// Starts a coroutine: it runs at once to its first yield, then on the host's frames.
-		/// </summary>
-		/// <param name="routine">The routine.</param>
-		/// <returns>The handle, or null if the object is inactive.</returns>
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			if (!this.gameObject.activeInHierarchy)
@@ -36,10 +25,6 @@ namespace UnityEngine
 			return Coroutines.Start(this, routine);
 		}
 
-		/// <summary>
-		/// Stops a coroutine of this behaviour.
-		/// </summary>
-		/// <param name="routine">The handle StartCoroutine returned.</param>
 		public void StopCoroutine(Coroutine routine)
 		{
 			if (routine != null)

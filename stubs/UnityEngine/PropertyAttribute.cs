@@ -3,15 +3,10 @@ namespace UnityEngine
 {
 	using System;
 
-	/// <summary>
-	/// Base of attributes that change how a field is drawn in the inspector.
-	/// </summary>
+	/// <summary>Base of attributes that change how a field is drawn in the inspector.</summary>
 	[AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
 	public abstract class PropertyAttribute : Attribute
 	{
-		/// <summary>
-		/// Gets or sets the drawing order.
-		/// </summary>
 		public int order { get; set; }
 	}
 }

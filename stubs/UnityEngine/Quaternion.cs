@@ -3,37 +3,24 @@ namespace UnityEngine
 {
 	using System;
 
-	/// <summary>
-	/// A rotation.
-	/// </summary>
+	/// <summary>A rotation.</summary>
 	[Serializable]
 	public struct Quaternion
 	{
 		#region Fields
 
-		/// <summary>The x component.</summary>
 		public float x;
 
-		/// <summary>The y component.</summary>
 		public float y;
 
-		/// <summary>The z component.</summary>
 		public float z;
 
-		/// <summary>The w component.</summary>
 		public float w;
 
 		#endregion
 
 		#region Constructors
 
-		/// <summary>
-		/// Creates a quaternion.
-		/// </summary>
-		/// <param name="x">The x component.</param>
-		/// <param name="y">The y component.</param>
-		/// <param name="z">The z component.</param>
-		/// <param name="w">The w component.</param>
 		public Quaternion(float x, float y, float z, float w)
 		{
 			this.x = x;
@@ -46,9 +33,6 @@ namespace UnityEngine
 
 		#region Properties
 
-		/// <summary>
-		/// Gets the identity rotation (0, 0, 0, 1).
-		/// </summary>
 		public static Quaternion identity
 		{
 			get { return new Quaternion(0f, 0f, 0f, 1f); }
@@ -58,12 +42,6 @@ namespace UnityEngine
 
 		#region Operators
 
-		/// <summary>
-		/// Combines two rotations (b first, then a).
-		/// </summary>
-		/// <param name="a">The outer rotation.</param>
-		/// <param name="b">The inner rotation.</param>
-		/// <returns>The combined rotation.</returns>
 		public static Quaternion operator *(Quaternion a, Quaternion b)
 		{
 			return new Quaternion(
@@ -73,12 +51,6 @@ namespace UnityEngine
 				a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z);
 		}
 
-		/// <summary>
-		/// Rotates a vector.
-		/// </summary>
-		/// <param name="q">The rotation.</param>
-		/// <param name="v">The vector.</param>
-		/// <returns>The rotated vector.</returns>
 		public static Vector3 operator *(Quaternion q, Vector3 v)
 		{
 			float x2 = q.x * 2f, y2 = q.y * 2f, z2 = q.z * 2f;
@@ -95,33 +67,16 @@ namespace UnityEngine
 
 		#region Public methods
 
-		/// <summary>
-		/// A rotation from Euler angles in degrees: z first, then x, then y (Unity's order).
-		/// </summary>
-		/// <param name="euler">The angles.</param>
-		/// <returns>The rotation.</returns>
 		public static Quaternion Euler(Vector3 euler)
 		{
 			return Axis(0f, 1f, 0f, euler.y) * Axis(1f, 0f, 0f, euler.x) * Axis(0f, 0f, 1f, euler.z);
 		}
 
-		/// <summary>
-		/// A rotation from Euler angles in degrees.
-		/// </summary>
-		/// <param name="x">Degrees about x.</param>
-		/// <param name="y">Degrees about y.</param>
-		/// <param name="z">Degrees about z.</param>
-		/// <returns>The rotation.</returns>
 		public static Quaternion Euler(float x, float y, float z)
 		{
 			return Euler(new Vector3(x, y, z));
 		}
 
-		/// <summary>
-		/// The inverse rotation.
-		/// </summary>
-		/// <param name="q">The rotation.</param>
-		/// <returns>The inverse.</returns>
 		public static Quaternion Inverse(Quaternion q)
 		{
 			float n = q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w;
@@ -132,10 +87,6 @@ namespace UnityEngine
 
 		#region Internal methods
 
-		/// <summary>
-		/// The Euler angles in degrees (each in [0, 360)) that Euler turns back into this rotation.
-		/// </summary>
-		/// <returns>The angles.</returns>
 		internal Vector3 ToEuler()
 		{
 			double m12 = 2.0 * (this.y * this.z - this.w * this.x);
@@ -160,14 +111,6 @@ namespace UnityEngine
 
 		#region Private methods
 
-		/// <summary>
-		/// A rotation about a unit axis.
-		/// </summary>
-		/// <param name="ax">Axis x.</param>
-		/// <param name="ay">Axis y.</param>
-		/// <param name="az">Axis z.</param>
-		/// <param name="degrees">The angle.</param>
-		/// <returns>The rotation.</returns>
 		private static Quaternion Axis(float ax, float ay, float az, float degrees)
 		{
 			double half = degrees * Math.PI / 360.0;
@@ -175,11 +118,6 @@ namespace UnityEngine
 			return new Quaternion(ax * s, ay * s, az * s, (float)Math.Cos(half));
 		}
 
-		/// <summary>
-		/// Radians to degrees in [0, 360).
-		/// </summary>
-		/// <param name="radians">The angle.</param>
-		/// <returns>The degrees.</returns>
 		private static float Degrees(double radians)
 		{
 			double d = radians * 180.0 / Math.PI % 360.0;

@@ -1,22 +1,11 @@
 // Stand-in for the Unity engine: RectTransformUtility (screen points onto UI rectangles).
 namespace UnityEngine
 {
-	/// <summary>
-	/// Helpers for RectTransforms. Screen and world coincide here (see Camera), so a screen point is cast
-	/// along +z onto the rectangle's plane.
-	/// </summary>
+	/// <summary>Helpers for RectTransforms. Screen and world coincide here (see Camera), so a screen point is cast along +z onto the rectangle's plane.</summary>
 	public static class RectTransformUtility
 	{
 		#region Public methods
 
-		/// <summary>
-		/// The world point where the screen point meets the rectangle's plane.
-		/// </summary>
-		/// <param name="rect">The rectangle.</param>
-		/// <param name="screenPoint">The screen point in pixels.</param>
-		/// <param name="cam">The canvas camera, or null for an overlay canvas.</param>
-		/// <param name="worldPoint">The world point (zero if the plane is parallel to the ray).</param>
-		/// <returns>True if the plane was hit.</returns>
 		public static bool ScreenPointToWorldPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector3 worldPoint)
 		{
 			Vector3 origin = cam ? cam.ScreenToWorldPoint(new Vector3(screenPoint.x, screenPoint.y, 0f)) : new Vector3(screenPoint.x, screenPoint.y, 0f);

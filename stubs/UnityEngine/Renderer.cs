@@ -1,16 +1,11 @@
 // Stand-in for the Unity engine: Renderer (its materials; nothing is drawn).
 namespace UnityEngine
 {
-	/// <summary>
-	/// Draws a mesh; here it only holds its materials.
-	/// </summary>
+	/// <summary>Draws a mesh; here it only holds its materials.</summary>
 	public class Renderer : Component
 	{
 		#region Fields
 
-		/// <summary>
-		/// The materials.
-		/// </summary>
 		[SerializeField]
 		private Material[] m_Materials;
 
@@ -18,9 +13,6 @@ namespace UnityEngine
 
 		#region Properties
 
-		/// <summary>
-		/// Gets or sets the materials (the same instances on every read).
-		/// </summary>
 		public Material[] materials
 		{
 			get { return this.m_Materials; }

@@ -50,30 +50,16 @@ namespace UnityEngine
 {
 	using System.Linq;
 
-	/// <summary>
-	/// Loads assets by path from the Resources folder under <see cref="Application.dataPath"/> (format: see the file header).
-	/// </summary>
+	/// <summary>Loads assets by path from the Resources folder under <see cref="Application.dataPath"/> (format: see the file header).</summary>
 	public static class Resources
 	{
 		#region Public methods
 
-		/// <summary>
-		/// Loads the asset at a path if it is of a type.
-		/// </summary>
-		/// <typeparam name="T">The asset type.</typeparam>
-		/// <param name="path">The path under Resources, without extension.</param>
-		/// <returns>The asset, or null if there is none of that type.</returns>
 		public static T Load<T>(string path) where T : Object
 		{
 			return AssetLoader.Load(path) as T;
 		}
 
-		/// <summary>
-		/// Loads the assets of a type in a folder and its subfolders.
-		/// </summary>
-		/// <typeparam name="T">The asset type.</typeparam>
-		/// <param name="folder">The folder under Resources.</param>
-		/// <returns>The assets of that type, in path order.</returns>
 		public static T[] LoadAll<T>(string folder) where T : Object
 		{
 			return AssetLoader.LoadAll(folder).OfType<T>().ToArray();

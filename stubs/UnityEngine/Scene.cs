@@ -3,43 +3,23 @@ namespace UnityEngine
 {
 	using System.Collections.Generic;
 
-	/// <summary>
-	/// Everything that lives in the one scene the stand-in keeps.
-	/// </summary>
+	/// <summary>Everything that lives in the one scene the stand-in keeps.</summary>
 	internal static class Scene
 	{
 		#region Fields
 
-		/// <summary>
-		/// Root GameObjects of the scene, in sibling order.
-		/// </summary>
 		internal static readonly List<GameObject> Roots = new List<GameObject>();
 
-		/// <summary>
-		/// Components of scene objects, in the order they were added.
-		/// </summary>
 		internal static readonly List<Component> Components = new List<Component>();
 
-		/// <summary>
-		/// Live ScriptableObjects (created or loaded).
-		/// </summary>
 		internal static readonly List<ScriptableObject> Assets = new List<ScriptableObject>();
 
-		/// <summary>
-		/// Objects to destroy at the end of the frame.
-		/// </summary>
 		private static readonly List<Object> pendingDestroy = new List<Object>();
 
 		#endregion
 
 		#region Internal methods
 
-		/// <summary>
-		/// All objects FindObjectsOfType may return: scene GameObjects and their components (active ones
-		/// unless asked), and assets.
-		/// </summary>
-		/// <param name="includeInactive">Whether inactive scene objects count.</param>
-		/// <returns>The objects.</returns>
 		internal static IEnumerable<Object> AllObjects(bool includeInactive)
 		{
 			foreach (GameObject root in Roots.ToArray())
@@ -64,10 +44,6 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// Queues an object for destruction at the end of the frame.
-		/// </summary>
-		/// <param name="o">The object.</param>
 		internal static void DestroyLater(Object o)
 		{
 			if (!pendingDestroy.Contains(o))
@@ -76,9 +52,6 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// Destroys the queued objects (and whatever their OnDestroy queues in turn).
-		/// </summary>
 		internal static void FlushDestroyed()
 		{
 			while (pendingDestroy.Count > 0)
@@ -92,9 +65,6 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// Marks every object destroyed without messages and forgets them.
-		/// </summary>
 		internal static void Clear()
 		{
 			foreach (GameObject root in Roots.ToArray())

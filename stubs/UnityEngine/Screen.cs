@@ -1,24 +1,16 @@
 // Stand-in for the Unity engine: Screen (a fixed portrait phone screen; dpi set by the host).
 namespace UnityEngine
 {
-	/// <summary>
-	/// The screen: 1920 pixels high; the dpi is EngineHost.ScreenDpi (default 326).
-	/// </summary>
+	/// <summary>The screen: 1920 pixels high; the dpi is EngineHost.ScreenDpi (default 326).</summary>
 	public static class Screen
 	{
 		#region Properties
 
-		/// <summary>
-		/// Gets the height in pixels.
-		/// </summary>
 		public static int height
 		{
 			get { return 1920; }
 		}
 
-		/// <summary>
-		/// Gets the dots per inch.
-		/// </summary>
 		public static float dpi
 		{
 			get { return EngineHost.ScreenDpi; }

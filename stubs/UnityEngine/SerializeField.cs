@@ -3,9 +3,7 @@ namespace UnityEngine
 {
 	using System;
 
-	/// <summary>
-	/// Makes a non-public field serialized.
-	/// </summary>
+	/// <summary>Makes a non-public field serialized.</summary>
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class SerializeField : Attribute
 	{

@@ -1,9 +1,7 @@
 // Stand-in for the Unity engine: Sprite (a 2D image asset; no pixels are kept).
 namespace UnityEngine
 {
-	/// <summary>
-	/// A sprite.
-	/// </summary>
+	/// <summary>A sprite.</summary>
 	public sealed class Sprite : Object
 	{
 	}

@@ -3,122 +3,75 @@ namespace UnityEngine
 {
 	using System.Collections.Generic;
 
-	/// <summary>
-	/// Position, rotation and scale of a GameObject, and its place in the hierarchy.
-	/// </summary>
+	/// <summary>Position, rotation and scale of a GameObject, and its place in the hierarchy.</summary>
 	public class Transform : Component
 	{
 		#region Fields
 
-		/// <summary>
-		/// The children in sibling order.
-		/// </summary>
 		internal readonly List<Transform> children = new List<Transform>();
 
-		/// <summary>
-		/// The parent or null.
-		/// </summary>
 		private Transform parentTransform;
 
-		/// <summary>
-		/// The local rotation.
-		/// </summary>
 		private Quaternion rotationLocal = Quaternion.identity;
 
-		/// <summary>
-		/// The local scale.
-		/// </summary>
 		private Vector3 scaleLocal = new Vector3(1f, 1f, 1f);
 
 		#endregion
 
 		#region Properties
 
-		/// <summary>
-		/// Gets or sets the position relative to the parent.
-		/// </summary>
 		public Vector3 localPosition { get; set; }
 
-		/// <summary>
-		/// Gets or sets the rotation relative to the parent.
-		/// </summary>
 		public Quaternion localRotation
 		{
 			get { return this.rotationLocal; }
 			set { this.rotationLocal = value; }
 		}
 
-		/// <summary>
-		/// Gets or sets the scale relative to the parent.
-		/// </summary>
 		public Vector3 localScale
 		{
 			get { return this.scaleLocal; }
 			set { this.scaleLocal = value; }
 		}
 
-		/// <summary>
-		/// Gets the local rotation as Euler angles in degrees.
-		/// </summary>
 		public Vector3 localEulerAngles
 		{
 			get { return this.rotationLocal.ToEuler(); }
 		}
 
-		/// <summary>
-		/// Gets or sets the world position.
-		/// </summary>
 		public Vector3 position
 		{
 			get { return this.parentTransform == null ? this.localPosition : this.parentTransform.localToWorldMatrix.MultiplyPoint3x4(this.localPosition); }
 			set { this.localPosition = this.parentTransform == null ? value : this.parentTransform.localToWorldMatrix.inverse.MultiplyPoint3x4(value); }
 		}
 
-		/// <summary>
-		/// Gets or sets the world rotation.
-		/// </summary>
 		public Quaternion rotation
 		{
 			get { return this.parentTransform == null ? this.rotationLocal : this.parentTransform.rotation * this.rotationLocal; }
 			set { this.rotationLocal = this.parentTransform == null ? value : Quaternion.Inverse(this.parentTransform.rotation) * value; }
 		}
 
-		/// <summary>
-		/// Gets the world up direction.
-		/// </summary>
 		public Vector3 up
 		{
 			get { return this.rotation * new Vector3(0f, 1f, 0f); }
 		}
 
-		/// <summary>
-		/// Gets or sets the parent; the world placement is kept.
-		/// </summary>
 		public Transform parent
 		{
 			get { return this.parentTransform; }
 			set { this.SetParent(value, true); }
 		}
 
-		/// <summary>
-		/// Gets the topmost transform of the hierarchy.
-		/// </summary>
 		public Transform root
 		{
 			get { return this.parentTransform == null ? this : this.parentTransform.root; }
 		}
 
-		/// <summary>
-		/// Gets the number of children.
-		/// </summary>
 		public int childCount
 		{
 			get { return this.children.Count; }
 		}
 
-		/// <summary>
-		/// Gets the local-to-world matrix (TRS composed up the parent chain).
-		/// </summary>
 		public Matrix4x4 localToWorldMatrix
 		{
 			get
@@ -128,9 +81,6 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// Gets the approximate world scale (the product of the local scales).
-		/// </summary>
 		private Vector3 LossyScale
 		{
 			get
@@ -144,20 +94,11 @@ namespace UnityEngine
 
 		#region Public methods
 
-		/// <summary>
-		/// Sets the parent, keeping the world placement.
-		/// </summary>
-		/// <param name="newParent">The parent or null.</param>
 		public void SetParent(Transform newParent)
 		{
 			this.SetParent(newParent, true);
 		}
 
-		/// <summary>
-		/// Sets the parent (last sibling); activation messages run if activeInHierarchy changes.
-		/// </summary>
-		/// <param name="newParent">The parent or null.</param>
-		/// <param name="worldPositionStays">Whether the world placement is kept rather than the local one.</param>
 		public void SetParent(Transform newParent, bool worldPositionStays)
 		{
 			for (Transform t = newParent; t != null; t = t.parentTransform)
@@ -188,39 +129,21 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// Transforms a local point to world space.
-		/// </summary>
-		/// <param name="position">The local point.</param>
-		/// <returns>The world point.</returns>
 		public Vector3 TransformPoint(Vector3 position)
 		{
 			return this.localToWorldMatrix.MultiplyPoint3x4(position);
 		}
 
-		/// <summary>
-		/// The child at an index.
-		/// </summary>
-		/// <param name="index">The index.</param>
-		/// <returns>The child.</returns>
 		public Transform GetChild(int index)
 		{
 			return this.children[index];
 		}
 
-		/// <summary>
-		/// The index among the siblings (or among the scene roots).
-		/// </summary>
-		/// <returns>The index.</returns>
 		public int GetSiblingIndex()
 		{
 			return this.parentTransform != null ? this.parentTransform.children.IndexOf(this) : Scene.Roots.IndexOf(this.gameObject);
 		}
 
-		/// <summary>
-		/// Moves this transform to an index among its siblings.
-		/// </summary>
-		/// <param name="index">The index (clamped).</param>
 		public void SetSiblingIndex(int index)
 		{
 			if (this.parentTransform != null)
@@ -233,9 +156,6 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// Moves this transform to the end of its siblings.
-		/// </summary>
 		public void SetAsLastSibling()
 		{
 			this.SetSiblingIndex(int.MaxValue);
@@ -245,10 +165,6 @@ namespace UnityEngine
 
 		#region Internal methods
 
-		/// <summary>
-		/// Moves this transform under a parent (as last child) with no placement change or messages.
-		/// </summary>
-		/// <param name="newParent">The parent or null.</param>
 		internal void SetParentRaw(Transform newParent)
 		{
 			this.Unlink();
@@ -263,9 +179,6 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// Removes this transform from its parent's children (or from the scene roots).
-		/// </summary>
 		internal void Unlink()
 		{
 			if (this.parentTransform != null)
@@ -279,10 +192,6 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// Replaces this transform with a RectTransform holding the same placement and links.
-		/// </summary>
-		/// <returns>The new RectTransform.</returns>
 		internal RectTransform ToRectTransform()
 		{
 			RectTransform rect = new RectTransform();
@@ -318,24 +227,11 @@ namespace UnityEngine
 
 		#region Private methods
 
-		/// <summary>
-		/// Divides, giving 0 for a zero divisor.
-		/// </summary>
-		/// <param name="a">The dividend.</param>
-		/// <param name="b">The divisor.</param>
-		/// <returns>The quotient.</returns>
 		private static float Divide(float a, float b)
 		{
 			return b == 0f ? 0f : a / b;
 		}
 
-		/// <summary>
-		/// Moves an item to a clamped index in a list.
-		/// </summary>
-		/// <typeparam name="T">The item type.</typeparam>
-		/// <param name="list">The list.</param>
-		/// <param name="item">The item.</param>
-		/// <param name="index">The index.</param>
 		private static void Move<T>(List<T> list, T item, int index)
 		{
 			list.Remove(item);

@@ -3,16 +3,11 @@ using System;
 
 namespace elbeRo
 {
-	/// <summary>
-	/// Keeps a number field within [min, max] in the inspector. At runtime it is plain.
-	/// </summary>
+	/// <summary>Keeps a number field within [min, max] in the inspector. At runtime it is plain.</summary>
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class ClampAttribute : Attribute
 	{
 		#region Constructors
-		/// <summary>
-		/// Limits the field to [min, max].
-		/// </summary>
 		public ClampAttribute(float min, float max)
 		{
 		}

@@ -3,17 +3,11 @@ using System;
 
 namespace elbeRo
 {
-	/// <summary>
-	/// Hides the field in the inspector while the named sibling field has the given value. At
-	/// runtime it is plain.
-	/// </summary>
+	/// <summary>Hides the field in the inspector while the named sibling field has the given value. At runtime it is plain.</summary>
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class HideIfAttribute : Attribute
 	{
 		#region Constructors
-		/// <summary>
-		/// Hides the field while <paramref name="fieldName"/> equals <paramref name="value"/>.
-		/// </summary>
 		public HideIfAttribute(string fieldName, bool value)
 		{
 		}

@@ -1,15 +1,9 @@
 // Stand-in for the maker's framework (elbeRo): the weight of an entry of a WeightedRandomList.
 namespace elbeRo
 {
-	/// <summary>
-	/// An entry of a <see cref="WeightedRandomList{T}"/>: its chance is its weight over the sum of
-	/// all weights.
-	/// </summary>
+	/// <summary>An entry of a <see cref="WeightedRandomList{T}"/>: its chance is its weight over the sum of all weights.</summary>
 	public interface IWeightedRandomItem
 	{
-		/// <summary>
-		/// Gets the entry's weight (0 or less: never drawn while others have weight).
-		/// </summary>
 		float Weight { get; }
 	}
 }

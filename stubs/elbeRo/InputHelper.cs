@@ -3,15 +3,10 @@ using UnityEngine;
 
 namespace elbeRo
 {
-	/// <summary>
-	/// Input helpers.
-	/// </summary>
+	/// <summary>Input helpers.</summary>
 	public static class InputHelper
 	{
 		#region Methods
-		/// <summary>
-		/// Gets the pointer's screen position.
-		/// </summary>
 		public static Vector3 GetInputScreenPosition()
 		{
 			return Input.mousePosition;

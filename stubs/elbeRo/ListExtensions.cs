@@ -3,23 +3,15 @@ using System.Collections.Generic;
 
 namespace elbeRo
 {
-	/// <summary>
-	/// Random helpers for lists, using UnityEngine.Random.
-	/// </summary>
+	/// <summary>Random helpers for lists, using UnityEngine.Random.</summary>
 	public static class ListExtensions
 	{
 		#region Methods
-		/// <summary>
-		/// Gets an element chosen uniformly at random (the list must not be empty).
-		/// </summary>
 		public static T RandomElement<T>(this IList<T> list)
 		{
 			return list[UnityEngine.Random.Range(0, list.Count)];
 		}
 
-		/// <summary>
-		/// Puts the elements in a random order, in place (Fisher-Yates).
-		/// </summary>
 		public static void Shuffle<T>(this IList<T> list)
 		{
 			for (int i = list.Count - 1; i > 0; i--)

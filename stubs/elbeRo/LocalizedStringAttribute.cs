@@ -3,9 +3,7 @@ using UnityEngine;
 
 namespace elbeRo
 {
-	/// <summary>
-	/// Draws a string field holding a loca id with an id picker. At runtime it is plain.
-	/// </summary>
+	/// <summary>Draws a string field holding a loca id with an id picker. At runtime it is plain.</summary>
 	public sealed class LocalizedStringAttribute : PropertyAttribute
 	{
 	}

@@ -4,9 +4,7 @@ using UnityEngine;
 
 namespace elbeRo
 {
-	/// <summary>
-	/// A range of floats set in the inspector.
-	/// </summary>
+	/// <summary>A range of floats set in the inspector.</summary>
 	[Serializable]
 	public class MinMaxFloat
 	{
@@ -19,9 +17,6 @@ namespace elbeRo
 		#endregion
 
 		#region Constructors
-		/// <summary>
-		/// Creates the range [min, max].
-		/// </summary>
 		public MinMaxFloat(float min, float max)
 		{
 			this.min = min;
@@ -30,9 +25,6 @@ namespace elbeRo
 		#endregion
 
 		#region Methods
-		/// <summary>
-		/// Gets a random value in [min, max].
-		/// </summary>
 		public float RandomRange()
 		{
 			return UnityEngine.Random.Range(this.min, this.max);

@@ -4,9 +4,7 @@ using UnityEngine;
 
 namespace elbeRo
 {
-	/// <summary>
-	/// A range of integers set in the inspector.
-	/// </summary>
+	/// <summary>A range of integers set in the inspector.</summary>
 	[Serializable]
 	public class MinMaxInt
 	{
@@ -19,9 +17,6 @@ namespace elbeRo
 		#endregion
 
 		#region Constructors
-		/// <summary>
-		/// Creates the range [min, max].
-		/// </summary>
 		public MinMaxInt(int min, int max)
 		{
 			this.min = min;
@@ -30,17 +25,11 @@ namespace elbeRo
 		#endregion
 
 		#region Properties
-		/// <summary>
-		/// Gets the lower bound.
-		/// </summary>
 		public int Min
 		{
 			get { return this.min; }
 		}
 
-		/// <summary>
-		/// Gets the upper bound (included).
-		/// </summary>
 		public int Max
 		{
 			get { return this.max; }
@@ -48,9 +37,6 @@ namespace elbeRo
 		#endregion
 
 		#region Methods
-		/// <summary>
-		/// Gets a random value in [min, max], both included.
-		/// </summary>
 		public int RandomRange()
 		{
 			return UnityEngine.Random.Range(this.min, this.max + 1);

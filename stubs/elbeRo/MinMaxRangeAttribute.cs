@@ -3,17 +3,11 @@ using System;
 
 namespace elbeRo
 {
-	/// <summary>
-	/// Gives the slider limits with which the inspector edits a MinMaxInt or MinMaxFloat. At
-	/// runtime it is plain.
-	/// </summary>
+	/// <summary>Gives the slider limits with which the inspector edits a MinMaxInt or MinMaxFloat. At runtime it is plain.</summary>
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class MinMaxRangeAttribute : Attribute
 	{
 		#region Constructors
-		/// <summary>
-		/// Sets the slider's limits.
-		/// </summary>
 		public MinMaxRangeAttribute(float min, float max)
 		{
 		}

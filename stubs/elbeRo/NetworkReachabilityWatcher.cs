@@ -3,10 +3,7 @@ using UnityEngine;
 
 namespace elbeRo
 {
-	/// <summary>
-	/// Hidden behaviour that checks Application.internetReachability every frame and sends a
-	/// <see cref="NetworkReachabilityEvent"/> through its EventSystem when it changed.
-	/// </summary>
+	/// <summary>Hidden behaviour that checks Application.internetReachability every frame and sends a <see cref="NetworkReachabilityEvent"/> through its EventSystem when it changed.</summary>
 	internal sealed class NetworkReachabilityWatcher : MonoBehaviour
 	{
 		#region Fields
@@ -15,9 +12,6 @@ namespace elbeRo
 		#endregion
 
 		#region Methods
-		/// <summary>
-		/// Makes the watcher's object for <paramref name="eventSystem"/>.
-		/// </summary>
 		public static void Create(global::EventSystem eventSystem)
 		{
 			NetworkReachabilityWatcher watcher = new GameObject("NetworkReachabilityWatcher").AddComponent<NetworkReachabilityWatcher>();

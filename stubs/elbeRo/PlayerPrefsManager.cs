@@ -10,13 +10,7 @@ using UnityEngine;
 
 namespace elbeRo
 {
-	/// <summary>
-	/// Keeps key/value pairs in one file, <c>PlayerPrefs.xml</c> under
-	/// Application.persistentDataPath (a DataContract-serialized Dictionary&lt;string, string&gt;).
-	/// Objects are stored as their DataContract XML; bools as "True"/"False", or, with a secret, as
-	/// a hash of key, value and secret, so an edited file cannot turn a value true. Changes reach
-	/// the file on <see cref="Save"/>; the file is read on first use.
-	/// </summary>
+	/// <summary>Keeps key/value pairs in one file, <c>PlayerPrefs.xml</c> under Application.persistentDataPath (a DataContract-serialized Dictionary&lt;string, string&gt;). Objects are stored as their DataContract XML; bools as "True"/"False", or, with a secret, as a hash of key, value and secret, so an edited file cannot turn a value true. Changes reach the file on <see cref="Save"/>; the file is read on first use.</summary>
 	public static class PlayerPrefsManager
 	{
 		#region Constants
@@ -62,10 +56,6 @@ namespace elbeRo
 		#endregion
 
 		#region Methods
-		/// <summary>
-		/// Gets the object stored under <paramref name="key"/>, or <paramref name="defaultValue"/>
-		/// when there is none.
-		/// </summary>
 		public static T GetObject<T>(string key, T defaultValue)
 		{
 			string xml;
@@ -80,9 +70,6 @@ namespace elbeRo
 			}
 		}
 
-		/// <summary>
-		/// Stores <paramref name="value"/> under <paramref name="key"/> (null removes the key).
-		/// </summary>
 		public static void SetObject(string key, object value)
 		{
 			if (value == null)
@@ -100,11 +87,6 @@ namespace elbeRo
 			Values[key] = xml.ToString();
 		}
 
-		/// <summary>
-		/// Gets the bool stored under <paramref name="key"/> with the same
-		/// <paramref name="encryptionSecret"/> (none: stored plainly); otherwise
-		/// <paramref name="defaultValue"/>.
-		/// </summary>
 		public static bool GetBool(string key, bool defaultValue = false, string encryptionSecret = null)
 		{
 			string stored;
@@ -126,18 +108,11 @@ namespace elbeRo
 			return defaultValue;
 		}
 
-		/// <summary>
-		/// Stores a bool under <paramref name="key"/>, hashed with
-		/// <paramref name="encryptionSecret"/> when one is given.
-		/// </summary>
 		public static void SetBool(string key, bool value, string encryptionSecret = null)
 		{
 			Values[key] = Encode(key, value, encryptionSecret);
 		}
 
-		/// <summary>
-		/// Writes all values to the file.
-		/// </summary>
 		public static void Save()
 		{
 			Directory.CreateDirectory(Path.GetDirectoryName(FilePath));

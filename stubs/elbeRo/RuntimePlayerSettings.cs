@@ -3,15 +3,10 @@ using UnityEngine;
 
 namespace elbeRo
 {
-	/// <summary>
-	/// Player settings at runtime.
-	/// </summary>
+	/// <summary>Player settings at runtime.</summary>
 	public static class RuntimePlayerSettings
 	{
 		#region Properties
-		/// <summary>
-		/// Gets the application's bundle identifier.
-		/// </summary>
 		public static string BundleIdentifier
 		{
 			get { return Application.identifier; }

@@ -4,10 +4,7 @@ using UnityEngine;
 
 namespace elbeRo
 {
-	/// <summary>
-	/// Level loading of the framework. The fragment loads no level, so the event is never raised
-	/// here; listeners register and unregister with it.
-	/// </summary>
+	/// <summary>Level loading of the framework. The fragment loads no level, so the event is never raised here; listeners register and unregister with it.</summary>
 	public static class SceneManager
 	{
 		#region Constructors
@@ -18,9 +15,6 @@ namespace elbeRo
 		#endregion
 
 		#region Events
-		/// <summary>
-		/// Raised with the scene's name before a level loads.
-		/// </summary>
 		public static event Action<string> OnStartLoadLevel;
 		#endregion
 	}

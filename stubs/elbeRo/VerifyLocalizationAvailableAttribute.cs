@@ -3,10 +3,7 @@ using System;
 
 namespace elbeRo
 {
-	/// <summary>
-	/// Marks a string holding a loca id that must exist in the strings. The check belongs to the
-	/// editor; at runtime it is plain.
-	/// </summary>
+	/// <summary>Marks a string holding a loca id that must exist in the strings. The check belongs to the editor; at runtime it is plain.</summary>
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class VerifyLocalizationAvailableAttribute : Attribute
 	{

@@ -3,10 +3,7 @@ using System;
 
 namespace elbeRo
 {
-	/// <summary>
-	/// Marks a string or array that must not be null or empty. The check belongs to the editor; at
-	/// runtime it is plain.
-	/// </summary>
+	/// <summary>Marks a string or array that must not be null or empty. The check belongs to the editor; at runtime it is plain.</summary>
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class VerifyNotNullOrEmptyAttribute : Attribute
 	{

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 
 namespace elbeRo
 {
-	/// <summary>
-	/// Draws entries by weight from a copy of the given entries.
-	/// </summary>
+	/// <summary>Draws entries by weight from a copy of the given entries.</summary>
 	public class WeightedRandomList<T> where T : IWeightedRandomItem
 	{
 		#region Fields
@@ -13,9 +11,6 @@ namespace elbeRo
 		#endregion
 
 		#region Constructors
-		/// <summary>
-		/// Copies the entries; drawing and removing never changes the caller's collection.
-		/// </summary>
 		public WeightedRandomList(IEnumerable<T> items)
 		{
 			this.items = new List<T>(items);
@@ -23,20 +18,12 @@ namespace elbeRo
 		#endregion
 
 		#region Methods
-		/// <summary>
-		/// Picks an entry by weight with <paramref name="random01"/> in [0, 1] (1 included); the
-		/// default of T when the list is empty.
-		/// </summary>
 		public T GetItem(float random01)
 		{
 			int index = this.IndexOf(random01);
 			return index < 0 ? default(T) : this.items[index];
 		}
 
-		/// <summary>
-		/// Picks an entry as <see cref="GetItem"/> does and removes it, so later draws cannot
-		/// return it again.
-		/// </summary>
 		public T GetAndRemoveItem(float random01)
 		{
 			int index = this.IndexOf(random01);

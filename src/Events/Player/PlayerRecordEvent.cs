@@ -10,34 +10,24 @@ namespace PetHotel.Events.Player
 	public sealed class PlayerRecordEvent
 	{
 		#region Types
-		/// <summary>
-		/// What changed on the record; a flag set.
-		/// </summary>
+		/// <summary>What changed on the record; a flag set.</summary>
 		[Flags]
 		public enum RecordChangeType
 		{
-			/// <summary>
-			/// The credits changed.
-			/// </summary>
+			/// <summary>The credits changed.</summary>
 			Credits = 1,
 
-			/// <summary>
-			/// The day counter changed.
-			/// </summary>
+			/// <summary>The day counter changed.</summary>
 			Days = 2
 		}
 		#endregion
 
 
 		#region Properties
-		/// <summary>
-		/// Gets or sets the player whose record changed.
-		/// </summary>
+		/// <summary>Gets or sets the player whose record changed.</summary>
 		public IPlayer Player { get; set; }
 
-		/// <summary>
-		/// Gets or sets what changed.
-		/// </summary>
+		/// <summary>Gets or sets what changed.</summary>
 		public RecordChangeType Type { get; set; }
 		#endregion
 	}

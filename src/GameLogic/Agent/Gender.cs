@@ -10,14 +10,10 @@ namespace PetHotel.GameLogic.Agent
 	[Flags]
 	public enum Gender
 	{
-		/// <summary>
-		/// Male.
-		/// </summary>
+		/// <summary>Male.</summary>
 		Male = 1,
 
-		/// <summary>
-		/// Female.
-		/// </summary>
+		/// <summary>Female.</summary>
 		Female = 2
 	}
 }

@@ -10,9 +10,7 @@ namespace PetHotel.GameLogic.Agent
 	public interface IAgentController
 	{
 		#region Properties
-		/// <summary>
-		/// Gets the record the agent shows, for example an AnimalRecord.
-		/// </summary>
+		/// <summary>Gets the record the agent shows, for example an AnimalRecord.</summary>
 		/// <value>The record.</value>
 		SerializedUnique Record { get; }
 		#endregion

@@ -11,9 +11,7 @@ namespace PetHotel.GameLogic.Animals
 	{
 
 		#region Variables
-		/// <summary>
-		/// The controller.
-		/// </summary>
+		/// <summary>The controller.</summary>
 		private IAgentController controller;
 		#endregion
 
@@ -30,9 +28,7 @@ namespace PetHotel.GameLogic.Animals
 			set { this.controller = value; }
 		}
 
-		/// <summary>
-		/// Gets the animal record of the controller, or null.
-		/// </summary>
+		/// <summary>Gets the animal record of the controller, or null.</summary>
 		/// <value>The record.</value>
 		public AnimalRecord Record
 		{

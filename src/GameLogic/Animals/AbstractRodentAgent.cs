@@ -13,9 +13,7 @@ namespace PetHotel.GameLogic.Animals
 	{
 
 		#region Variables
-		/// <summary>
-		/// The eyes object, whose renderer's first materials show the eyes texture.
-		/// </summary>
+		/// <summary>The eyes object, whose renderer's first materials show the eyes texture.</summary>
 		[SerializeField]
 		private GameObject rodentEyes;
 		#endregion

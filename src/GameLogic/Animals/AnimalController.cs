@@ -13,9 +13,7 @@ namespace PetHotel.GameLogic.Animals
 	{
 
 		#region Constructors
-		/// <summary>
-		/// Initializes a new instance of the <see cref="AnimalController"/> class.
-		/// </summary>
+		/// <summary>Initializes a new instance of the <see cref="AnimalController"/> class.</summary>
 		/// <param name="animalRecord">The animal record.</param>
 		/// <param name="agent">The agent on the spawned model.</param>
 		/// <param name="enclosure">The enclosure.</param>
@@ -29,21 +27,15 @@ namespace PetHotel.GameLogic.Animals
 
 
 		#region Properties
-		/// <summary>
-		/// Gets the animal record.
-		/// </summary>
+		/// <summary>Gets the animal record.</summary>
 		/// <value>The animal record.</value>
 		public AnimalRecord AnimalRecord { get; private set; }
 
-		/// <summary>
-		/// Gets the agent on the spawned model.
-		/// </summary>
+		/// <summary>Gets the agent on the spawned model.</summary>
 		/// <value>The agent.</value>
 		public AbstractAnimalAgent Agent { get; private set; }
 
-		/// <summary>
-		/// Gets the enclosure the animal was spawned into.
-		/// </summary>
+		/// <summary>Gets the enclosure the animal was spawned into.</summary>
 		/// <value>The enclosure.</value>
 		public EnclosureController Enclosure { get; private set; }
 
@@ -56,25 +48,19 @@ namespace PetHotel.GameLogic.Animals
 
 
 		#region Operators
-		/// <summary>
-		/// Null check by reference only, with no Unity object semantics.
-		/// </summary>
+		/// <summary>Null check by reference only, with no Unity object semantics.</summary>
 		public static implicit operator bool(AnimalController obj)
 		{
 			return !ReferenceEquals(obj, null);
 		}
 
-		/// <summary>
-		/// True when not null.
-		/// </summary>
+		/// <summary>True when not null.</summary>
 		public static bool operator true(AnimalController obj)
 		{
 			return !ReferenceEquals(obj, null);
 		}
 
-		/// <summary>
-		/// True when null.
-		/// </summary>
+		/// <summary>True when null.</summary>
 		public static bool operator false(AnimalController obj)
 		{
 			return ReferenceEquals(obj, null);

@@ -6,16 +6,12 @@ using UnityEngine;
 
 namespace PetHotel.GameLogic.Animals
 {
-	/// <summary>
-	/// Spawns the animals of the player's enclosures into the scene and removes them again.
-	/// </summary>
+	/// <summary>Spawns the animals of the player's enclosures into the scene and removes them again.</summary>
 	public static class AnimalManager
 	{
 
 		#region Variables
-		/// <summary>
-		/// The spawned animals, in spawn order.
-		/// </summary>
+		/// <summary>The spawned animals, in spawn order.</summary>
 		private static List<AnimalController> animalControllers = new List<AnimalController>();
 		#endregion
 
@@ -61,9 +57,7 @@ namespace PetHotel.GameLogic.Animals
 			}
 		}
 
-		/// <summary>
-		/// Removes every spawned animal from the scene; the records stay as they are.
-		/// </summary>
+		/// <summary>Removes every spawned animal from the scene; the records stay as they are.</summary>
 		public static void Shutdown()
 		{
 			int count = animalControllers.Count;

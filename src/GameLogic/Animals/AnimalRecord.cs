@@ -21,57 +21,41 @@ namespace PetHotel.GameLogic.Animals
 	{
 
 		#region Constants
-		/// <summary>
-		/// The lowest satisfaction. Satisfaction is 1-based, like the tables in GameSettings.
-		/// </summary>
+		/// <summary>The lowest satisfaction. Satisfaction is 1-based, like the tables in GameSettings.</summary>
 		public const int MinSatisfaction = 1;
 
-		/// <summary>
-		/// The highest satisfaction (one entry per level in the GameSettings tables).
-		/// </summary>
+		/// <summary>The highest satisfaction (one entry per level in the GameSettings tables).</summary>
 		public const int MaxSatisfaction = 4;
 		#endregion
 
 
 		#region Variables
-		/// <summary>
-		/// The animal settings.
-		/// </summary>
+		/// <summary>The animal settings.</summary>
 		[SerializeField]
 		[DataMember]
 		private AssetRef<AnimalSettings> animalSettings;
 
-		/// <summary>
-		/// The loca id of the animal's name.
-		/// </summary>
+		/// <summary>The loca id of the animal's name.</summary>
 		[SerializeField]
 		[DataMember]
 		private string nameLocaId;
 
-		/// <summary>
-		/// The gender (a single bit).
-		/// </summary>
+		/// <summary>The gender (a single bit).</summary>
 		[SerializeField]
 		[DataMember]
 		private Gender gender;
 
-		/// <summary>
-		/// The satisfaction, always within MinSatisfaction..MaxSatisfaction.
-		/// </summary>
+		/// <summary>The satisfaction, always within MinSatisfaction..MaxSatisfaction.</summary>
 		[SerializeField]
 		[DataMember]
 		private int satisfaction;
 
-		/// <summary>
-		/// The Guid of the spawnpoint the animal stands on, or null.
-		/// </summary>
+		/// <summary>The Guid of the spawnpoint the animal stands on, or null.</summary>
 		[SerializeField]
 		[DataMember]
 		private string spawnpointId;
 
-		/// <summary>
-		/// The spawnpoint, once set or found again in the enclosure.
-		/// </summary>
+		/// <summary>The spawnpoint, once set or found again in the enclosure.</summary>
 		[NonSerialized]
 		[IgnoreDataMember]
 		private Spawnpoint cachedSpawnpoint;
@@ -79,9 +63,7 @@ namespace PetHotel.GameLogic.Animals
 
 
 		#region Constructors
-		/// <summary>
-		/// Initializes a new instance of the <see cref="AnimalRecord"/> class.
-		/// </summary>
+		/// <summary>Initializes a new instance of the <see cref="AnimalRecord"/> class.</summary>
 		/// <param name="settings">The animal settings.</param>
 		/// <param name="nameLocaId">The loca id of the name.</param>
 		/// <param name="gender">The gender, a single bit.</param>
@@ -98,9 +80,7 @@ namespace PetHotel.GameLogic.Animals
 
 
 		#region Properties
-		/// <summary>
-		/// Gets the settings.
-		/// </summary>
+		/// <summary>Gets the settings.</summary>
 		/// <value>The settings.</value>
 		[IgnoreDataMember]
 		public AnimalSettings Settings
@@ -158,18 +138,14 @@ namespace PetHotel.GameLogic.Animals
 			}
 		}
 
-		/// <summary>
-		/// Gets the Guid of the saved spawnpoint, or null.
-		/// </summary>
+		/// <summary>Gets the Guid of the saved spawnpoint, or null.</summary>
 		[IgnoreDataMember]
 		public string SpawnpointId
 		{
 			get { return this.spawnpointId; }
 		}
 
-		/// <summary>
-		/// Gets or sets the controller of the spawned animal; null while it is not in the scene.
-		/// </summary>
+		/// <summary>Gets or sets the controller of the spawned animal; null while it is not in the scene.</summary>
 		/// <value>The controller.</value>
 		[IgnoreDataMember]
 		public IAgentController Controller { get; set; }
@@ -185,18 +161,14 @@ namespace PetHotel.GameLogic.Animals
 
 
 		#region Methods
-		/// <summary>
-		/// Gets the localized name.
-		/// </summary>
+		/// <summary>Gets the localized name.</summary>
 		/// <returns>The localized name.</returns>
 		public string GetLocalizedName()
 		{
 			return Localizer.Get(this.nameLocaId);
 		}
 
-		/// <summary>
-		/// Registers the record, so that mission references find it, and repairs the range.
-		/// </summary>
+		/// <summary>Registers the record, so that mission references find it, and repairs the range.</summary>
 		[OnDeserialized]
 		private void OnDeserialized(StreamingContext context)
 		{

@@ -10,29 +10,19 @@ namespace PetHotel.GameLogic.Animals
 	[Flags]
 	public enum AnimalType
 	{
-		/// <summary>
-		/// Cat.
-		/// </summary>
+		/// <summary>Cat.</summary>
 		Cat = 1,
 
-		/// <summary>
-		/// Dog.
-		/// </summary>
+		/// <summary>Dog.</summary>
 		Dog = 2,
 
-		/// <summary>
-		/// Hamster.
-		/// </summary>
+		/// <summary>Hamster.</summary>
 		Hamster = 4,
 
-		/// <summary>
-		/// Rat.
-		/// </summary>
+		/// <summary>Rat.</summary>
 		Rat = 8,
 
-		/// <summary>
-		/// Chinchilla.
-		/// </summary>
+		/// <summary>Chinchilla.</summary>
 		Chinchilla = 16
 	}
 }

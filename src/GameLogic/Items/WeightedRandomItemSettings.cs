@@ -12,9 +12,7 @@ namespace PetHotel.GameLogic.Items
 	public class WeightedRandomItemSettings : IWeightedRandomItem
 	{
 		#region Variables
-		/// <summary>
-		/// The item.
-		/// </summary>
+		/// <summary>The item.</summary>
 		[SerializeField]
 		[VerifyNotNull]
 		private ItemSettings itemSettings;
@@ -29,18 +27,14 @@ namespace PetHotel.GameLogic.Items
 
 
 		#region Properties
-		/// <summary>
-		/// Gets the item.
-		/// </summary>
+		/// <summary>Gets the item.</summary>
 		/// <value>The item.</value>
 		public ItemSettings ItemSettings
 		{
 			get { return this.itemSettings; }
 		}
 
-		/// <summary>
-		/// Gets the weight.
-		/// </summary>
+		/// <summary>Gets the weight.</summary>
 		/// <value>The weight.</value>
 		public float Weight
 		{

@@ -12,9 +12,7 @@ namespace PetHotel.GameLogic.Minigames
 	{
 
 		#region Constructors
-		/// <summary>
-		/// Initializes a new instance of the <see cref="MinigameRuntime"/> class.
-		/// </summary>
+		/// <summary>Initializes a new instance of the <see cref="MinigameRuntime"/> class.</summary>
 		/// <param name="settings">The minigame settings.</param>
 		/// <param name="target">The object the minigame is played on.</param>
 		public MinigameRuntime(MinigameSettings settings, object target)
@@ -27,15 +25,11 @@ namespace PetHotel.GameLogic.Minigames
 
 
 		#region Properties
-		/// <summary>
-		/// Gets the settings.
-		/// </summary>
+		/// <summary>Gets the settings.</summary>
 		/// <value>The settings.</value>
 		public MinigameSettings Settings { get; private set; }
 
-		/// <summary>
-		/// Gets the object the minigame is played on.
-		/// </summary>
+		/// <summary>Gets the object the minigame is played on.</summary>
 		/// <value>The target.</value>
 		public object Target { get; private set; }
 		#endregion

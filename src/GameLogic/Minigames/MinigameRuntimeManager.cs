@@ -14,43 +14,31 @@ namespace PetHotel.GameLogic.Minigames
 	{
 
 		#region Constants
-		/// <summary>
-		/// The menu shown again when the last minigame stops.
-		/// </summary>
+		/// <summary>The menu shown again when the last minigame stops.</summary>
 		private const string DefaultMenuName = "HUD";
 		#endregion
 
 
 		#region Variables
-		/// <summary>
-		/// The running minigames, the current one last.
-		/// </summary>
+		/// <summary>The running minigames, the current one last.</summary>
 		private static List<MinigameRuntime> runtimes = new List<MinigameRuntime>();
 
-		/// <summary>
-		/// The hidden scene object that updates the current minigame every frame.
-		/// </summary>
+		/// <summary>The hidden scene object that updates the current minigame every frame.</summary>
 		private static Updater updater;
 		#endregion
 
 
 		#region Events
-		/// <summary>
-		/// Raised after a minigame was started.
-		/// </summary>
+		/// <summary>Raised after a minigame was started.</summary>
 		public static event Action<MinigameRuntime> OnMinigameStarted;
 
-		/// <summary>
-		/// Raised after a minigame was stopped.
-		/// </summary>
+		/// <summary>Raised after a minigame was stopped.</summary>
 		public static event Action<MinigameRuntime> OnMinigameStopped;
 		#endregion
 
 
 		#region Properties
-		/// <summary>
-		/// Gets the minigame on top, or null when none runs.
-		/// </summary>
+		/// <summary>Gets the minigame on top, or null when none runs.</summary>
 		/// <value>The current minigame.</value>
 		public static MinigameRuntime Current
 		{
@@ -162,9 +150,7 @@ namespace PetHotel.GameLogic.Minigames
 			}
 		}
 
-		/// <summary>
-		/// Shows the menu of a minigame.
-		/// </summary>
+		/// <summary>Shows the menu of a minigame.</summary>
 		/// <param name="runtime">The minigame.</param>
 		private static void ShowMenu(MinigameRuntime runtime)
 		{
@@ -177,14 +163,10 @@ namespace PetHotel.GameLogic.Minigames
 
 
 		#region Nested classes
-		/// <summary>
-		/// Updates the current minigame once per frame.
-		/// </summary>
+		/// <summary>Updates the current minigame once per frame.</summary>
 		private sealed class Updater : MonoBehaviour
 		{
-			/// <summary>
-			/// Advances the current minigame.
-			/// </summary>
+			/// <summary>Advances the current minigame.</summary>
 			private void Update()
 			{
 				MinigameRuntime runtime = Current;

@@ -13,16 +13,12 @@ namespace PetHotel.GameLogic.Minigames
 	{
 
 		#region Variables
-		/// <summary>
-		/// The image of the minigame, shown on the button that starts it.
-		/// </summary>
+		/// <summary>The image of the minigame, shown on the button that starts it.</summary>
 		[Preview(typeof(Sprite))]
 		[SerializeField]
 		private Sprite image;
 
-		/// <summary>
-		/// The name of the menu shown while the minigame runs (a child of the MenuManager).
-		/// </summary>
+		/// <summary>The name of the menu shown while the minigame runs (a child of the MenuManager).</summary>
 		[VerifyNotNull]
 		[SerializeField]
 		private string menuName;
@@ -30,18 +26,14 @@ namespace PetHotel.GameLogic.Minigames
 
 
 		#region Properties
-		/// <summary>
-		/// Gets the image.
-		/// </summary>
+		/// <summary>Gets the image.</summary>
 		/// <value>The image.</value>
 		public Sprite Image
 		{
 			get { return this.image; }
 		}
 
-		/// <summary>
-		/// Gets the name of the menu shown while the minigame runs.
-		/// </summary>
+		/// <summary>Gets the name of the menu shown while the minigame runs.</summary>
 		/// <value>The menu name.</value>
 		public string MenuName
 		{

@@ -19,14 +19,10 @@ namespace PetHotel.GameLogic.Missions
 	public sealed class MissionManager : Singleton<MissionManager>
 	{
 		#region Variables
-		/// <summary>
-		/// The current player, or null when not initialized.
-		/// </summary>
+		/// <summary>The current player, or null when not initialized.</summary>
 		private static IPlayer currentPlayer;
 
-		/// <summary>
-		/// The routines started by the manager itself.
-		/// </summary>
+		/// <summary>The routines started by the manager itself.</summary>
 		private static List<Coroutine> routines = new List<Coroutine>();
 
 		/// <summary>
@@ -56,9 +52,7 @@ namespace PetHotel.GameLogic.Missions
 			}
 		}
 
-		/// <summary>
-		/// Stops the manager's routines and forgets the player; other routines stop at their next step.
-		/// </summary>
+		/// <summary>Stops the manager's routines and forgets the player; other routines stop at their next step.</summary>
 		public static void Shutdown()
 		{
 			for(int i = 0; i < MissionManager.routines.Count; i++)
@@ -152,9 +146,7 @@ namespace PetHotel.GameLogic.Missions
 			MissionManager.routines.Add(Coroutine.Create(this.StartDayRoutine(player, dueMissions)));
 		}
 
-		/// <summary>
-		/// The morning routine of <see cref="StartDay"/>.
-		/// </summary>
+		/// <summary>The morning routine of <see cref="StartDay"/>.</summary>
 		/// <returns>The routine.</returns>
 		/// <param name="player">The player.</param>
 		/// <param name="dueMissions">The missions to finish.</param>
@@ -203,9 +195,7 @@ namespace PetHotel.GameLogic.Missions
 			}
 		}
 
-		/// <summary>
-		/// Gets the unlocked, empty enclosures of the player's unlocked buildings that are in the scene.
-		/// </summary>
+		/// <summary>Gets the unlocked, empty enclosures of the player's unlocked buildings that are in the scene.</summary>
 		/// <returns>The enclosures, in building order.</returns>
 		/// <param name="player">The player.</param>
 		private static List<EnclosureRecord> GetFreeEnclosures(IPlayer player)
@@ -308,9 +298,7 @@ namespace PetHotel.GameLogic.Missions
 			return new MissionRecord(settings, enclosure, animals, new OwnerRecord(owner, ownerName), new OwnerRecord(newOwner, newOwnerName), duration);
 		}
 
-		/// <summary>
-		/// Gets whether an animal of the given kind lives in one of the player's enclosures.
-		/// </summary>
+		/// <summary>Gets whether an animal of the given kind lives in one of the player's enclosures.</summary>
 		/// <returns><c>true</c> if present.</returns>
 		/// <param name="player">The player.</param>
 		/// <param name="animalSettings">The animal.</param>
@@ -329,9 +317,7 @@ namespace PetHotel.GameLogic.Missions
 			return present;
 		}
 
-		/// <summary>
-		/// Picks one gender at random among those set in a mask.
-		/// </summary>
+		/// <summary>Picks one gender at random among those set in a mask.</summary>
 		/// <returns>A single gender.</returns>
 		/// <param name="mask">The allowed genders.</param>
 		private static Gender GetRandomGender(Gender mask)

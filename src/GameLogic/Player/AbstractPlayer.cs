@@ -22,14 +22,10 @@ namespace PetHotel.GameLogic.Player
 	public abstract class AbstractPlayer : IPlayer
 	{
 		#region Variables
-		/// <summary>
-		/// The record.
-		/// </summary>
+		/// <summary>The record.</summary>
 		private PlayerRecord record;
 
-		/// <summary>
-		/// Set from the start of a day end until the next day has started, so a day is ended only once.
-		/// </summary>
+		/// <summary>Set from the start of a day end until the next day has started, so a day is ended only once.</summary>
 		private bool isCyclingDay;
 
 		/// <summary>
@@ -52,9 +48,7 @@ namespace PetHotel.GameLogic.Player
 
 
 		#region Properties
-		/// <summary>
-		/// Gets the record. Setting a new record also forgets a day cycle of the previous one.
-		/// </summary>
+		/// <summary>Gets the record. Setting a new record also forgets a day cycle of the previous one.</summary>
 		public PlayerRecord Record
 		{
 			get { return this.record; }
@@ -70,9 +64,7 @@ namespace PetHotel.GameLogic.Player
 
 		#region Methods
 		#region Missions
-		/// <summary>
-		/// Accepts a mission at once and hands the outcome to the callback.
-		/// </summary>
+		/// <summary>Accepts a mission at once and hands the outcome to the callback.</summary>
 		/// <returns><c>true</c> if the mission was accepted.</returns>
 		/// <param name="missionRecord">The mission.</param>
 		/// <param name="callback">Receives the outcome; may be null.</param>
@@ -151,9 +143,7 @@ namespace PetHotel.GameLogic.Player
 			return MissionAcceptResult.Success;
 		}
 
-		/// <summary>
-		/// Finishes a mission at once and hands the outcome to the callback.
-		/// </summary>
+		/// <summary>Finishes a mission at once and hands the outcome to the callback.</summary>
 		/// <param name="missionRecord">The mission.</param>
 		/// <param name="callback">Receives the outcome; may be null.</param>
 		public virtual void TryFinishMission(MissionRecord missionRecord, Action<MissionFinishError> callback)
@@ -201,9 +191,7 @@ namespace PetHotel.GameLogic.Player
 			return MissionFinishError.None;
 		}
 
-		/// <summary>
-		/// Pays the reward of a mission.
-		/// </summary>
+		/// <summary>Pays the reward of a mission.</summary>
 		/// <param name="missionRecord">The mission.</param>
 		public virtual void AddMissionReward(MissionRecord missionRecord)
 		{
@@ -213,9 +201,7 @@ namespace PetHotel.GameLogic.Player
 
 
 		#region Credits
-		/// <summary>
-		/// Adds credits; zero or less is ignored.
-		/// </summary>
+		/// <summary>Adds credits; zero or less is ignored.</summary>
 		/// <param name="credits">The credits.</param>
 		public virtual void AddCredits(int credits)
 		{
@@ -229,9 +215,7 @@ namespace PetHotel.GameLogic.Player
 			this.SendRecordEvent(PlayerRecordEvent.RecordChangeType.Credits);
 		}
 
-		/// <summary>
-		/// Takes credits if the player can afford them.
-		/// </summary>
+		/// <summary>Takes credits if the player can afford them.</summary>
 		/// <returns><c>true</c> if they were taken.</returns>
 		/// <param name="credits">The credits.</param>
 		public virtual bool RemoveCredits(int credits)
@@ -248,9 +232,7 @@ namespace PetHotel.GameLogic.Player
 			return true;
 		}
 
-		/// <summary>
-		/// Gets whether the player has at least the given credits.
-		/// </summary>
+		/// <summary>Gets whether the player has at least the given credits.</summary>
 		/// <returns><c>true</c> if affordable.</returns>
 		/// <param name="costs">The costs.</param>
 		public bool CanAfford(int costs)
@@ -304,9 +286,7 @@ namespace PetHotel.GameLogic.Player
 			return true;
 		}
 
-		/// <summary>
-		/// Takes items from the inventory if there are enough of them; an emptied stack is removed.
-		/// </summary>
+		/// <summary>Takes items from the inventory if there are enough of them; an emptied stack is removed.</summary>
 		/// <returns><c>true</c> if they were taken.</returns>
 		/// <param name="itemRecord">The item and count to take.</param>
 		public virtual bool RemoveItem(ItemRecord itemRecord)
@@ -333,9 +313,7 @@ namespace PetHotel.GameLogic.Player
 			return true;
 		}
 
-		/// <summary>
-		/// Gets how many of an item the inventory holds; a reference item counts its target.
-		/// </summary>
+		/// <summary>Gets how many of an item the inventory holds; a reference item counts its target.</summary>
 		/// <returns>The number of items.</returns>
 		/// <param name="item">The item.</param>
 		public int GetNumberOfItems(ItemSettings item)
@@ -352,9 +330,7 @@ namespace PetHotel.GameLogic.Player
 			return stack != null ? stack.Count : 0;
 		}
 
-		/// <summary>
-		/// Finds the inventory stack of an item id.
-		/// </summary>
+		/// <summary>Finds the inventory stack of an item id.</summary>
 		/// <returns>The stack, or null.</returns>
 		/// <param name="itemSettingsId">The item id.</param>
 		private ItemRecord FindItemStack(string itemSettingsId)
@@ -365,9 +341,7 @@ namespace PetHotel.GameLogic.Player
 
 
 		#region Collectibles
-		/// <summary>
-		/// Places a collectible in the player's world if there is room and its spawnpoint is free.
-		/// </summary>
+		/// <summary>Places a collectible in the player's world if there is room and its spawnpoint is free.</summary>
 		/// <returns><c>true</c> if it was added.</returns>
 		/// <param name="collectibleRecord">The collectible.</param>
 		public virtual bool AddCollectible(CollectibleRecord collectibleRecord)
@@ -389,9 +363,7 @@ namespace PetHotel.GameLogic.Player
 			return true;
 		}
 
-		/// <summary>
-		/// Removes a collectible from the player's world.
-		/// </summary>
+		/// <summary>Removes a collectible from the player's world.</summary>
 		/// <returns><c>true</c> if it was there.</returns>
 		/// <param name="collectibleRecord">The collectible.</param>
 		public virtual bool RemoveCollectible(CollectibleRecord collectibleRecord)
@@ -399,9 +371,7 @@ namespace PetHotel.GameLogic.Player
 			return this.Record.Collectibles.Remove(collectibleRecord);
 		}
 
-		/// <summary>
-		/// Picks up a collectible: it leaves the world and its items go to the inventory.
-		/// </summary>
+		/// <summary>Picks up a collectible: it leaves the world and its items go to the inventory.</summary>
 		/// <returns><c>true</c> if it was collected.</returns>
 		/// <param name="collectibleRecord">The collectible.</param>
 		public virtual bool Collect(CollectibleRecord collectibleRecord)
@@ -420,9 +390,7 @@ namespace PetHotel.GameLogic.Player
 
 
 		#region Care
-		/// <summary>
-		/// Fills the empty food bowl of an occupied enclosure with one of its food items.
-		/// </summary>
+		/// <summary>Fills the empty food bowl of an occupied enclosure with one of its food items.</summary>
 		/// <returns><c>true</c> if the bowl was filled.</returns>
 		/// <param name="enclosure">The enclosure.</param>
 		public virtual bool GiveFood(EnclosureRecord enclosure)
@@ -442,9 +410,7 @@ namespace PetHotel.GameLogic.Player
 			return true;
 		}
 
-		/// <summary>
-		/// Fills the empty water bowl of an occupied enclosure; water uses no item.
-		/// </summary>
+		/// <summary>Fills the empty water bowl of an occupied enclosure; water uses no item.</summary>
 		/// <returns><c>true</c> if the bowl was filled.</returns>
 		/// <param name="enclosure">The enclosure.</param>
 		public virtual bool GiveWater(EnclosureRecord enclosure)
@@ -459,9 +425,7 @@ namespace PetHotel.GameLogic.Player
 			return true;
 		}
 
-		/// <summary>
-		/// Cleans a dirty enclosure.
-		/// </summary>
+		/// <summary>Cleans a dirty enclosure.</summary>
 		/// <returns><c>true</c> if it was dirty.</returns>
 		/// <param name="enclosure">The enclosure.</param>
 		public virtual bool CleanEnclosure(EnclosureRecord enclosure)
@@ -506,9 +470,7 @@ namespace PetHotel.GameLogic.Player
 			return true;
 		}
 
-		/// <summary>
-		/// Gets whether an enclosure can be cared for: unlocked and occupied.
-		/// </summary>
+		/// <summary>Gets whether an enclosure can be cared for: unlocked and occupied.</summary>
 		/// <returns><c>true</c> if it can.</returns>
 		/// <param name="enclosure">The enclosure.</param>
 		private bool CanCare(EnclosureRecord enclosure)
@@ -516,9 +478,7 @@ namespace PetHotel.GameLogic.Player
 			return enclosure && enclosure.IsUnlocked && !enclosure.IsEmpty;
 		}
 
-		/// <summary>
-		/// Takes one of an item from the inventory.
-		/// </summary>
+		/// <summary>Takes one of an item from the inventory.</summary>
 		/// <returns><c>true</c> if there was one.</returns>
 		/// <param name="item">The item.</param>
 		private bool TakeOne(ItemSettings item)
@@ -570,9 +530,7 @@ namespace PetHotel.GameLogic.Player
 			return UpgradeError.NoError;
 		}
 
-		/// <summary>
-		/// Unlocks every building sharing a type flag with the animal types.
-		/// </summary>
+		/// <summary>Unlocks every building sharing a type flag with the animal types.</summary>
 		/// <param name="animalType">The animal types.</param>
 		public virtual void UnlockBuildings(AnimalType animalType)
 		{
@@ -691,9 +649,7 @@ namespace PetHotel.GameLogic.Player
 
 
 		#region Quests
-		/// <summary>
-		/// Adds a quest to the player's quests, marked as new; a quest already active is refused.
-		/// </summary>
+		/// <summary>Adds a quest to the player's quests, marked as new; a quest already active is refused.</summary>
 		/// <returns><c>true</c> if it was added.</returns>
 		/// <param name="questRecord">The quest.</param>
 		public virtual bool AcceptQuest(QuestRecord questRecord)
@@ -714,9 +670,7 @@ namespace PetHotel.GameLogic.Player
 			return true;
 		}
 
-		/// <summary>
-		/// Pays the reward of a quest, once.
-		/// </summary>
+		/// <summary>Pays the reward of a quest, once.</summary>
 		/// <param name="record">The quest.</param>
 		public virtual void AddQuestReward(QuestRecord record)
 		{
@@ -730,9 +684,7 @@ namespace PetHotel.GameLogic.Player
 			this.AddCredits(record.Settings.RewardCredits);
 		}
 
-		/// <summary>
-		/// Marks a quest whose goals are all reached as succeeded.
-		/// </summary>
+		/// <summary>Marks a quest whose goals are all reached as succeeded.</summary>
 		/// <param name="questRecord">The quest.</param>
 		public virtual void OnQuestSucceeded(QuestRecord questRecord)
 		{
@@ -762,9 +714,7 @@ namespace PetHotel.GameLogic.Player
 		#endregion
 
 
-		/// <summary>
-		/// Tells the displays that the record's credits or day changed.
-		/// </summary>
+		/// <summary>Tells the displays that the record's credits or day changed.</summary>
 		/// <param name="type">What changed.</param>
 		private void SendRecordEvent(PlayerRecordEvent.RecordChangeType type)
 		{

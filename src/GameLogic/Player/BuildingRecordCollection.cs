@@ -5,26 +5,20 @@ using PetHotel.GameLogic.World.Buildings;
 
 namespace PetHotel.GameLogic.Player
 {
-	/// <summary>
-	/// The player's building records, one per building asset, in the order they were created.
-	/// </summary>
+	/// <summary>The player's building records, one per building asset, in the order they were created.</summary>
 	[Serializable]
 	[DataContract]
 	public sealed class BuildingRecordCollection
 	{
 		#region Variables
-		/// <summary>
-		/// The records.
-		/// </summary>
+		/// <summary>The records.</summary>
 		[DataMember]
 		private List<BuildingRecord> records = new List<BuildingRecord>();
 		#endregion
 
 
 		#region Methods
-		/// <summary>
-		/// Finds the record of a building asset, or creates and adds one.
-		/// </summary>
+		/// <summary>Finds the record of a building asset, or creates and adds one.</summary>
 		/// <returns>The record, or null for a missing asset.</returns>
 		/// <param name="settings">The building asset.</param>
 		public BuildingRecord LoadOrCreateRecord(BuildingSettings settings)
@@ -45,9 +39,7 @@ namespace PetHotel.GameLogic.Player
 			return record;
 		}
 
-		/// <summary>
-		/// Finds the first building matching a predicate.
-		/// </summary>
+		/// <summary>Finds the first building matching a predicate.</summary>
 		/// <returns>The building, or null.</returns>
 		/// <param name="predicate">The predicate.</param>
 		public BuildingRecord FindFirst(Predicate<BuildingRecord> predicate)
@@ -63,9 +55,7 @@ namespace PetHotel.GameLogic.Player
 			return null;
 		}
 
-		/// <summary>
-		/// Finds the first enclosure matching a predicate, searching the buildings in order.
-		/// </summary>
+		/// <summary>Finds the first enclosure matching a predicate, searching the buildings in order.</summary>
 		/// <returns>The enclosure, or null.</returns>
 		/// <param name="predicate">The predicate.</param>
 		public EnclosureRecord FindFirstEnclosure(Predicate<EnclosureRecord> predicate)
@@ -83,9 +73,7 @@ namespace PetHotel.GameLogic.Player
 			return null;
 		}
 
-		/// <summary>
-		/// Runs a callback for each building, over a snapshot.
-		/// </summary>
+		/// <summary>Runs a callback for each building, over a snapshot.</summary>
 		/// <param name="callback">The callback.</param>
 		public void ForEachBuilding(Action<BuildingRecord> callback)
 		{
@@ -97,18 +85,14 @@ namespace PetHotel.GameLogic.Player
 			}
 		}
 
-		/// <summary>
-		/// Runs a callback for each enclosure of each building.
-		/// </summary>
+		/// <summary>Runs a callback for each enclosure of each building.</summary>
 		/// <param name="callback">The callback.</param>
 		public void ForEachEnclosure(Action<EnclosureRecord> callback)
 		{
 			this.ForEachBuilding((building) => { building.ForEachEnclosure(callback); });
 		}
 
-		/// <summary>
-		/// Repairs the list, which the serializer leaves null when it was missing.
-		/// </summary>
+		/// <summary>Repairs the list, which the serializer leaves null when it was missing.</summary>
 		/// <param name="context">The streaming context.</param>
 		[OnDeserialized]
 		private void OnDeserialized(StreamingContext context)

@@ -5,26 +5,20 @@ using PetHotel.GameLogic.Missions;
 
 namespace PetHotel.GameLogic.Player
 {
-	/// <summary>
-	/// The missions the player accepted and has not finished yet, in acceptance order.
-	/// </summary>
+	/// <summary>The missions the player accepted and has not finished yet, in acceptance order.</summary>
 	[Serializable]
 	[DataContract]
 	public sealed class MissionRecordCollection
 	{
 		#region Variables
-		/// <summary>
-		/// The records.
-		/// </summary>
+		/// <summary>The records.</summary>
 		[DataMember]
 		private List<MissionRecord> records = new List<MissionRecord>();
 		#endregion
 
 
 		#region Properties
-		/// <summary>
-		/// Gets the number of missions.
-		/// </summary>
+		/// <summary>Gets the number of missions.</summary>
 		public int Count
 		{
 			get { return this.records.Count; }
@@ -33,18 +27,14 @@ namespace PetHotel.GameLogic.Player
 
 
 		#region Methods
-		/// <summary>
-		/// Adds a mission.
-		/// </summary>
+		/// <summary>Adds a mission.</summary>
 		/// <param name="missionRecord">The mission.</param>
 		public void Add(MissionRecord missionRecord)
 		{
 			this.records.Add(missionRecord);
 		}
 
-		/// <summary>
-		/// Removes a mission.
-		/// </summary>
+		/// <summary>Removes a mission.</summary>
 		/// <returns><c>true</c> if it was there.</returns>
 		/// <param name="missionRecord">The mission.</param>
 		public bool Remove(MissionRecord missionRecord)
@@ -52,9 +42,7 @@ namespace PetHotel.GameLogic.Player
 			return this.records.Remove(missionRecord);
 		}
 
-		/// <summary>
-		/// Gets whether a mission is in the collection, by reference.
-		/// </summary>
+		/// <summary>Gets whether a mission is in the collection, by reference.</summary>
 		/// <returns><c>true</c> if it is.</returns>
 		/// <param name="missionRecord">The mission.</param>
 		public bool Contains(MissionRecord missionRecord)
@@ -62,9 +50,7 @@ namespace PetHotel.GameLogic.Player
 			return this.records.Contains(missionRecord);
 		}
 
-		/// <summary>
-		/// Finds the first mission matching a predicate.
-		/// </summary>
+		/// <summary>Finds the first mission matching a predicate.</summary>
 		/// <returns>The mission, or null.</returns>
 		/// <param name="predicate">The predicate.</param>
 		public MissionRecord FindFirst(Predicate<MissionRecord> predicate)
@@ -80,9 +66,7 @@ namespace PetHotel.GameLogic.Player
 			return null;
 		}
 
-		/// <summary>
-		/// Runs a callback for each mission, over a snapshot, so the callback may remove missions.
-		/// </summary>
+		/// <summary>Runs a callback for each mission, over a snapshot, so the callback may remove missions.</summary>
 		/// <param name="callback">The callback.</param>
 		public void ForEachMission(Action<MissionRecord> callback)
 		{
@@ -94,9 +78,7 @@ namespace PetHotel.GameLogic.Player
 			}
 		}
 
-		/// <summary>
-		/// Repairs the list, which the serializer leaves null when it was missing.
-		/// </summary>
+		/// <summary>Repairs the list, which the serializer leaves null when it was missing.</summary>
 		/// <param name="context">The streaming context.</param>
 		[OnDeserialized]
 		private void OnDeserialized(StreamingContext context)

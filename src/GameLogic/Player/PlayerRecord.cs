@@ -25,99 +25,67 @@ namespace PetHotel.GameLogic.Player
 	public sealed class PlayerRecord : SerializedUnique
 	{
 		#region Variables
-		/// <summary>
-		/// The player's name.
-		/// </summary>
+		/// <summary>The player's name.</summary>
 		[DataMember]
 		private string name;
 
-		/// <summary>
-		/// The player's gender.
-		/// </summary>
+		/// <summary>The player's gender.</summary>
 		[DataMember]
 		private Gender gender;
 
-		/// <summary>
-		/// The credits.
-		/// </summary>
+		/// <summary>The credits.</summary>
 		[DataMember]
 		private int credits;
 
-		/// <summary>
-		/// The current day, starting at 1.
-		/// </summary>
+		/// <summary>The current day, starting at 1.</summary>
 		[DataMember]
 		private int days = 1;
 
-		/// <summary>
-		/// The local time from which the next daily spin is allowed.
-		/// </summary>
+		/// <summary>The local time from which the next daily spin is allowed.</summary>
 		[DataMember]
 		private DateTime nextSpinTime;
 
-		/// <summary>
-		/// The local time at which the next collectible spawns.
-		/// </summary>
+		/// <summary>The local time at which the next collectible spawns.</summary>
 		[DataMember]
 		private DateTime nextCollectibleSpawn;
 
-		/// <summary>
-		/// The buildings.
-		/// </summary>
+		/// <summary>The buildings.</summary>
 		[DataMember]
 		private BuildingRecordCollection buildings = new BuildingRecordCollection();
 
-		/// <summary>
-		/// The accepted missions.
-		/// </summary>
+		/// <summary>The accepted missions.</summary>
 		[DataMember]
 		private MissionRecordCollection missions = new MissionRecordCollection();
 
-		/// <summary>
-		/// The active quests.
-		/// </summary>
+		/// <summary>The active quests.</summary>
 		[DataMember]
 		private QuestRecordCollection quests = new QuestRecordCollection();
 
-		/// <summary>
-		/// The item stacks of the inventory, one per item id.
-		/// </summary>
+		/// <summary>The item stacks of the inventory, one per item id.</summary>
 		[DataMember]
 		private List<ItemRecord> items = new List<ItemRecord>();
 
-		/// <summary>
-		/// The collectibles lying in the world.
-		/// </summary>
+		/// <summary>The collectibles lying in the world.</summary>
 		[DataMember]
 		private List<CollectibleRecord> collectibles = new List<CollectibleRecord>();
 
-		/// <summary>
-		/// The unlock state of animals whose state differs from, or was set over, their asset default.
-		/// </summary>
+		/// <summary>The unlock state of animals whose state differs from, or was set over, their asset default.</summary>
 		[DataMember]
 		private List<AnimalSettingsRecord> animals = new List<AnimalSettingsRecord>();
 
-		/// <summary>
-		/// The saved form of <see cref="NewAnimalTypes"/>.
-		/// </summary>
+		/// <summary>The saved form of <see cref="NewAnimalTypes"/>.</summary>
 		[DataMember]
 		private List<AnimalType> newAnimalTypes = new List<AnimalType>();
 
-		/// <summary>
-		/// The ids of the unique missions that were accepted once.
-		/// </summary>
+		/// <summary>The ids of the unique missions that were accepted once.</summary>
 		[DataMember]
 		private List<string> playedMissions = new List<string>();
 
-		/// <summary>
-		/// The ids of the quests that were finished.
-		/// </summary>
+		/// <summary>The ids of the quests that were finished.</summary>
 		[DataMember]
 		private List<string> finishedQuests = new List<string>();
 
-		/// <summary>
-		/// The animal types unlocked since the HUD last looked; filled from <see cref="newAnimalTypes"/>.
-		/// </summary>
+		/// <summary>The animal types unlocked since the HUD last looked; filled from <see cref="newAnimalTypes"/>.</summary>
 		[NonSerialized]
 		private Queue<AnimalType> newAnimalTypesQueue = new Queue<AnimalType>();
 		#endregion
@@ -143,15 +111,11 @@ namespace PetHotel.GameLogic.Player
 
 
 		#region Properties
-		/// <summary>
-		/// Gets or sets the player this record belongs to; not saved and not cloned.
-		/// </summary>
+		/// <summary>Gets or sets the player this record belongs to; not saved and not cloned.</summary>
 		[IgnoreDataMember]
 		public IPlayer Player { get; set; }
 
-		/// <summary>
-		/// Gets the credits; they change only through the player, which reports each change.
-		/// </summary>
+		/// <summary>Gets the credits; they change only through the player, which reports each change.</summary>
 		[IgnoreDataMember]
 		public int Credits
 		{
@@ -159,9 +123,7 @@ namespace PetHotel.GameLogic.Player
 			internal set { this.credits = value; }
 		}
 
-		/// <summary>
-		/// Gets the current day, starting at 1.
-		/// </summary>
+		/// <summary>Gets the current day, starting at 1.</summary>
 		[IgnoreDataMember]
 		public int Days
 		{
@@ -169,9 +131,7 @@ namespace PetHotel.GameLogic.Player
 			internal set { this.days = value; }
 		}
 
-		/// <summary>
-		/// Gets or sets the local time from which the next daily spin is allowed.
-		/// </summary>
+		/// <summary>Gets or sets the local time from which the next daily spin is allowed.</summary>
 		[IgnoreDataMember]
 		public DateTime NextSpinTime
 		{
@@ -179,9 +139,7 @@ namespace PetHotel.GameLogic.Player
 			set { this.nextSpinTime = value; }
 		}
 
-		/// <summary>
-		/// Gets or sets the local time at which the next collectible spawns.
-		/// </summary>
+		/// <summary>Gets or sets the local time at which the next collectible spawns.</summary>
 		[IgnoreDataMember]
 		public DateTime NextCollectibleSpawn
 		{
@@ -189,63 +147,49 @@ namespace PetHotel.GameLogic.Player
 			set { this.nextCollectibleSpawn = value; }
 		}
 
-		/// <summary>
-		/// Gets the buildings.
-		/// </summary>
+		/// <summary>Gets the buildings.</summary>
 		[IgnoreDataMember]
 		public BuildingRecordCollection Buildings
 		{
 			get { return this.buildings; }
 		}
 
-		/// <summary>
-		/// Gets the accepted missions.
-		/// </summary>
+		/// <summary>Gets the accepted missions.</summary>
 		[IgnoreDataMember]
 		public MissionRecordCollection Missions
 		{
 			get { return this.missions; }
 		}
 
-		/// <summary>
-		/// Gets the active quests.
-		/// </summary>
+		/// <summary>Gets the active quests.</summary>
 		[IgnoreDataMember]
 		public QuestRecordCollection Quests
 		{
 			get { return this.quests; }
 		}
 
-		/// <summary>
-		/// Gets the item stacks of the inventory.
-		/// </summary>
+		/// <summary>Gets the item stacks of the inventory.</summary>
 		[IgnoreDataMember]
 		public List<ItemRecord> Items
 		{
 			get { return this.items; }
 		}
 
-		/// <summary>
-		/// Gets the collectibles lying in the world.
-		/// </summary>
+		/// <summary>Gets the collectibles lying in the world.</summary>
 		[IgnoreDataMember]
 		public IList<CollectibleRecord> Collectibles
 		{
 			get { return this.collectibles; }
 		}
 
-		/// <summary>
-		/// Gets a value indicating whether another collectible may be placed in the world.
-		/// </summary>
+		/// <summary>Gets a value indicating whether another collectible may be placed in the world.</summary>
 		[IgnoreDataMember]
 		public bool CanAddCollectible
 		{
 			get { return this.collectibles.Count < GameSettings.MaxCollectiblesSpawn; }
 		}
 
-		/// <summary>
-		/// Gets the animal types of all unlocked buildings.
-		/// </summary>
+		/// <summary>Gets the animal types of all unlocked buildings.</summary>
 		[IgnoreDataMember]
 		public AnimalType UnlockedAnimalTypes
 		{
@@ -371,9 +315,7 @@ namespace PetHotel.GameLogic.Player
 			return animalRecord != null ? animalRecord.Unlocked : animalSettings.Unlocked;
 		}
 
-		/// <summary>
-		/// Checks whether the player could buy an upgrade level of a building now.
-		/// </summary>
+		/// <summary>Checks whether the player could buy an upgrade level of a building now.</summary>
 		/// <returns><see cref="UpgradeError.NoError"/>, or why the upgrade is not possible.</returns>
 		/// <param name="buildingRecord">The building.</param>
 		/// <param name="state">The upgrade level.</param>
@@ -407,27 +349,21 @@ namespace PetHotel.GameLogic.Player
 			return UpgradeError.NoError;
 		}
 
-		/// <summary>
-		/// Gets whether some active quest was not looked at yet.
-		/// </summary>
+		/// <summary>Gets whether some active quest was not looked at yet.</summary>
 		/// <returns><c>true</c> if there are new quests.</returns>
 		public bool HasNewQuests()
 		{
 			return this.quests.FindFirst((q) => { return q.IsNew && !q.IsSucceeded; }) != null;
 		}
 
-		/// <summary>
-		/// Gets whether some quest reached its goals and waits for its reward to be claimed.
-		/// </summary>
+		/// <summary>Gets whether some quest reached its goals and waits for its reward to be claimed.</summary>
 		/// <returns><c>true</c> if there are succeeded quests.</returns>
 		public bool HasSucceededQuests()
 		{
 			return this.quests.FindFirst((q) => { return q.IsSucceeded; }) != null;
 		}
 
-		/// <summary>
-		/// Gets whether a unique mission was accepted once.
-		/// </summary>
+		/// <summary>Gets whether a unique mission was accepted once.</summary>
 		/// <returns><c>true</c> if it was played.</returns>
 		/// <param name="missionSettings">The mission.</param>
 		public bool HasPlayedMission(MissionSettings missionSettings)
@@ -435,9 +371,7 @@ namespace PetHotel.GameLogic.Player
 			return this.playedMissions.Contains(missionSettings.Id);
 		}
 
-		/// <summary>
-		/// Remembers that a mission was accepted.
-		/// </summary>
+		/// <summary>Remembers that a mission was accepted.</summary>
 		/// <param name="missionSettings">The mission.</param>
 		public void AddPlayedMission(MissionSettings missionSettings)
 		{
@@ -447,9 +381,7 @@ namespace PetHotel.GameLogic.Player
 			}
 		}
 
-		/// <summary>
-		/// Gets whether a quest was finished once.
-		/// </summary>
+		/// <summary>Gets whether a quest was finished once.</summary>
 		/// <returns><c>true</c> if it was finished.</returns>
 		/// <param name="questSettings">The quest.</param>
 		public bool HasFinishedQuest(QuestSettings questSettings)
@@ -457,9 +389,7 @@ namespace PetHotel.GameLogic.Player
 			return this.finishedQuests.Contains(questSettings.Id);
 		}
 
-		/// <summary>
-		/// Remembers that a quest was finished.
-		/// </summary>
+		/// <summary>Remembers that a quest was finished.</summary>
 		/// <param name="questSettings">The quest.</param>
 		public void AddFinishedQuest(QuestSettings questSettings)
 		{
@@ -469,9 +399,7 @@ namespace PetHotel.GameLogic.Player
 			}
 		}
 
-		/// <summary>
-		/// Finds the unlock record of an animal or adds one with the asset's default.
-		/// </summary>
+		/// <summary>Finds the unlock record of an animal or adds one with the asset's default.</summary>
 		/// <returns>The record.</returns>
 		/// <param name="animalSettings">The animal.</param>
 		private AnimalSettingsRecord LoadOrCreateAnimalSettingsRecord(AnimalSettings animalSettings)
@@ -487,9 +415,7 @@ namespace PetHotel.GameLogic.Player
 			return animalRecord;
 		}
 
-		/// <summary>
-		/// Writes the queue of new animal types into its saved form.
-		/// </summary>
+		/// <summary>Writes the queue of new animal types into its saved form.</summary>
 		/// <param name="context">The streaming context.</param>
 		[OnSerializing]
 		private void OnSerializing(StreamingContext context)

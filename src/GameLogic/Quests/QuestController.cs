@@ -26,14 +26,10 @@ namespace PetHotel.GameLogic.Quests
 
 
 		#region Properties
-		/// <summary>
-		/// Gets the quest.
-		/// </summary>
+		/// <summary>Gets the quest.</summary>
 		public QuestRecord Record { get; private set; }
 
-		/// <summary>
-		/// Gets whether every goal of the quest is reached.
-		/// </summary>
+		/// <summary>Gets whether every goal of the quest is reached.</summary>
 		public bool IsComplete
 		{
 			get
@@ -86,9 +82,7 @@ namespace PetHotel.GameLogic.Quests
 			return changed;
 		}
 
-		/// <summary>
-		/// Unlinks the controller from its record.
-		/// </summary>
+		/// <summary>Unlinks the controller from its record.</summary>
 		public void Dispose()
 		{
 			if(this.Record.Controller == this)

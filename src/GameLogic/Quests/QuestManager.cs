@@ -13,22 +13,16 @@ namespace PetHotel.GameLogic.Quests
 	public static class QuestManager
 	{
 		#region Variables
-		/// <summary>
-		/// The current player, or null when not initialized.
-		/// </summary>
+		/// <summary>The current player, or null when not initialized.</summary>
 		private static IPlayer currentPlayer;
 
-		/// <summary>
-		/// The controllers of the active quests.
-		/// </summary>
+		/// <summary>The controllers of the active quests.</summary>
 		private static List<QuestController> controllers = new List<QuestController>();
 		#endregion
 
 
 		#region Methods
-		/// <summary>
-		/// Registers the player's saved quests and fills the free quest slots.
-		/// </summary>
+		/// <summary>Registers the player's saved quests and fills the free quest slots.</summary>
 		/// <param name="player">The player.</param>
 		public static void Initialize(IPlayer player)
 		{
@@ -44,9 +38,7 @@ namespace PetHotel.GameLogic.Quests
 			QuestManager.FillQuestSlots();
 		}
 
-		/// <summary>
-		/// Unregisters all quests and forgets the player.
-		/// </summary>
+		/// <summary>Unregisters all quests and forgets the player.</summary>
 		public static void Shutdown()
 		{
 			for(int i = QuestManager.controllers.Count - 1; i >= 0; i--)
@@ -100,9 +92,7 @@ namespace PetHotel.GameLogic.Quests
 			}
 		}
 
-		/// <summary>
-		/// Registers an accepted quest.
-		/// </summary>
+		/// <summary>Registers an accepted quest.</summary>
 		/// <param name="questRecord">The quest.</param>
 		public static void AddQuest(QuestRecord questRecord)
 		{

@@ -11,17 +11,13 @@ namespace PetHotel.GameLogic.Quests
 	public sealed class QuestProgress
 	{
 		#region Variables
-		/// <summary>
-		/// The parameters by name.
-		/// </summary>
+		/// <summary>The parameters by name.</summary>
 		private Dictionary<string, object> parameters = new Dictionary<string, object>();
 		#endregion
 
 
 		#region Constructors
-		/// <summary>
-		/// Initializes a new instance of the <see cref="PetHotel.GameLogic.Quests.QuestProgress"/> class.
-		/// </summary>
+		/// <summary>Initializes a new instance of the <see cref="PetHotel.GameLogic.Quests.QuestProgress"/> class.</summary>
 		/// <param name="goalType">The kind of goal the progress is for.</param>
 		/// <param name="amount">The amount.</param>
 		private QuestProgress(Type goalType, int amount)
@@ -33,22 +29,16 @@ namespace PetHotel.GameLogic.Quests
 
 
 		#region Properties
-		/// <summary>
-		/// Gets the kind of goal the progress is for.
-		/// </summary>
+		/// <summary>Gets the kind of goal the progress is for.</summary>
 		public Type GoalType { get; private set; }
 
-		/// <summary>
-		/// Gets the amount the progress adds to a goal that accepts it.
-		/// </summary>
+		/// <summary>Gets the amount the progress adds to a goal that accepts it.</summary>
 		public int Amount { get; private set; }
 		#endregion
 
 
 		#region Methods
-		/// <summary>
-		/// Creates progress for goals of type <typeparamref name="TGoal"/>.
-		/// </summary>
+		/// <summary>Creates progress for goals of type <typeparamref name="TGoal"/>.</summary>
 		/// <returns>The progress.</returns>
 		/// <param name="amount">The amount.</param>
 		/// <typeparam name="TGoal">The kind of goal.</typeparam>
@@ -57,9 +47,7 @@ namespace PetHotel.GameLogic.Quests
 			return new QuestProgress(typeof(TGoal), amount);
 		}
 
-		/// <summary>
-		/// Sets a parameter.
-		/// </summary>
+		/// <summary>Sets a parameter.</summary>
 		/// <returns>This progress, for chaining.</returns>
 		/// <param name="key">The name.</param>
 		/// <param name="value">The value.</param>
@@ -70,9 +58,7 @@ namespace PetHotel.GameLogic.Quests
 			return this;
 		}
 
-		/// <summary>
-		/// Gets a parameter of the given type.
-		/// </summary>
+		/// <summary>Gets a parameter of the given type.</summary>
 		/// <returns><c>true</c> if it is set and of that type.</returns>
 		/// <param name="key">The name.</param>
 		/// <param name="value">The value.</param>

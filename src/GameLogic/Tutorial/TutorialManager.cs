@@ -11,26 +11,20 @@ namespace PetHotel.GameLogic.Tutorial
 	{
 
 		#region Variables
-		/// <summary>
-		/// The player being guided, or null while no world runs.
-		/// </summary>
+		/// <summary>The player being guided, or null while no world runs.</summary>
 		private static IPlayer player;
 		#endregion
 
 
 		#region Methods
-		/// <summary>
-		/// Starts guiding the player.
-		/// </summary>
+		/// <summary>Starts guiding the player.</summary>
 		/// <param name="player">The player.</param>
 		public static void Initialize(IPlayer player)
 		{
 			TutorialManager.player = player;
 		}
 
-		/// <summary>
-		/// Stops guiding.
-		/// </summary>
+		/// <summary>Stops guiding.</summary>
 		public static void Shutdown()
 		{
 			player = null;

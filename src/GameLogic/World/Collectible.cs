@@ -18,14 +18,10 @@ namespace PetHotel.GameLogic.World
     [AddComponentMenu("PetHotel/GameLogic/World/Collectible")]
     public sealed class Collectible : CachedMonoBehaviour, IPointerClickHandler
     {
-        /// <summary>
-        /// Gets the bound record, or null while pooled.
-        /// </summary>
+        /// <summary>Gets the bound record, or null while pooled.</summary>
         public CollectibleRecord CollectibleRecord { get; private set; }
 
-        /// <summary>
-        /// Binds a record; a record that collects itself is collected at once.
-        /// </summary>
+        /// <summary>Binds a record; a record that collects itself is collected at once.</summary>
         /// <param name="collectibleRecord">The record.</param>
         public void UpdateData(CollectibleRecord collectibleRecord)
         {
@@ -37,9 +33,7 @@ namespace PetHotel.GameLogic.World
             }
         }
 
-        /// <summary>
-        /// A tap collects the collectible; ignored under a dialog.
-        /// </summary>
+        /// <summary>A tap collects the collectible; ignored under a dialog.</summary>
         /// <param name="eventData">The pointer data.</param>
         public void OnPointerClick(PointerEventData eventData)
         {
@@ -94,9 +88,7 @@ namespace PetHotel.GameLogic.World
             }
         }
 
-        /// <summary>
-        /// Forgets the record when the pool takes the object back.
-        /// </summary>
+        /// <summary>Forgets the record when the pool takes the object back.</summary>
         private void OnReturnedToPool()
         {
             this.CollectibleRecord = null;

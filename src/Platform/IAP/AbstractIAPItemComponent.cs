@@ -9,9 +9,7 @@ namespace PetHotel.Platform.IAP
 	public abstract class AbstractIAPItemComponent : ScriptableObject
 	{
 		#region Properties
-		/// <summary>
-		/// Gets whether this part lets the item show in the shop; by default it does.
-		/// </summary>
+		/// <summary>Gets whether this part lets the item show in the shop; by default it does.</summary>
 		/// <value><c>true</c> if the item may be shown.</value>
 		public virtual bool DisplayInShop
 		{
@@ -21,9 +19,7 @@ namespace PetHotel.Platform.IAP
 
 
 		#region Methods
-		/// <summary>
-		/// Gives what the purchase of the item grants.
-		/// </summary>
+		/// <summary>Gives what the purchase of the item grants.</summary>
 		/// <param name="restored"><c>true</c> if an earlier purchase was restored.</param>
 		public abstract void OnPurchased(bool restored);
 		#endregion

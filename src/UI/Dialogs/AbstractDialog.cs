@@ -15,15 +15,11 @@ namespace PetHotel.UI.Dialogs
 	public abstract class AbstractDialog<T> : MonoBehaviourSingleton<T> where T : AbstractDialog<T>
 	{
 		#region Serialized Fields
-		/// <summary>
-		/// Optional. A click runs <see cref="PerformDefaultAction"/>.
-		/// </summary>
+		/// <summary>Optional. A click runs <see cref="PerformDefaultAction"/>.</summary>
 		[SerializeField]
 		private GameObject closeButton;
 
-		/// <summary>
-		/// Seconds the fade in and the fade out take each.
-		/// </summary>
+		/// <summary>Seconds the fade in and the fade out take each.</summary>
 		[SerializeField]
 		private float transitionTime = 0.25f;
 		#endregion
@@ -31,45 +27,31 @@ namespace PetHotel.UI.Dialogs
 		#region Fields
 		private CanvasGroup cachedCanvasGroup;
 
-		/// <summary>
-		/// The running fade, or null once it has finished.
-		/// </summary>
+		/// <summary>The running fade, or null once it has finished.</summary>
 		private AbstractGoTween transition;
 
-		/// <summary>
-		/// True from the start of <see cref="ShowInternal"/> until the hide has finished.
-		/// </summary>
+		/// <summary>True from the start of <see cref="ShowInternal"/> until the hide has finished.</summary>
 		private bool isShown;
 
 		private bool isInteractable;
 
-		/// <summary>
-		/// The onComplete callbacks of <see cref="ShowInternal"/> still waiting for the fade in.
-		/// </summary>
+		/// <summary>The onComplete callbacks of <see cref="ShowInternal"/> still waiting for the fade in.</summary>
 		private Action onShown;
 
-		/// <summary>
-		/// The onComplete callback of <see cref="Hide"/>, run when the fade out has finished.
-		/// </summary>
+		/// <summary>The onComplete callback of <see cref="Hide"/>, run when the fade out has finished.</summary>
 		private Action onHidden;
 
-		/// <summary>
-		/// The onHide callback of the last <see cref="ShowInternal"/>, run after <see cref="onHidden"/>.
-		/// </summary>
+		/// <summary>The onHide callback of the last <see cref="ShowInternal"/>, run after <see cref="onHidden"/>.</summary>
 		private Action onHide;
 		#endregion
 
 		#region Properties
-		/// <summary>
-		/// True from the start of <see cref="Hide"/> until the dialog is hidden.
-		/// </summary>
+		/// <summary>True from the start of <see cref="Hide"/> until the dialog is hidden.</summary>
 		protected bool IsHiding { get; private set; }
 		#endregion
 
 		#region MonoBehaviourSingleton
-		/// <summary>
-		/// Overrides <see cref="MonoBehaviourSingleton{T}.OnAwake"/>
-		/// </summary>
+		/// <summary>Overrides <see cref="MonoBehaviourSingleton{T}.OnAwake"/></summary>
 		protected override void OnAwake()
 		{
 			base.OnAwake();
@@ -93,9 +75,7 @@ namespace PetHotel.UI.Dialogs
 			}
 		}
 
-		/// <summary>
-		/// The back key goes to the topmost dialog only, and only while it takes input.
-		/// </summary>
+		/// <summary>The back key goes to the topmost dialog only, and only while it takes input.</summary>
 		private void Update()
 		{
 			if (UnityEngine.Input.GetKeyDown(KeyCode.Escape) && this.isShown && !this.IsHiding && this.isInteractable && this.IsTopmost())
@@ -189,9 +169,7 @@ namespace PetHotel.UI.Dialogs
 			}
 		}
 
-		/// <summary>
-		/// Fills the dialog from the fields its Show method set.
-		/// </summary>
+		/// <summary>Fills the dialog from the fields its Show method set.</summary>
 		protected abstract void UpdateDataInternal();
 
 		/// <summary>
@@ -203,9 +181,7 @@ namespace PetHotel.UI.Dialogs
 			this.Hide();
 		}
 
-		/// <summary>
-		/// Runs when the back key is pressed while this is the topmost dialog and takes input.
-		/// </summary>
+		/// <summary>Runs when the back key is pressed while this is the topmost dialog and takes input.</summary>
 		protected virtual void HandleEscapeEvent()
 		{
 			this.PerformDefaultAction();

@@ -9,17 +9,13 @@ namespace PetHotel.UI.Dialogs
 	[AddComponentMenu("PetHotel/UI/Dialogs/UI: Options Dialog")]
 	public sealed class UIOptionsDialog : AbstractDialog<UIOptionsDialog>
 	{
-		/// <summary>
-		/// Shows the dialog.
-		/// </summary>
+		/// <summary>Shows the dialog.</summary>
 		public void Show()
 		{
 			this.ShowInternal();
 		}
 
-		/// <summary>
-		/// Overrides <see cref="AbstractDialog.UpdateDataInternal"/>
-		/// </summary>
+		/// <summary>Overrides <see cref="AbstractDialog.UpdateDataInternal"/></summary>
 		protected override void UpdateDataInternal()
 		{
 		}

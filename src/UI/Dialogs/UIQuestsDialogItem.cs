@@ -38,16 +38,12 @@ namespace PetHotel.UI.Dialogs
 		#endregion
 
 		#region Fields
-		/// <summary>
-		/// The quest shown, or null for an empty slot.
-		/// </summary>
+		/// <summary>The quest shown, or null for an empty slot.</summary>
 		private QuestRecord quest;
 		#endregion
 
 		#region Methods
-		/// <summary>
-		/// Overrides <see cref="CachedMonoBehaviour.Awake"/>
-		/// </summary>
+		/// <summary>Overrides <see cref="CachedMonoBehaviour.Awake"/></summary>
 		protected override void Awake()
 		{
 			base.Awake();
@@ -93,9 +89,7 @@ namespace PetHotel.UI.Dialogs
 			}
 		}
 
-		/// <summary>
-		/// FinishQuest grants the reward and frees the slot; the dialog redraws on QuestFinished.
-		/// </summary>
+		/// <summary>FinishQuest grants the reward and frees the slot; the dialog redraws on QuestFinished.</summary>
 		private void HandleClaimButtonClickEvent(GameObject button)
 		{
 			if (this.quest && this.quest.IsSucceeded)

@@ -26,9 +26,7 @@ namespace PetHotel.UI.Dialogs
 		#endregion
 
 		#region Fields
-		/// <summary>
-		/// Set by Show before ShowInternal; UpdateDataInternal reads it.
-		/// </summary>
+		/// <summary>Set by Show before ShowInternal; UpdateDataInternal reads it.</summary>
 		private ItemSettings currentItem;
 		#endregion
 
@@ -51,9 +49,7 @@ namespace PetHotel.UI.Dialogs
 		#endregion
 
 		#region AbstractDialog
-		/// <summary>
-		/// Overrides <see cref="AbstractDialog.UpdateDataInternal"/>
-		/// </summary>
+		/// <summary>Overrides <see cref="AbstractDialog.UpdateDataInternal"/></summary>
 		protected override void UpdateDataInternal()
 		{
 			this.itemImage.ApplySprite(this.currentItem.Image);

@@ -49,16 +49,12 @@ namespace PetHotel.UI.Dialogs
 		#endregion
 
 		#region Fields
-		/// <summary>
-		/// Set by Show before ShowInternal; UpdateDataInternal and the buy handler read it.
-		/// </summary>
+		/// <summary>Set by Show before ShowInternal; UpdateDataInternal and the buy handler read it.</summary>
 		private ItemSettings currentItem;
 		#endregion
 
 		#region AbstractDialog
-		/// <summary>
-		/// Overrides <see cref="AbstractDialog.OnAwake"/>
-		/// </summary>
+		/// <summary>Overrides <see cref="AbstractDialog.OnAwake"/></summary>
 		protected override void OnAwake()
 		{
 			base.OnAwake();
@@ -67,9 +63,7 @@ namespace PetHotel.UI.Dialogs
 			UGUIEventListener.Get(this.buyButton).onPointerClick += this.HandleBuyButtonClickEvent;
 		}
 
-		/// <summary>
-		/// Overrides <see cref="AbstractDialog.UpdateDataInternal"/>
-		/// </summary>
+		/// <summary>Overrides <see cref="AbstractDialog.UpdateDataInternal"/></summary>
 		protected override void UpdateDataInternal()
 		{
 			this.itemImage.ApplySprite(this.currentItem.Image);
@@ -86,9 +80,7 @@ namespace PetHotel.UI.Dialogs
 		#endregion
 
 		#region Interface
-		/// <summary>
-		/// Shows the dialog for the item the player ran out of.
-		/// </summary>
+		/// <summary>Shows the dialog for the item the player ran out of.</summary>
 		public void Show(ItemSettings item)
 		{
 			this.currentItem = item;

@@ -16,36 +16,26 @@ namespace PetHotel.UI.Dialogs
 	public sealed class UISpinningWheel : CachedMonoBehaviour
 	{
 		#region Serialized Fields & Properties
-		/// <summary>
-		/// The disc that turns; slices and icons are placed under it.
-		/// </summary>
+		/// <summary>The disc that turns; slices and icons are placed under it.</summary>
 		[SerializeField, VerifyNotNull]
 		private Transform rotor;
 
-		/// <summary>
-		/// Template of a slice: a radial filled image that starts at the top and fills clockwise.
-		/// </summary>
+		/// <summary>Template of a slice: a radial filled image that starts at the top and fills clockwise.</summary>
 		[SerializeField, VerifyNotNull]
 		private Image slicePrefab;
 
-		/// <summary>
-		/// Template of the item icon placed on a slice.
-		/// </summary>
+		/// <summary>Template of the item icon placed on a slice.</summary>
 		[SerializeField, VerifyNotNull]
 		private Image iconPrefab;
 
 		[SerializeField, VerifyNotNull]
 		private GameObject spinButton;
 
-		/// <summary>
-		/// Seconds a spin takes.
-		/// </summary>
+		/// <summary>Seconds a spin takes.</summary>
 		[SerializeField]
 		private float spinTime = 4f;
 
-		/// <summary>
-		/// Full turns before the wheel stops.
-		/// </summary>
+		/// <summary>Full turns before the wheel stops.</summary>
 		[SerializeField]
 		private int turns = 5;
 		#endregion
@@ -53,19 +43,13 @@ namespace PetHotel.UI.Dialogs
 		#region Fields
 		private readonly List<ItemSettings> items = new List<ItemSettings>();
 
-		/// <summary>
-		/// Slices and icons from the pool, in the order they were added.
-		/// </summary>
+		/// <summary>Slices and icons from the pool, in the order they were added.</summary>
 		private readonly List<GameObject> instances = new List<GameObject>();
 
-		/// <summary>
-		/// Icon i sits on slice i.
-		/// </summary>
+		/// <summary>Icon i sits on slice i.</summary>
 		private readonly List<Transform> icons = new List<Transform>();
 
-		/// <summary>
-		/// Rotation of the rotor in degrees; negative turns clockwise.
-		/// </summary>
+		/// <summary>Rotation of the rotor in degrees; negative turns clockwise.</summary>
 		private float angle;
 
 		private float startAngle;
@@ -75,23 +59,17 @@ namespace PetHotel.UI.Dialogs
 		#endregion
 
 		#region Events
-		/// <summary>
-		/// Raised when a spin has stopped, with the world position of the winning icon and its item.
-		/// </summary>
+		/// <summary>Raised when a spin has stopped, with the world position of the winning icon and its item.</summary>
 		public event Action<Vector3, ItemSettings> OnFinishedSpin;
 		#endregion
 
 		#region Properties
-		/// <summary>
-		/// True from the spin button click until <see cref="OnFinishedSpin"/> is raised.
-		/// </summary>
+		/// <summary>True from the spin button click until <see cref="OnFinishedSpin"/> is raised.</summary>
 		public bool IsSpinning { get; private set; }
 		#endregion
 
 		#region Methods
-		/// <summary>
-		/// Overrides <see cref="CachedMonoBehaviour.Awake"/>
-		/// </summary>
+		/// <summary>Overrides <see cref="CachedMonoBehaviour.Awake"/></summary>
 		protected override void Awake()
 		{
 			base.Awake();
@@ -154,9 +132,7 @@ namespace PetHotel.UI.Dialogs
 			}
 		}
 
-		/// <summary>
-		/// Turns the rotor with an ease out and raises the event once it stands still.
-		/// </summary>
+		/// <summary>Turns the rotor with an ease out and raises the event once it stands still.</summary>
 		private void Update()
 		{
 			if (!this.IsSpinning)

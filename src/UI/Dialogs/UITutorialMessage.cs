@@ -16,9 +16,7 @@ namespace PetHotel.UI.Dialogs
 		[SerializeField, VerifyNotNull]
 		private Text messageText;
 
-		/// <summary>
-		/// Full-screen shade behind the message.
-		/// </summary>
+		/// <summary>Full-screen shade behind the message.</summary>
 		[Header("Background")]
 		[SerializeField, VerifyNotNull]
 		private GameObject background;
@@ -29,16 +27,12 @@ namespace PetHotel.UI.Dialogs
 		private bool closeOnTap;
 		private bool showBackground;
 
-		/// <summary>
-		/// Counts the shows, so a timer started for an earlier message does not close a later one.
-		/// </summary>
+		/// <summary>Counts the shows, so a timer started for an earlier message does not close a later one.</summary>
 		private int showCount;
 		#endregion
 
 		#region Interface
-		/// <summary>
-		/// Shows a message.
-		/// </summary>
+		/// <summary>Shows a message.</summary>
 		/// <param name="text">The text, already localized.</param>
 		/// <param name="waitForInput">true keeps the message until it is closed; false closes it
 		/// duration seconds after it is fully shown.</param>
@@ -70,18 +64,14 @@ namespace PetHotel.UI.Dialogs
 		#endregion
 
 		#region AbstractDialog
-		/// <summary>
-		/// Overrides <see cref="AbstractDialog.UpdateDataInternal"/>
-		/// </summary>
+		/// <summary>Overrides <see cref="AbstractDialog.UpdateDataInternal"/></summary>
 		protected override void UpdateDataInternal()
 		{
 			this.messageText.text = this.currentText;
 			this.background.SetActive(this.showBackground);
 		}
 
-		/// <summary>
-		/// Overrides <see cref="AbstractDialog.PerformDefaultAction"/>
-		/// </summary>
+		/// <summary>Overrides <see cref="AbstractDialog.PerformDefaultAction"/></summary>
 		protected override void PerformDefaultAction()
 		{
 			// A message that must not be tapped away waits for its timer or a Hide call.

@@ -3,21 +3,13 @@ namespace UnityEngine.EventSystems
 {
 	using System.Collections.Generic;
 
-	/// <summary>
-	/// Routes input to UI objects. The first enabled event system is the current one.
-	/// </summary>
+	/// <summary>Routes input to UI objects. The first enabled event system is the current one.</summary>
 	public class EventSystem : UIBehaviour
 	{
 		#region Fields
 
-		/// <summary>
-		/// Enabled event systems, oldest first.
-		/// </summary>
 		private static readonly List<EventSystem> systems = new List<EventSystem>();
 
-		/// <summary>
-		/// The pixels a pointer must move before a drag starts.
-		/// </summary>
 		[SerializeField]
 		private int m_DragThreshold = 10;
 
@@ -25,9 +17,6 @@ namespace UnityEngine.EventSystems
 
 		#region Constructors
 
-		/// <summary>
-		/// Forgets the event systems on reset.
-		/// </summary>
 		static EventSystem()
 		{
 			EngineHost.Resetting += systems.Clear;
@@ -37,17 +26,11 @@ namespace UnityEngine.EventSystems
 
 		#region Properties
 
-		/// <summary>
-		/// Gets the current event system, or null.
-		/// </summary>
 		public static EventSystem current
 		{
 			get { return systems.Count > 0 ? systems[0] : null; }
 		}
 
-		/// <summary>
-		/// Gets the first enabled input module on this object, or null.
-		/// </summary>
 		public BaseInputModule currentInputModule
 		{
 			get
@@ -64,9 +47,6 @@ namespace UnityEngine.EventSystems
 			}
 		}
 
-		/// <summary>
-		/// Gets or sets the drag threshold in pixels.
-		/// </summary>
 		public int pixelDragThreshold
 		{
 			get { return this.m_DragThreshold; }
@@ -77,18 +57,12 @@ namespace UnityEngine.EventSystems
 
 		#region MonoBehaviour
 
-		/// <summary>
-		/// Becomes a candidate for the current event system.
-		/// </summary>
 		protected override void OnEnable()
 		{
 			base.OnEnable();
 			systems.Add(this);
 		}
 
-		/// <summary>
-		/// Stops being a candidate.
-		/// </summary>
 		protected override void OnDisable()
 		{
 			systems.Remove(this);

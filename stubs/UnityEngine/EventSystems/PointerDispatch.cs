@@ -4,18 +4,11 @@ namespace UnityEngine.EventSystems
 	using System;
 	using System.Collections.Generic;
 
-	/// <summary>
-	/// Sends a simulated click or drag through the handler interfaces in Unity's order. A handler is looked
-	/// for on the object under the pointer and then on its parents; the first object with one takes the event.
-	/// </summary>
+	/// <summary>Sends a simulated click or drag through the handler interfaces in Unity's order. A handler is looked for on the object under the pointer and then on its parents; the first object with one takes the event.</summary>
 	internal static class PointerDispatch
 	{
 		#region Internal methods
 
-		/// <summary>
-		/// Enter, press, release and click on a target.
-		/// </summary>
-		/// <param name="target">The object under the pointer.</param>
 		internal static void Click(GameObject target)
 		{
 			PointerEventData data = Press(target);
@@ -23,13 +16,6 @@ namespace UnityEngine.EventSystems
 			Hover(data, null);
 		}
 
-		/// <summary>
-		/// Press on an item, begin drag, move over the target, drag, hold there for some frames, release (drop),
-		/// end drag.
-		/// </summary>
-		/// <param name="item">The object pressed and dragged.</param>
-		/// <param name="target">The object under the pointer at the release.</param>
-		/// <param name="hold">The seconds of frames run while the pointer is held over the target.</param>
 		internal static void Drag(GameObject item, GameObject target, float hold)
 		{
 			PointerEventData data = Press(item);
@@ -64,11 +50,6 @@ namespace UnityEngine.EventSystems
 
 		#region Private methods
 
-		/// <summary>
-		/// Moves the pointer over an object and presses it.
-		/// </summary>
-		/// <param name="target">The object.</param>
-		/// <returns>The pointer data.</returns>
 		private static PointerEventData Press(GameObject target)
 		{
 			PointerEventData data = new PointerEventData(EventSystem.current);
@@ -88,11 +69,6 @@ namespace UnityEngine.EventSystems
 			return data;
 		}
 
-		/// <summary>
-		/// Releases the pointer over an object: up, then click or drop, then end drag.
-		/// </summary>
-		/// <param name="data">The pointer data.</param>
-		/// <param name="over">The object under the pointer.</param>
 		private static void Release(PointerEventData data, GameObject over)
 		{
 			Execute<IPointerUpHandler>(data.pointerPress, h => h.OnPointerUp(data));
@@ -118,11 +94,6 @@ namespace UnityEngine.EventSystems
 			data.dragging = false;
 		}
 
-		/// <summary>
-		/// Puts the pointer over an object: position, raycast result, exit and enter.
-		/// </summary>
-		/// <param name="data">The pointer data.</param>
-		/// <param name="target">The object.</param>
 		private static void MoveOver(PointerEventData data, GameObject target)
 		{
 			Vector3 p = target.transform.position;
@@ -132,11 +103,6 @@ namespace UnityEngine.EventSystems
 			Hover(data, target);
 		}
 
-		/// <summary>
-		/// Sends exit to the objects the pointer leaves and enter to those it enters (up to their common parent).
-		/// </summary>
-		/// <param name="data">The pointer data.</param>
-		/// <param name="newEnter">The object now under the pointer, or null.</param>
 		private static void Hover(PointerEventData data, GameObject newEnter)
 		{
 			HashSet<GameObject> newChain = new HashSet<GameObject>();
@@ -164,13 +130,6 @@ namespace UnityEngine.EventSystems
 			}
 		}
 
-		/// <summary>
-		/// Calls a handler on every enabled component of an object that implements it.
-		/// </summary>
-		/// <typeparam name="T">The handler interface.</typeparam>
-		/// <param name="go">The object (may be null).</param>
-		/// <param name="call">The call.</param>
-		/// <returns>True if some component handled it.</returns>
 		private static bool Execute<T>(GameObject go, Action<T> call) where T : class, IEventSystemHandler
 		{
 			if (!go)
@@ -187,13 +146,6 @@ namespace UnityEngine.EventSystems
 			return handlers.Count > 0;
 		}
 
-		/// <summary>
-		/// Calls a handler on the first object, from go up its parents, that has one.
-		/// </summary>
-		/// <typeparam name="T">The handler interface.</typeparam>
-		/// <param name="go">The object.</param>
-		/// <param name="call">The call.</param>
-		/// <returns>The object that handled it, or null.</returns>
 		private static GameObject ExecuteHierarchy<T>(GameObject go, Action<T> call) where T : class, IEventSystemHandler
 		{
 			GameObject handler = GetHandler<T>(go);
@@ -201,12 +153,6 @@ namespace UnityEngine.EventSystems
 			return handler;
 		}
 
-		/// <summary>
-		/// The first object, from go up its parents, with an enabled component implementing T.
-		/// </summary>
-		/// <typeparam name="T">The handler interface.</typeparam>
-		/// <param name="go">The object.</param>
-		/// <returns>The object or null.</returns>
 		private static GameObject GetHandler<T>(GameObject go) where T : class, IEventSystemHandler
 		{
 			for (Transform t = go ? go.transform : null; t != null; t = t.parent)
@@ -220,12 +166,6 @@ namespace UnityEngine.EventSystems
 			return null;
 		}
 
-		/// <summary>
-		/// The components of an object that implement T and may receive events (behaviours must be active and enabled).
-		/// </summary>
-		/// <typeparam name="T">The handler interface.</typeparam>
-		/// <param name="go">The object.</param>
-		/// <returns>The handlers.</returns>
 		private static List<T> Handlers<T>(GameObject go) where T : class, IEventSystemHandler
 		{
 			List<T> list = new List<T>();

@@ -9,51 +9,27 @@ namespace UnityEngine
 	using System.Runtime.CompilerServices;
 	using System.Text.Json;
 
-	/// <summary>
-	/// Reads asset files for <see cref="Resources"/> and keeps what it loaded: assets by file, blank art by type,
-	/// prefabs by name. One instance reads one file.
-	/// </summary>
+	/// <summary>Reads asset files for <see cref="Resources"/> and keeps what it loaded: assets by file, blank art by type, prefabs by name. One instance reads one file.</summary>
 	internal sealed class AssetLoader
 	{
 		#region Fields
 
-		/// <summary>
-		/// Loaded assets by full file path.
-		/// </summary>
 		private static readonly Dictionary<string, ScriptableObject> assets = new Dictionary<string, ScriptableObject>();
 
-		/// <summary>
-		/// The blank placeholder per type.
-		/// </summary>
 		private static readonly Dictionary<Type, Object> blanks = new Dictionary<Type, Object>();
 
-		/// <summary>
-		/// Prefab templates by name.
-		/// </summary>
 		private static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
 
-		/// <summary>
-		/// Types by full name.
-		/// </summary>
 		private static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
 
-		/// <summary>
-		/// The file this instance reads.
-		/// </summary>
 		private readonly string file;
 
-		/// <summary>
-		/// The sub-assets created so far, in file order.
-		/// </summary>
 		private readonly List<ScriptableObject> subAssets = new List<ScriptableObject>();
 
 		#endregion
 
 		#region Constructors
 
-		/// <summary>
-		/// Drops the caches when the engine resets.
-		/// </summary>
 		static AssetLoader()
 		{
 			EngineHost.Resetting += () =>
@@ -64,10 +40,6 @@ namespace UnityEngine
 			};
 		}
 
-		/// <summary>
-		/// Initializes a new instance of the <see cref="AssetLoader"/> class.
-		/// </summary>
-		/// <param name="file">The file to read.</param>
 		private AssetLoader(string file)
 		{
 			this.file = file;
@@ -77,21 +49,11 @@ namespace UnityEngine
 
 		#region Internal methods
 
-		/// <summary>
-		/// Loads (once) the asset of a Resources path.
-		/// </summary>
-		/// <param name="path">The path under Resources, without extension.</param>
-		/// <returns>The asset, or null if the file is missing.</returns>
 		internal static ScriptableObject Load(string path)
 		{
 			return LoadFile(Path.GetFullPath(Path.Combine(Application.dataPath, "Resources", path + ".json")));
 		}
 
-		/// <summary>
-		/// Loads (once each) the assets of every file in a Resources folder and its subfolders, in path order.
-		/// </summary>
-		/// <param name="folder">The folder under Resources.</param>
-		/// <returns>The assets.</returns>
 		internal static List<ScriptableObject> LoadAll(string folder)
 		{
 			List<ScriptableObject> found = new List<ScriptableObject>();
@@ -113,12 +75,6 @@ namespace UnityEngine
 
 		#region Private methods
 
-		/// <summary>
-		/// Loads (once) the asset of a file: creates and caches it, fills it, then sends Awake and OnEnable to its
-		/// sub-assets and to it.
-		/// </summary>
-		/// <param name="file">The full file path.</param>
-		/// <returns>The asset, or null if the file is missing.</returns>
 		private static ScriptableObject LoadFile(string file)
 		{
 			ScriptableObject asset = null;
@@ -164,11 +120,6 @@ namespace UnityEngine
 			return asset;
 		}
 
-		/// <summary>
-		/// Creates the object an element's "$type" names, with its initializers and the serializer's defaults.
-		/// </summary>
-		/// <param name="element">The JSON object.</param>
-		/// <returns>The object.</returns>
 		private ScriptableObject Create(JsonElement element)
 		{
 			JsonElement name;
@@ -186,11 +137,6 @@ namespace UnityEngine
 			return ScriptableObject.CreateRaw(type);
 		}
 
-		/// <summary>
-		/// Sets the serialized fields named by the keys of a JSON object.
-		/// </summary>
-		/// <param name="target">The object to fill.</param>
-		/// <param name="element">The JSON object.</param>
 		private void Fill(object target, JsonElement element)
 		{
 			Type type = target.GetType();
@@ -226,13 +172,6 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// Reads a value of a field type.
-		/// </summary>
-		/// <param name="value">The JSON value.</param>
-		/// <param name="type">The field or element type.</param>
-		/// <param name="current">The field's current value (kept by null, filled by an object).</param>
-		/// <returns>The value.</returns>
 		private object Read(JsonElement value, Type type, object current)
 		{
 			if (typeof(Object).IsAssignableFrom(type))
@@ -289,12 +228,6 @@ namespace UnityEngine
 			return nested;
 		}
 
-		/// <summary>
-		/// Reads a reference to a UnityEngine.Object: null, "$blank", "$ref", "$prefab" or an inline "$type" sub-asset.
-		/// </summary>
-		/// <param name="value">The JSON value.</param>
-		/// <param name="type">The field or element type.</param>
-		/// <returns>The object or null.</returns>
 		private Object ReadReference(JsonElement value, Type type)
 		{
 			JsonElement key;
@@ -339,11 +272,6 @@ namespace UnityEngine
 			return found;
 		}
 
-		/// <summary>
-		/// The blank placeholder of an art type, created once.
-		/// </summary>
-		/// <param name="type">The type.</param>
-		/// <returns>The blank object.</returns>
 		private Object Blank(Type type)
 		{
 			Object blank;
@@ -367,13 +295,6 @@ namespace UnityEngine
 			return blank;
 		}
 
-		/// <summary>
-		/// The prefab template of a name, carrying at least the listed components.
-		/// </summary>
-		/// <param name="name">The prefab name.</param>
-		/// <param name="value">The JSON object, with an optional "components" list of type names.</param>
-		/// <param name="type">The field type: GameObject or a component type.</param>
-		/// <returns>The root GameObject, or its component of the field type.</returns>
 		private Object Prefab(string name, JsonElement value, Type type)
 		{
 			List<Type> componentTypes = new List<Type>();
@@ -415,11 +336,6 @@ namespace UnityEngine
 			return found;
 		}
 
-		/// <summary>
-		/// Finds a type by full name in the loaded assemblies.
-		/// </summary>
-		/// <param name="name">The full name.</param>
-		/// <returns>The type.</returns>
 		private Type FindType(string name)
 		{
 			Type type;
@@ -441,11 +357,6 @@ namespace UnityEngine
 			return type;
 		}
 
-		/// <summary>
-		/// An error about the file being read.
-		/// </summary>
-		/// <param name="message">The message.</param>
-		/// <returns>The exception.</returns>
 		private InvalidDataException Error(string message)
 		{
 			return new InvalidDataException(this.file + ": " + message);

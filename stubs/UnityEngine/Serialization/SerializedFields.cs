@@ -7,34 +7,19 @@ namespace UnityEngine
 	using System.Reflection;
 	using System.Runtime.CompilerServices;
 
-	/// <summary>
-	/// The fields Unity's serializer would store, and the values it gives fields it leaves empty.
-	/// Used by CreateInstance, AddComponent, Instantiate and the asset loader.
-	/// </summary>
+	/// <summary>The fields Unity's serializer would store, and the values it gives fields it leaves empty. Used by CreateInstance, AddComponent, Instantiate and the asset loader.</summary>
 	internal static class SerializedFields
 	{
 		#region Fields
 
-		/// <summary>
-		/// Unity stops filling nested serializable classes at this depth.
-		/// </summary>
 		private const int MaxDepth = 10;
 
-		/// <summary>
-		/// Cache of the serialized fields per type.
-		/// </summary>
 		private static readonly Dictionary<Type, FieldInfo[]> cache = new Dictionary<Type, FieldInfo[]>();
 
 		#endregion
 
 		#region Public methods
 
-		/// <summary>
-		/// The serialized fields of a type: instance fields that are public or carry [SerializeField], not
-		/// [NonSerialized], not readonly, of a type Unity can serialize; base classes first.
-		/// </summary>
-		/// <param name="t">The type.</param>
-		/// <returns>The fields.</returns>
 		public static IEnumerable<FieldInfo> Of(Type t)
 		{
 			lock (cache)
@@ -69,21 +54,11 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// Fills the fields Unity's serializer never leaves null: strings become "", lists and arrays empty,
-		/// [Serializable] class fields a new instance (filled the same way, recursively).
-		/// </summary>
-		/// <param name="o">The object to fill.</param>
 		public static void ApplyDefaults(object o)
 		{
 			ApplyDefaults(o, 0);
 		}
 
-		/// <summary>
-		/// Whether a field of this type is stored by the serializer.
-		/// </summary>
-		/// <param name="t">The field type.</param>
-		/// <returns>True if serializable.</returns>
 		public static bool IsSerializableType(Type t)
 		{
 			if (t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t))
@@ -108,11 +83,6 @@ namespace UnityEngine
 
 		#region Private methods
 
-		/// <summary>
-		/// Fills defaults up to the depth limit.
-		/// </summary>
-		/// <param name="o">The object.</param>
-		/// <param name="depth">The nesting depth.</param>
 		private static void ApplyDefaults(object o, int depth)
 		{
 			if (o == null || depth >= MaxDepth)
@@ -158,32 +128,17 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// Creates an instance the way the serializer does: default constructor if any, else uninitialized.
-		/// </summary>
-		/// <param name="t">The type.</param>
-		/// <returns>The instance.</returns>
 		internal static object NewInstance(Type t)
 		{
 			ConstructorInfo ctor = t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
 			return ctor != null ? ctor.Invoke(null) : RuntimeHelpers.GetUninitializedObject(t);
 		}
 
-		/// <summary>
-		/// Whether a list or array element of this type is serializable (no nested collections).
-		/// </summary>
-		/// <param name="t">The element type.</param>
-		/// <returns>True if serializable.</returns>
 		private static bool IsElementType(Type t)
 		{
 			return !t.IsArray && !(t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) && IsSerializableType(t);
 		}
 
-		/// <summary>
-		/// Whether the type is a concrete [Serializable] class or struct that is not a Unity object.
-		/// </summary>
-		/// <param name="t">The type.</param>
-		/// <returns>True if so.</returns>
 		internal static bool IsSerializableClassOrStruct(Type t)
 		{
 			return t.IsDefined(typeof(SerializableAttribute), false) && !t.IsAbstract && !t.IsInterface && !t.IsPrimitive && !t.IsEnum && !t.IsPointer

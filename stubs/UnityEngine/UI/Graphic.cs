@@ -3,16 +3,11 @@ namespace UnityEngine.UI
 {
 	using UnityEngine.EventSystems;
 
-	/// <summary>
-	/// A drawable UI element. Properties, as tweens set "color" by reflection.
-	/// </summary>
+	/// <summary>A drawable UI element. Properties, as tweens set "color" by reflection.</summary>
 	public abstract class Graphic : UIBehaviour
 	{
 		#region Fields
 
-		/// <summary>
-		/// The colour.
-		/// </summary>
 		[SerializeField]
 		private Color m_Color = Color.white;
 
@@ -20,18 +15,12 @@ namespace UnityEngine.UI
 
 		#region Properties
 
-		/// <summary>
-		/// Gets or sets the colour.
-		/// </summary>
 		public Color color
 		{
 			get { return this.m_Color; }
 			set { this.m_Color = value; }
 		}
 
-		/// <summary>
-		/// Gets the RectTransform (null if the object's transform is a plain Transform).
-		/// </summary>
 		public RectTransform rectTransform
 		{
 			get { return this.transform as RectTransform; }

@@ -3,9 +3,7 @@ namespace UnityEngine.UI
 {
 	using UnityEngine.EventSystems;
 
-	/// <summary>
-	/// Arranges its children; here it only marks the parent of rows.
-	/// </summary>
+	/// <summary>Arranges its children; here it only marks the parent of rows.</summary>
 	public abstract class LayoutGroup : UIBehaviour
 	{
 	}

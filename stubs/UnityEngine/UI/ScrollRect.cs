@@ -3,16 +3,11 @@ namespace UnityEngine.UI
 {
 	using UnityEngine.EventSystems;
 
-	/// <summary>
-	/// A scroll view.
-	/// </summary>
+	/// <summary>A scroll view.</summary>
 	public class ScrollRect : UIBehaviour
 	{
 		#region Properties
 
-		/// <summary>
-		/// Gets or sets the horizontal scroll position (0 = left, 1 = right).
-		/// </summary>
 		public float horizontalNormalizedPosition { get; set; }
 
 		#endregion

@@ -1,16 +1,11 @@
 // Stand-in for the Unity engine: Text (a UI label; its text stored, nothing drawn).
 namespace UnityEngine.UI
 {
-	/// <summary>
-	/// A UI label.
-	/// </summary>
+	/// <summary>A UI label.</summary>
 	public class Text : Graphic
 	{
 		#region Fields
 
-		/// <summary>
-		/// The text.
-		/// </summary>
 		[SerializeField]
 		private string m_Text = string.Empty;
 
@@ -18,9 +13,6 @@ namespace UnityEngine.UI
 
 		#region Properties
 
-		/// <summary>
-		/// Gets or sets the text.
-		/// </summary>
 		public string text
 		{
 			get { return this.m_Text; }

@@ -4,24 +4,17 @@ using UnityEngine;
 
 namespace elbeRo.Attributes
 {
-	/// <summary>
-	/// Picks an Animator parameter name of the given type on the object in the sibling field
-	/// <see cref="Target"/>. At runtime it is plain.
-	/// </summary>
+	/// <summary>Picks an Animator parameter name of the given type on the object in the sibling field <see cref="Target"/>. At runtime it is plain.</summary>
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class AnimatorParameterAttribute : Attribute
 	{
 		#region Constructors
-		/// <summary>
-		/// Picks parameters of <paramref name="type"/>.
-		/// </summary>
 		public AnimatorParameterAttribute(AnimatorControllerParameterType type)
 		{
 		}
 		#endregion
 
 		#region Properties
-		/// <summary>Gets or sets the name of the field holding the animated object.</summary>
 		public string Target { get; set; }
 		#endregion
 	}

@@ -3,15 +3,11 @@ using System;
 
 namespace elbeRo.Attributes
 {
-	/// <summary>
-	/// Picks an Animator state name of the object in the sibling field <see cref="Target"/>. At
-	/// runtime it is plain.
-	/// </summary>
+	/// <summary>Picks an Animator state name of the object in the sibling field <see cref="Target"/>. At runtime it is plain.</summary>
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class AnimatorStateAttribute : Attribute
 	{
 		#region Properties
-		/// <summary>Gets or sets the name of the field holding the animated object.</summary>
 		public string Target { get; set; }
 		#endregion
 	}

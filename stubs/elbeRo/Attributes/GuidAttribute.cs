@@ -3,9 +3,7 @@ using System;
 
 namespace elbeRo.Attributes
 {
-	/// <summary>
-	/// Fills a string field with a new GUID in the editor. At runtime it is plain.
-	/// </summary>
+	/// <summary>Fills a string field with a new GUID in the editor. At runtime it is plain.</summary>
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class GuidAttribute : Attribute
 	{

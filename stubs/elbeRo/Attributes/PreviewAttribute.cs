@@ -3,16 +3,11 @@ using System;
 
 namespace elbeRo.Attributes
 {
-	/// <summary>
-	/// Shows a preview of the asset in the field, drawn as the given type. At runtime it is plain.
-	/// </summary>
+	/// <summary>Shows a preview of the asset in the field, drawn as the given type. At runtime it is plain.</summary>
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class PreviewAttribute : Attribute
 	{
 		#region Constructors
-		/// <summary>
-		/// Previews the field as <paramref name="type"/>.
-		/// </summary>
 		public PreviewAttribute(Type type)
 		{
 		}

@@ -3,9 +3,7 @@ using System;
 
 namespace elbeRo.Attributes
 {
-	/// <summary>
-	/// Edits a float of seconds as a time span in the inspector. At runtime it is plain.
-	/// </summary>
+	/// <summary>Edits a float of seconds as a time span in the inspector. At runtime it is plain.</summary>
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class TimeSpanAttribute : Attribute
 	{

@@ -5,10 +5,7 @@ using UnityEngine;
 
 namespace elbeRo.Database
 {
-	/// <summary>
-	/// An asset listing the assets of type T (serialized field <c>assets</c>, in order). The
-	/// databases live in <c>Resources/Databases/</c>, where <see cref="Data"/> finds them.
-	/// </summary>
+	/// <summary>An asset listing the assets of type T (serialized field <c>assets</c>, in order). The databases live in <c>Resources/Databases/</c>, where <see cref="Data"/> finds them.</summary>
 	public abstract class AbstractDatabase<T> : ScriptableObject, IDatabase where T : ScriptableObject, IIdAsset
 	{
 		#region Fields
@@ -17,39 +14,26 @@ namespace elbeRo.Database
 		#endregion
 
 		#region Methods
-		/// <summary>
-		/// Gets every asset that matches, in order.
-		/// </summary>
 		public List<T> FindAll(Predicate<T> match)
 		{
 			return this.assets.FindAll(a => a && match(a));
 		}
 
-		/// <summary>
-		/// Gets the first asset that matches, or null.
-		/// </summary>
 		public T FindFirst(Predicate<T> match)
 		{
 			return this.assets.Find(a => a && match(a));
 		}
 
-		/// <summary>
-		/// Gets the number of assets.
-		/// </summary>
 		public int GetAssetCount()
 		{
 			return this.assets.Count;
 		}
 
-		/// <summary>
-		/// Gets the asset at <paramref name="index"/>.
-		/// </summary>
 		public T GetAssetAt(int index)
 		{
 			return this.assets[index];
 		}
 
-		/// <inheritdoc/>
 		IIdAsset IDatabase.FindAsset(string id)
 		{
 			return this.assets.Find(a => a && a.Id == id);

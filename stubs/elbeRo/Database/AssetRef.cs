@@ -5,10 +5,7 @@ using UnityEngine;
 
 namespace elbeRo.Database
 {
-	/// <summary>
-	/// A reference to an asset that is saved as the asset's id and resolved through
-	/// <see cref="Data.TryGetAsset{T}"/>.
-	/// </summary>
+	/// <summary>A reference to an asset that is saved as the asset's id and resolved through <see cref="Data.TryGetAsset{T}"/>.</summary>
 	[Serializable]
 	[DataContract]
 	public struct AssetRef<T> where T : class, IIdAsset
@@ -20,9 +17,6 @@ namespace elbeRo.Database
 		#endregion
 
 		#region Operators
-		/// <summary>
-		/// Refers to <paramref name="asset"/> (null: to nothing).
-		/// </summary>
 		public static implicit operator AssetRef<T>(T asset)
 		{
 			AssetRef<T> reference = new AssetRef<T>();
@@ -30,9 +24,6 @@ namespace elbeRo.Database
 			return reference;
 		}
 
-		/// <summary>
-		/// Gets the asset referred to, or null when its id names none.
-		/// </summary>
 		public static implicit operator T(AssetRef<T> reference)
 		{
 			T asset;

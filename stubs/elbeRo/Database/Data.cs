@@ -4,16 +4,10 @@ using UnityEngine;
 
 namespace elbeRo.Database
 {
-	/// <summary>
-	/// Finds the databases, the assets under <c>Resources/Databases/</c> (loaded once with
-	/// Resources.LoadAll), and assets by id across them.
-	/// </summary>
+	/// <summary>Finds the databases, the assets under <c>Resources/Databases/</c> (loaded once with Resources.LoadAll), and assets by id across them.</summary>
 	public static class Data
 	{
 		#region Constants
-		/// <summary>
-		/// The Resources folder that holds the databases.
-		/// </summary>
 		private const string DatabaseFolder = "Databases";
 		#endregion
 
@@ -44,9 +38,6 @@ namespace elbeRo.Database
 		#endregion
 
 		#region Methods
-		/// <summary>
-		/// Gets the database of T's assets; false (and null) when there is none.
-		/// </summary>
 		public static bool TryGetDatabase<T>(out AbstractDatabase<T> database) where T : ScriptableObject, IIdAsset
 		{
 			ScriptableObject[] all = Databases;
@@ -63,10 +54,6 @@ namespace elbeRo.Database
 			return false;
 		}
 
-		/// <summary>
-		/// Gets the asset of type T with the id from any database; false (and null) when there is
-		/// none.
-		/// </summary>
 		public static bool TryGetAsset<T>(string id, out T asset) where T : class, IIdAsset
 		{
 			if (!string.IsNullOrEmpty(id))

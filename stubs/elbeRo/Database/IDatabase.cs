@@ -1,14 +1,9 @@
 // Stand-in for the maker's framework (elbeRo): the untyped view of a database, by which Data finds assets by id.
 namespace elbeRo.Database
 {
-	/// <summary>
-	/// A database seen without its asset type.
-	/// </summary>
+	/// <summary>A database seen without its asset type.</summary>
 	internal interface IDatabase
 	{
-		/// <summary>
-		/// Gets the asset with the id, or null.
-		/// </summary>
 		IIdAsset FindAsset(string id);
 	}
 }

@@ -3,16 +3,10 @@ using UnityEngine;
 
 namespace elbeRo.Database
 {
-	/// <summary>
-	/// A ScriptableObject with a unique id (serialized field <c>id</c>). Declares no OnEnable:
-	/// subclasses declare their own.
-	/// </summary>
+	/// <summary>A ScriptableObject with a unique id (serialized field <c>id</c>). Declares no OnEnable: subclasses declare their own.</summary>
 	public abstract class IdAsset : ScriptableObject, IIdAsset
 	{
 		#region Constants
-		/// <summary>
-		/// The id that names no asset.
-		/// </summary>
 		public const string InvalidId = "";
 		#endregion
 
@@ -22,7 +16,6 @@ namespace elbeRo.Database
 		#endregion
 
 		#region Properties
-		/// <inheritdoc/>
 		public string Id
 		{
 			get { return this.id; }

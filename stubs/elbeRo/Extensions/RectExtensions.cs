@@ -3,16 +3,10 @@ using UnityEngine;
 
 namespace elbeRo.Extensions
 {
-	/// <summary>
-	/// Rect helpers.
-	/// </summary>
+	/// <summary>Rect helpers.</summary>
 	public static class RectExtensions
 	{
 		#region Methods
-		/// <summary>
-		/// Gets corner <paramref name="index"/> of the rect, clockwise from the bottom left:
-		/// 0 (xMin, yMin), 1 (xMin, yMax), 2 (xMax, yMax), 3 (xMax, yMin).
-		/// </summary>
 		public static Vector2 GetLocalRectPoint(this Rect rect, int index)
 		{
 			switch (index & 3)

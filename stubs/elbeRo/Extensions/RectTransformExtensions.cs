@@ -3,16 +3,10 @@ using UnityEngine;
 
 namespace elbeRo.Extensions
 {
-	/// <summary>
-	/// RectTransform helpers.
-	/// </summary>
+	/// <summary>RectTransform helpers.</summary>
 	public static class RectTransformExtensions
 	{
 		#region Methods
-		/// <summary>
-		/// Gets the world position of a point given in the rect's normalized coordinates, (0, 0)
-		/// bottom left, (0, 1) top left.
-		/// </summary>
 		public static Vector3 ViewportPointToWorldPoint(this RectTransform rectTransform, Vector2 viewportPoint)
 		{
 			Rect rect = rectTransform.rect;
@@ -20,10 +14,6 @@ namespace elbeRo.Extensions
 			return rectTransform.TransformPoint(local);
 		}
 
-		/// <summary>
-		/// Gets the world position on the rect's plane under a screen point, seen through the
-		/// camera of the rect's canvas (none for an overlay canvas).
-		/// </summary>
 		public static Vector3 ScreenPointToWorldPoint(this RectTransform rectTransform, Vector3 screenPoint)
 		{
 			Canvas canvas = rectTransform.GetComponentInParent<Canvas>();

@@ -3,17 +3,10 @@ using System;
 
 namespace elbeRo.Extensions
 {
-	/// <summary>
-	/// TimeSpan helpers.
-	/// </summary>
+	/// <summary>TimeSpan helpers.</summary>
 	public static class TimeSpanExtensions
 	{
 		#region Methods
-		/// <summary>
-		/// Gets a compact text of the two largest non-zero units, e.g. "1d 02h", "3h 05m",
-		/// "4m 09s", "7s". <paramref name="largestUnit"/> ("D", "H", "M" or "S") is the largest unit
-		/// shown; larger ones are folded into it ("H": 26h 00m).
-		/// </summary>
 		public static string ToDynamicTimeString(this TimeSpan time, string largestUnit)
 		{
 			if (time < TimeSpan.Zero)

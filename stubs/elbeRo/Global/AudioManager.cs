@@ -1,16 +1,10 @@
 // Stand-in for the maker's framework (elbeRo): AudioManager, the entry point to play sounds (silent here).
 using UnityEngine;
 
-/// <summary>
-/// Plays <see cref="AudioObject"/>s. Audio is a device: nothing is heard.
-/// </summary>
+/// <summary>Plays <see cref="AudioObject"/>s. Audio is a device: nothing is heard.</summary>
 public static class AudioManager
 {
 	#region Methods
-	/// <summary>
-	/// Starts a sound and returns the playing instance, placed under <paramref name="parent"/> when
-	/// one is given; null when <paramref name="audio"/> is null.
-	/// </summary>
 	public static AudioObjectComponent Play(AudioObject audio, Transform parent = null)
 	{
 		if (!audio)

@@ -1,16 +1,10 @@
 // Stand-in for the maker's framework (elbeRo): AudioObjectComponent, a playing sound (silent here).
 using UnityEngine;
 
-/// <summary>
-/// A sound being played. Nothing is heard: the sound's playback ends on the next frame, or when
-/// <see cref="Stop"/> is called, and its object goes away.
-/// </summary>
+/// <summary>A sound being played. Nothing is heard: the sound's playback ends on the next frame, or when <see cref="Stop"/> is called, and its object goes away.</summary>
 public sealed class AudioObjectComponent : MonoBehaviour
 {
 	#region Methods
-	/// <summary>
-	/// Stops the sound and removes its object.
-	/// </summary>
 	public void Stop()
 	{
 		Object.Destroy(this.gameObject);

@@ -1,13 +1,7 @@
 // Stand-in for the maker's framework (elbeRo): CachedMonoBehaviour, the base behaviour with cached components.
 using UnityEngine;
 
-/// <summary>
-/// Base behaviour that caches its transform and game object and knows whether the application is
-/// shutting down.
-/// </summary>
-/// <remarks>
-/// Declares no OnDisable, Update, OnDestroy or Start: subclasses declare their own.
-/// </remarks>
+/// <summary>Base behaviour that caches its transform and game object and knows whether the application is shutting down.</summary>
 public class CachedMonoBehaviour : MonoBehaviour
 {
 	#region Fields
@@ -22,16 +16,10 @@ public class CachedMonoBehaviour : MonoBehaviour
 		EngineHost.Resetting += () => IsApplicationShuttingDown = false;
 	}
 
-	/// <summary>
-	/// Gets whether the application is quitting (set on OnApplicationQuit).
-	/// </summary>
 	public static bool IsApplicationShuttingDown { get; private set; }
 	#endregion
 
 	#region Properties
-	/// <summary>
-	/// Gets the transform, looked up once.
-	/// </summary>
 	public Transform cachedTransform
 	{
 		get
@@ -45,9 +33,6 @@ public class CachedMonoBehaviour : MonoBehaviour
 		}
 	}
 
-	/// <summary>
-	/// Gets the game object, looked up once.
-	/// </summary>
 	public GameObject cachedGameObject
 	{
 		get
@@ -61,9 +46,6 @@ public class CachedMonoBehaviour : MonoBehaviour
 		}
 	}
 
-	/// <summary>
-	/// Gets the transform as a RectTransform (null when it is a plain Transform).
-	/// </summary>
 	public RectTransform cachedRectTransform
 	{
 		get
@@ -79,9 +61,6 @@ public class CachedMonoBehaviour : MonoBehaviour
 	#endregion
 
 	#region Unity messages
-	/// <summary>
-	/// Fills the caches; subclasses call base.Awake() first.
-	/// </summary>
 	protected virtual void Awake()
 	{
 		this.transformCache = this.transform;
@@ -89,9 +68,6 @@ public class CachedMonoBehaviour : MonoBehaviour
 		this.rectTransformCache = this.transformCache as RectTransform;
 	}
 
-	/// <summary>
-	/// Hook for subclasses; does nothing here.
-	/// </summary>
 	protected virtual void OnEnable()
 	{
 	}

@@ -3,10 +3,7 @@ using System;
 using System.Collections;
 using UnityEngine;
 
-/// <summary>
-/// A routine running on a hidden runner behaviour, so code that is no behaviour (or whose object
-/// may be inactive) can start one. It shadows UnityEngine.Coroutine in the game's files.
-/// </summary>
+/// <summary>A routine running on a hidden runner behaviour, so code that is no behaviour (or whose object may be inactive) can start one. It shadows UnityEngine.Coroutine in the game's files.</summary>
 public sealed class Coroutine
 {
 	#region Fields
@@ -23,11 +20,6 @@ public sealed class Coroutine
 	#endregion
 
 	#region Static methods
-	/// <summary>
-	/// Starts <paramref name="routine"/> on the runner. With <paramref name="startImmediately"/>
-	/// its first step runs now (as StartCoroutine does), otherwise on the next frame.
-	/// <paramref name="onComplete"/> runs when the routine ends by itself (not when killed).
-	/// </summary>
 	public static Coroutine Create(IEnumerator routine, bool startImmediately = true, Action onComplete = null)
 	{
 		Coroutine coroutine = new Coroutine();
@@ -41,17 +33,11 @@ public sealed class Coroutine
 		return coroutine;
 	}
 
-	/// <summary>
-	/// Runs <paramref name="callback"/> after that many seconds of game time.
-	/// </summary>
 	public static void WaitForSeconds(float seconds, Action callback)
 	{
 		Create(WaitRoutine(new UnityEngine.WaitForSeconds(seconds), callback));
 	}
 
-	/// <summary>
-	/// Runs <paramref name="callback"/> at the end of the current frame.
-	/// </summary>
 	public static void WaitForEndOfFrame(Action callback)
 	{
 		Create(WaitRoutine(new UnityEngine.WaitForEndOfFrame(), callback));
@@ -65,9 +51,6 @@ public sealed class Coroutine
 	#endregion
 
 	#region Methods
-	/// <summary>
-	/// Stops the routine; nothing of it runs afterwards.
-	/// </summary>
 	public void KillCoroutine()
 	{
 		this.killed = true;

@@ -1,10 +1,7 @@
 // Stand-in for the maker's framework (elbeRo): the hidden behaviour on which the global Coroutine class runs its routines.
 using UnityEngine;
 
-/// <summary>
-/// Hidden behaviour, made on first use, whose StartCoroutine runs the routines of
-/// <see cref="Coroutine"/> on the engine's frames.
-/// </summary>
+/// <summary>Hidden behaviour, made on first use, whose StartCoroutine runs the routines of <see cref="Coroutine"/> on the engine's frames.</summary>
 internal sealed class CoroutineRunner : MonoBehaviour
 {
 	#region Static
@@ -15,9 +12,6 @@ internal sealed class CoroutineRunner : MonoBehaviour
 		EngineHost.Resetting += () => instance = null;
 	}
 
-	/// <summary>
-	/// Gets the runner, making its object when there is none (again after a reset).
-	/// </summary>
 	public static CoroutineRunner Instance
 	{
 		get

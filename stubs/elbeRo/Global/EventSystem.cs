@@ -3,10 +3,7 @@ using System;
 using System.Collections.Generic;
 using elbeRo;
 
-/// <summary>
-/// Typed event bus: listeners register per event type, and <see cref="SendEvent{T}"/> creates an
-/// event, lets the caller fill it and hands it to every listener of that type.
-/// </summary>
+/// <summary>Typed event bus: listeners register per event type, and <see cref="SendEvent{T}"/> creates an event, lets the caller fill it and hands it to every listener of that type.</summary>
 public sealed class EventSystem : Singleton<EventSystem>
 {
 	#region Fields
@@ -14,10 +11,6 @@ public sealed class EventSystem : Singleton<EventSystem>
 	#endregion
 
 	#region Constructors
-	/// <summary>
-	/// Creates the bus and starts watching the internet reachability, which it reports as
-	/// <see cref="NetworkReachabilityEvent"/>.
-	/// </summary>
 	public EventSystem()
 	{
 		NetworkReachabilityWatcher.Create(this);
@@ -25,9 +18,6 @@ public sealed class EventSystem : Singleton<EventSystem>
 	#endregion
 
 	#region Methods
-	/// <summary>
-	/// Adds a listener for events of type T.
-	/// </summary>
 	public void AddListener<T>(Action<T> handler)
 	{
 		Delegate current;
@@ -35,9 +25,6 @@ public sealed class EventSystem : Singleton<EventSystem>
 		this.listeners[typeof(T)] = Delegate.Combine(current, handler);
 	}
 
-	/// <summary>
-	/// Removes a listener added with <see cref="AddListener{T}"/> (matched by delegate equality).
-	/// </summary>
 	public void RemoveListener<T>(Action<T> handler)
 	{
 		Delegate current;
@@ -55,10 +42,6 @@ public sealed class EventSystem : Singleton<EventSystem>
 		}
 	}
 
-	/// <summary>
-	/// Creates a T, lets <paramref name="init"/> fill it and sends it to the listeners registered
-	/// at this moment.
-	/// </summary>
 	public void SendEvent<T>(Action<T> init) where T : class, new()
 	{
 		T ev = new T();

@@ -2,23 +2,16 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>
-/// Pool of prefab instances: <see cref="Instantiate"/> reuses an instance returned with
-/// <see cref="ReturnToPool"/> before it makes a new one.
-/// </summary>
+/// <summary>Pool of prefab instances: <see cref="Instantiate"/> reuses an instance returned with <see cref="ReturnToPool"/> before it makes a new one.</summary>
 public static class GameObjectPool
 {
 	#region Fields
-	/// <summary>The prefab each instance was made from (null when the pool did not make it).</summary>
 	private static readonly Dictionary<GameObject, GameObject> prefabOf = new Dictionary<GameObject, GameObject>(ReferenceEqualityComparer.Instance);
 
-	/// <summary>Returned instances waiting for reuse, per prefab.</summary>
 	private static readonly Dictionary<GameObject, List<GameObject>> free = new Dictionary<GameObject, List<GameObject>>(ReferenceEqualityComparer.Instance);
 
-	/// <summary>Every instance that sits in the pool.</summary>
 	private static readonly HashSet<GameObject> pooled = new HashSet<GameObject>(ReferenceEqualityComparer.Instance);
 
-	/// <summary>Inactive parent of the pooled instances.</summary>
 	private static Transform root;
 	#endregion
 
@@ -36,11 +29,6 @@ public static class GameObjectPool
 	#endregion
 
 	#region Methods
-	/// <summary>
-	/// Takes a pooled instance of <paramref name="prefab"/> or makes a new one, puts it under
-	/// <paramref name="parent"/>, places it and activates it. Position and rotation are world
-	/// values; what is not given comes from the prefab's local transform.
-	/// </summary>
 	public static GameObject Instantiate(GameObject prefab, Transform parent = null, Vector3? position = null, Quaternion? rotation = null, Vector3? scale = null)
 	{
 		GameObject instance = TakeFree(prefab);
@@ -73,11 +61,6 @@ public static class GameObjectPool
 		return instance;
 	}
 
-	/// <summary>
-	/// Sends OnReturnedToPool to the instance's behaviours (children and inactive ones included),
-	/// deactivates it, moves it under the pool's hidden root and keeps it for reuse.
-	/// An instance already in the pool is left alone.
-	/// </summary>
 	public static void ReturnToPool(GameObject instance)
 	{
 		if (!instance || pooled.Contains(instance))
@@ -104,18 +87,11 @@ public static class GameObjectPool
 		}
 	}
 
-	/// <summary>
-	/// Gets whether the instance sits in the pool, i.e. was returned and not taken again.
-	/// </summary>
 	public static bool Contains(GameObject instance)
 	{
 		return !ReferenceEquals(instance, null) && pooled.Contains(instance);
 	}
 
-	/// <summary>
-	/// Sends OnReturnedToPool to the behaviours of the object and of all its children, inactive
-	/// ones included (they clean up even when returned from a hidden parent).
-	/// </summary>
 	private static void SendReturned(Transform t)
 	{
 		t.gameObject.SendMessage("OnReturnedToPool");

@@ -2,16 +2,10 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-/// <summary>
-/// Helpers for UI images.
-/// </summary>
+/// <summary>Helpers for UI images.</summary>
 public static class ImageExtension
 {
 	#region Methods
-	/// <summary>
-	/// Shows <paramref name="sprite"/> in the image; with <paramref name="setNativeSize"/> the image
-	/// takes the sprite's size. With <paramref name="hideIfNull"/> a null sprite hides the image.
-	/// </summary>
 	public static void ApplySprite(this Image image, Sprite sprite, bool setNativeSize = false, bool hideIfNull = true)
 	{
 		image.sprite = sprite;

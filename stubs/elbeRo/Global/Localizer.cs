@@ -5,19 +5,10 @@ using System.Linq;
 using System.Text.Json;
 using UnityEngine;
 
-/// <summary>
-/// Looks texts up by loca id. The strings of a language are read from the game's Resources, from
-/// <c>Resources/Localization/&lt;Language&gt;.json</c>: one JSON object whose keys are loca ids and
-/// whose values are the texts, e.g. <c>{ "Level": "Level {LEVEL}" }</c> (placeholders are written
-/// <c>{KEY}</c>, see StringExtensions.Substitute). When a language is loaded, every active
-/// behaviour gets the message <c>OnLocalize(Localizer)</c>.
-/// </summary>
+/// <summary>Looks texts up by loca id. The strings of a language are read from the game's Resources, from <c>Resources/Localization/&lt;Language&gt;.json</c>: one JSON object whose keys are loca ids and whose values are the texts, e.g. <c>{ "Level": "Level {LEVEL}" }</c> (placeholders are written <c>{KEY}</c>, see StringExtensions.Substitute). When a language is loaded, every active behaviour gets the message <c>OnLocalize(Localizer)</c>.</summary>
 public sealed class Localizer
 {
 	#region Constants
-	/// <summary>
-	/// The language that is loaded (the only one the game ships).
-	/// </summary>
 	private const string DefaultLanguage = "English";
 	#endregion
 
@@ -42,10 +33,6 @@ public sealed class Localizer
 	#endregion
 
 	#region Static methods
-	/// <summary>
-	/// Gets the text of <paramref name="locaId"/>; an unknown id gives <paramref name="fallback"/>,
-	/// or the id itself when no fallback is given.
-	/// </summary>
 	public static string Get(string locaId, string fallback = null)
 	{
 		string text;
@@ -57,10 +44,6 @@ public sealed class Localizer
 		return fallback ?? locaId;
 	}
 
-	/// <summary>
-	/// Gets a random loca id among the ids below <paramref name="prefix"/> (those starting with
-	/// "prefix."); the prefix itself when there is none.
-	/// </summary>
 	public static string GetRandomLocaID(string prefix)
 	{
 		string start = prefix + ".";
@@ -102,9 +85,6 @@ public sealed class Localizer
 	#endregion
 
 	#region Methods
-	/// <summary>
-	/// Sends OnLocalize(this) to every active behaviour.
-	/// </summary>
 	private void SendLocalize()
 	{
 		GameObject[] objects = Object.FindObjectsOfType<GameObject>();

@@ -1,9 +1,7 @@
 // Stand-in for the maker's framework (elbeRo): MonoBehaviourSingleton<T>, a scene behaviour reached through a static Instance.
 using UnityEngine;
 
-/// <summary>
-/// A behaviour of which the scene holds one; <see cref="Instance"/> finds it, even while inactive.
-/// </summary>
+/// <summary>A behaviour of which the scene holds one; <see cref="Instance"/> finds it, even while inactive.</summary>
 public abstract class MonoBehaviourSingleton<T> : CachedMonoBehaviour where T : MonoBehaviourSingleton<T>
 {
 	#region Static
@@ -14,9 +12,6 @@ public abstract class MonoBehaviourSingleton<T> : CachedMonoBehaviour where T : 
 		EngineHost.Resetting += () => instance = null;
 	}
 
-	/// <summary>
-	/// Gets the scene's instance (inactive ones included), or null when the scene has none.
-	/// </summary>
 	public static T Instance
 	{
 		get
@@ -32,9 +27,6 @@ public abstract class MonoBehaviourSingleton<T> : CachedMonoBehaviour where T : 
 	#endregion
 
 	#region Unity messages
-	/// <summary>
-	/// Registers this object as the instance, then calls <see cref="OnAwake"/>.
-	/// </summary>
 	protected override void Awake()
 	{
 		base.Awake();
@@ -45,9 +37,6 @@ public abstract class MonoBehaviourSingleton<T> : CachedMonoBehaviour where T : 
 	#endregion
 
 	#region Hooks
-	/// <summary>
-	/// Called from Awake once the instance is registered.
-	/// </summary>
 	protected virtual void OnAwake()
 	{
 	}

@@ -1,9 +1,7 @@
 // Stand-in for the maker's framework (elbeRo): Singleton<T>, a plain C# singleton created on first use.
 using UnityEngine;
 
-/// <summary>
-/// A plain object of which one exists; <see cref="Instance"/> creates it on first use.
-/// </summary>
+/// <summary>A plain object of which one exists; <see cref="Instance"/> creates it on first use.</summary>
 public class Singleton<T> where T : class, new()
 {
 	#region Static
@@ -14,9 +12,6 @@ public class Singleton<T> where T : class, new()
 		EngineHost.Resetting += () => instance = null;
 	}
 
-	/// <summary>
-	/// Gets the instance, creating it on first use.
-	/// </summary>
 	public static T Instance
 	{
 		get

@@ -1,14 +1,8 @@
 // Stand-in for the maker's framework (elbeRo): the Substitute string extension for placeholders in localized texts.
-/// <summary>
-/// String helpers for localized texts.
-/// </summary>
+/// <summary>String helpers for localized texts.</summary>
 public static class StringExtensions
 {
 	#region Methods
-	/// <summary>
-	/// Replaces every placeholder <c>{key}</c> in <paramref name="text"/> with the value's text.
-	/// Only the exact placeholder matches: "{OWNERNAME}" is not part of "{NEWOWNERNAME}".
-	/// </summary>
 	public static string Substitute(this string text, string key, object value)
 	{
 		return text.Replace("{" + key + "}", value == null ? string.Empty : value.ToString());

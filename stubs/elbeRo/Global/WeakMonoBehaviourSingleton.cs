@@ -1,8 +1,5 @@
 // Stand-in for the maker's framework (elbeRo): WeakMonoBehaviourSingleton<T>, a scene-bound singleton with an OnStart hook.
-/// <summary>
-/// A singleton bound to its scene: never created on demand, gone with the scene. Its Start calls
-/// <see cref="OnStart"/>.
-/// </summary>
+/// <summary>A singleton bound to its scene: never created on demand, gone with the scene. Its Start calls <see cref="OnStart"/>.</summary>
 public abstract class WeakMonoBehaviourSingleton<T> : MonoBehaviourSingleton<T> where T : MonoBehaviourSingleton<T>
 {
 	#region Unity messages
@@ -13,9 +10,6 @@ public abstract class WeakMonoBehaviourSingleton<T> : MonoBehaviourSingleton<T> 
 	#endregion
 
 	#region Hooks
-	/// <summary>
-	/// Called from Start.
-	/// </summary>
 	protected virtual void OnStart()
 	{
 	}

@@ -3,16 +3,10 @@ using UnityEngine;
 
 namespace elbeRo.Rendering
 {
-	/// <summary>
-	/// Quality settings at runtime.
-	/// </summary>
+	/// <summary>Quality settings at runtime.</summary>
 	public static class RuntimeQualitySettings
 	{
 		#region Methods
-		/// <summary>
-		/// Chooses the quality level for the device: the highest defined level (the stand-in's
-		/// device renders nothing, so it need not save work).
-		/// </summary>
 		public static void AutoChooseQualityLevel()
 		{
 			int count = QualitySettings.names.Length;

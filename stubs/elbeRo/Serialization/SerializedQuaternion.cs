@@ -5,9 +5,7 @@ using UnityEngine;
 
 namespace elbeRo.Serialization
 {
-	/// <summary>
-	/// A Quaternion in a form the DataContract serializer saves; converts both ways.
-	/// </summary>
+	/// <summary>A Quaternion in a form the DataContract serializer saves; converts both ways.</summary>
 	[Serializable]
 	[DataContract]
 	public struct SerializedQuaternion
@@ -31,9 +29,6 @@ namespace elbeRo.Serialization
 		#endregion
 
 		#region Operators
-		/// <summary>
-		/// Copies a Quaternion.
-		/// </summary>
 		public static implicit operator SerializedQuaternion(Quaternion q)
 		{
 			SerializedQuaternion s = new SerializedQuaternion();
@@ -44,9 +39,6 @@ namespace elbeRo.Serialization
 			return s;
 		}
 
-		/// <summary>
-		/// Gets the Quaternion.
-		/// </summary>
 		public static implicit operator Quaternion(SerializedQuaternion s)
 		{
 			return new Quaternion(s.x, s.y, s.z, s.w);

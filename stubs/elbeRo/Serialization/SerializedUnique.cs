@@ -5,10 +5,7 @@ using UnityEngine;
 
 namespace elbeRo.Serialization
 {
-	/// <summary>
-	/// A serializable object that gets a unique id when made; the id is kept by Unity's serializer
-	/// and by the DataContract serializer (field <c>guid</c>). It converts to true when not null.
-	/// </summary>
+	/// <summary>A serializable object that gets a unique id when made; the id is kept by Unity's serializer and by the DataContract serializer (field <c>guid</c>). It converts to true when not null.</summary>
 	[Serializable]
 	[DataContract]
 	public abstract class SerializedUnique
@@ -20,9 +17,6 @@ namespace elbeRo.Serialization
 		#endregion
 
 		#region Constructors
-		/// <summary>
-		/// Gives the new object a new unique id.
-		/// </summary>
 		protected SerializedUnique()
 		{
 			this.guid = System.Guid.NewGuid().ToString();
@@ -30,9 +24,6 @@ namespace elbeRo.Serialization
 		#endregion
 
 		#region Properties
-		/// <summary>
-		/// Gets the unique id.
-		/// </summary>
 		public string Guid
 		{
 			get { return this.guid; }
@@ -40,9 +31,6 @@ namespace elbeRo.Serialization
 		#endregion
 
 		#region Operators
-		/// <summary>
-		/// True when the object is not null.
-		/// </summary>
 		public static implicit operator bool(SerializedUnique o)
 		{
 			return !ReferenceEquals(o, null);

@@ -5,9 +5,7 @@ using UnityEngine;
 
 namespace elbeRo.Serialization
 {
-	/// <summary>
-	/// A Vector3 in a form the DataContract serializer saves; converts both ways.
-	/// </summary>
+	/// <summary>A Vector3 in a form the DataContract serializer saves; converts both ways.</summary>
 	[Serializable]
 	[DataContract]
 	public struct SerializedVector3
@@ -27,9 +25,6 @@ namespace elbeRo.Serialization
 		#endregion
 
 		#region Operators
-		/// <summary>
-		/// Copies a Vector3.
-		/// </summary>
 		public static implicit operator SerializedVector3(Vector3 v)
 		{
 			SerializedVector3 s = new SerializedVector3();
@@ -39,9 +34,6 @@ namespace elbeRo.Serialization
 			return s;
 		}
 
-		/// <summary>
-		/// Gets the Vector3.
-		/// </summary>
 		public static implicit operator Vector3(SerializedVector3 s)
 		{
 			return new Vector3(s.x, s.y, s.z);

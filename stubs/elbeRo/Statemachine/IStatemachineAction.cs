@@ -1,14 +1,9 @@
 // Stand-in for the maker's framework (elbeRo.Statemachine): IStatemachineAction, the contract of state actions.
 namespace elbeRo.Statemachine
 {
-	/// <summary>
-	/// An action run by a state.
-	/// </summary>
+	/// <summary>An action run by a state.</summary>
 	public interface IStatemachineAction
 	{
-		/// <summary>
-		/// Called when the owning state is entered.
-		/// </summary>
 		void OnStateEnter();
 	}
 }

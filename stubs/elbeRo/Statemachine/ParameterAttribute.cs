@@ -3,16 +3,10 @@ namespace elbeRo.Statemachine
 {
 	using System;
 
-	/// <summary>
-	/// On a <see cref="GameObjectParameter"/> field of an action or condition: with <see cref="Optional"/> the named
-	/// controller parameter may be missing without an error when the graph is linked.
-	/// </summary>
+	/// <summary>On a <see cref="GameObjectParameter"/> field of an action or condition: with <see cref="Optional"/> the named controller parameter may be missing without an error when the graph is linked.</summary>
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class ParameterAttribute : Attribute
 	{
-		/// <summary>
-		/// Gets or sets a value indicating whether the parameter may be missing.
-		/// </summary>
 		public bool Optional { get; set; }
 	}
 }

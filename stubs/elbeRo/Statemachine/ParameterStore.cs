@@ -4,25 +4,15 @@ namespace elbeRo.Statemachine
 	using System.Collections.Generic;
 	using System.Runtime.Serialization;
 
-	/// <summary>
-	/// The float and bool parameter values of a statemachine controller, by parameter name. A record keeps one and
-	/// hands it to <see cref="StatemachineController.InitializeParameters"/>; the controller then writes every change
-	/// into it, so saving the record saves the values (DataContract).
-	/// </summary>
+	/// <summary>The float and bool parameter values of a statemachine controller, by parameter name. A record keeps one and hands it to <see cref="StatemachineController.InitializeParameters"/>; the controller then writes every change into it, so saving the record saves the values (DataContract).</summary>
 	[DataContract]
 	public class ParameterStore
 	{
 		#region Fields
 
-		/// <summary>
-		/// The float values.
-		/// </summary>
 		[DataMember]
 		private Dictionary<string, float> floats = new Dictionary<string, float>();
 
-		/// <summary>
-		/// The bool values.
-		/// </summary>
 		[DataMember]
 		private Dictionary<string, bool> bools = new Dictionary<string, bool>();
 
@@ -30,35 +20,18 @@ namespace elbeRo.Statemachine
 
 		#region Methods
 
-		/// <summary>
-		/// Gets a float value.
-		/// </summary>
-		/// <param name="name">The parameter name.</param>
-		/// <param name="value">The value.</param>
-		/// <returns>True when stored.</returns>
 		internal bool TryGetFloat(string name, out float value)
 		{
 			value = 0f;
 			return this.floats != null && this.floats.TryGetValue(name ?? string.Empty, out value);
 		}
 
-		/// <summary>
-		/// Gets a bool value.
-		/// </summary>
-		/// <param name="name">The parameter name.</param>
-		/// <param name="value">The value.</param>
-		/// <returns>True when stored.</returns>
 		internal bool TryGetBool(string name, out bool value)
 		{
 			value = false;
 			return this.bools != null && this.bools.TryGetValue(name ?? string.Empty, out value);
 		}
 
-		/// <summary>
-		/// Stores a float value.
-		/// </summary>
-		/// <param name="name">The parameter name.</param>
-		/// <param name="value">The value.</param>
 		internal void SetFloat(string name, float value)
 		{
 			// The DataContract serializer runs no constructor or initializer, so a loaded store may lack a dictionary.
@@ -70,11 +43,6 @@ namespace elbeRo.Statemachine
 			this.floats[name ?? string.Empty] = value;
 		}
 
-		/// <summary>
-		/// Stores a bool value.
-		/// </summary>
-		/// <param name="name">The parameter name.</param>
-		/// <param name="value">The value.</param>
 		internal void SetBool(string name, bool value)
 		{
 			if (this.bools == null)

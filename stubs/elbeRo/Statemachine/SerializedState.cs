@@ -6,16 +6,11 @@ namespace elbeRo.Statemachine
 	using elbeRo.Graphs;
 	using UnityEngine;
 
-	/// <summary>
-	/// A state of a statemachine graph. Its actions are sub-assets run in list order when the state is entered.
-	/// </summary>
+	/// <summary>A state of a statemachine graph. Its actions are sub-assets run in list order when the state is entered.</summary>
 	public class SerializedState : SerializedNode, IState
 	{
 		#region Fields
 
-		/// <summary>
-		/// The actions run when the state is entered.
-		/// </summary>
 		[SerializeField]
 		private List<SerializedAction> actions = new List<SerializedAction>();
 
@@ -23,24 +18,16 @@ namespace elbeRo.Statemachine
 
 		#region Properties
 
-		/// <summary>
-		/// Gets the action interfaces this state accepts; an action implementing none of them is reported when the
-		/// controller links its graph.
-		/// </summary>
 		public virtual Type[] ActionTypes
 		{
 			get { return new Type[] { typeof(IStatemachineAction) }; }
 		}
 
-		/// <inheritdoc />
 		public SerializedStatemachine ParentStatemachine
 		{
 			get { return this.Parent; }
 		}
 
-		/// <summary>
-		/// Gets the actions.
-		/// </summary>
 		internal List<SerializedAction> Actions
 		{
 			get { return this.actions; }

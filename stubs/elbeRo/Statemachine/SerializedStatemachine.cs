@@ -5,23 +5,14 @@ namespace elbeRo.Statemachine
 	using elbeRo.Graphs;
 	using UnityEngine;
 
-	/// <summary>
-	/// A statemachine: a node holding other nodes (states and nested statemachines). Entering it enters its default
-	/// node; its own transitions apply to every state inside it.
-	/// </summary>
+	/// <summary>A statemachine: a node holding other nodes (states and nested statemachines). Entering it enters its default node; its own transitions apply to every state inside it.</summary>
 	public class SerializedStatemachine : SerializedNode
 	{
 		#region Fields
 
-		/// <summary>
-		/// The nodes of this statemachine (sub-assets).
-		/// </summary>
 		[SerializeField]
 		protected List<SerializedNode> nodes = new List<SerializedNode>();
 
-		/// <summary>
-		/// The <see cref="SerializedNode.Guid"/> of the node entered first; empty means the first node.
-		/// </summary>
 		[SerializeField]
 		private string defaultNode;
 
@@ -29,30 +20,18 @@ namespace elbeRo.Statemachine
 
 		#region Properties
 
-		/// <summary>
-		/// Gets the controller asset that holds this statemachine. Set when the controller links its graph.
-		/// </summary>
 		public StatemachineController Controller { get; internal set; }
 
-		/// <summary>
-		/// Gets the name of the statemachine.
-		/// </summary>
 		public string Name
 		{
 			get { return this.UniqueName; }
 		}
 
-		/// <summary>
-		/// Gets the nodes.
-		/// </summary>
 		internal List<SerializedNode> Nodes
 		{
 			get { return this.nodes; }
 		}
 
-		/// <summary>
-		/// Gets the node entered first: the node named by the default id, else the first node; null when empty.
-		/// </summary>
 		internal SerializedNode DefaultNode
 		{
 			get
@@ -85,12 +64,6 @@ namespace elbeRo.Statemachine
 
 		#region Methods
 
-		/// <summary>
-		/// Finds the node, here or in a nested statemachine (breadth first), whose <see cref="SerializedNode.GuidHash"/>
-		/// is the given hash.
-		/// </summary>
-		/// <param name="hash">The hash, as made by <see cref="GraphUtilities.StringToHash"/>.</param>
-		/// <returns>The node, or null.</returns>
 		public SerializedNode FindNode(int hash)
 		{
 			Queue<SerializedStatemachine> open = new Queue<SerializedStatemachine>();

@@ -33,36 +33,20 @@ namespace elbeRo.Statemachine
 	using elbeRo.Statemachine.Conditions;
 	using UnityEngine;
 
-	/// <summary>
-	/// A statemachine asset: the root statemachine (nodes, transitions, conditions and actions as sub-assets) and the
-	/// parameters. Links between sub-assets are stored as ids (<see cref="SerializedNode.Guid"/>) and resolved the
-	/// first time the graph is used. A runtime runs on the asset itself and registers as <see cref="Runtime"/>.
-	/// </summary>
+	/// <summary>A statemachine asset: the root statemachine (nodes, transitions, conditions and actions as sub-assets) and the parameters. Links between sub-assets are stored as ids (<see cref="SerializedNode.Guid"/>) and resolved the first time the graph is used. A runtime runs on the asset itself and registers as <see cref="Runtime"/>.</summary>
 	public class StatemachineController : ScriptableObject
 	{
 		#region Fields
 
-		/// <summary>
-		/// The root statemachine.
-		/// </summary>
 		[SerializeField]
 		private SerializedStatemachine statemachine;
 
-		/// <summary>
-		/// The parameters.
-		/// </summary>
 		[SerializeField]
 		private List<StatemachineParameter> parameters = new List<StatemachineParameter>();
 
-		/// <summary>
-		/// Whether the graph's links have been resolved.
-		/// </summary>
 		[NonSerialized]
 		private bool linked;
 
-		/// <summary>
-		/// For each node, the nodes a transition leads from into it.
-		/// </summary>
 		[NonSerialized]
 		private Dictionary<SerializedNode, List<SerializedNode>> predecessors;
 
@@ -70,14 +54,8 @@ namespace elbeRo.Statemachine
 
 		#region Properties
 
-		/// <summary>
-		/// Gets the runtime currently running this controller, or null.
-		/// </summary>
 		public StatemachineRuntime Runtime { get; internal set; }
 
-		/// <summary>
-		/// Gets the root statemachine, linked.
-		/// </summary>
 		public SerializedStatemachine Statemachine
 		{
 			get
@@ -91,11 +69,6 @@ namespace elbeRo.Statemachine
 
 		#region Methods
 
-		/// <summary>
-		/// Binds a saved parameter store: float and bool values in it replace the current values, the others are
-		/// written into it, and every later change is written into it.
-		/// </summary>
-		/// <param name="store">The store kept by the record.</param>
 		public void InitializeParameters(ParameterStore store)
 		{
 			this.Link();
@@ -108,64 +81,32 @@ namespace elbeRo.Statemachine
 			}
 		}
 
-		/// <summary>
-		/// Sets a trigger; the runtime's next Update sees it and then clears it.
-		/// </summary>
-		/// <param name="name">The parameter name.</param>
 		public void SetTrigger(string name)
 		{
 			this.SetValue(name, true);
 		}
 
-		/// <summary>
-		/// Sets a float parameter.
-		/// </summary>
-		/// <param name="name">The parameter name.</param>
-		/// <param name="value">The value.</param>
 		public void SetFloat(string name, float value)
 		{
 			this.SetValue(name, value);
 		}
 
-		/// <summary>
-		/// Sets an object parameter.
-		/// </summary>
-		/// <param name="name">The parameter name.</param>
-		/// <param name="value">The object.</param>
 		public void SetObject(string name, UnityEngine.Object value)
 		{
 			this.SetValue(name, value);
 		}
 
-		/// <summary>
-		/// Gets the Unity object held by an object parameter.
-		/// </summary>
-		/// <param name="name">The parameter name.</param>
-		/// <returns>The object, or null when missing or not a Unity object.</returns>
 		public UnityEngine.Object GetObject(string name)
 		{
 			StatemachineParameter parameter = this.FindParameter(name);
 			return parameter != null ? parameter.InstanceValue as UnityEngine.Object : null;
 		}
 
-		/// <summary>
-		/// Gets a parameter by name.
-		/// </summary>
-		/// <param name="name">The parameter name.</param>
-		/// <returns>The parameter, or null.</returns>
 		public StatemachineParameter GetParameter(string name)
 		{
 			return this.FindParameter(name);
 		}
 
-		/// <summary>
-		/// Searches breadth first from a node towards the nodes that lead into it (transition sources, and for the
-		/// default node of a statemachine that statemachine) for the nearest node matching the predicate. The start
-		/// node itself is not tested.
-		/// </summary>
-		/// <param name="start">The node to start from.</param>
-		/// <param name="predicate">The test.</param>
-		/// <returns>The nearest matching node, or null.</returns>
 		public SerializedNode BreadthFirstBottomUp(SerializedNode start, Predicate<SerializedNode> predicate)
 		{
 			this.Link();
@@ -197,11 +138,6 @@ namespace elbeRo.Statemachine
 			return null;
 		}
 
-		/// <summary>
-		/// Finds a parameter by name.
-		/// </summary>
-		/// <param name="name">The name.</param>
-		/// <returns>The parameter, or null.</returns>
 		internal StatemachineParameter FindParameter(string name)
 		{
 			this.Link();
@@ -216,9 +152,6 @@ namespace elbeRo.Statemachine
 			return null;
 		}
 
-		/// <summary>
-		/// Unbinds the parameter store and puts every parameter back to its default value.
-		/// </summary>
 		internal void ResetParameters()
 		{
 			for (int i = 0; i < this.parameters.Count; i++)
@@ -231,9 +164,6 @@ namespace elbeRo.Statemachine
 			}
 		}
 
-		/// <summary>
-		/// Clears every trigger.
-		/// </summary>
 		internal void ResetTriggers()
 		{
 			for (int i = 0; i < this.parameters.Count; i++)
@@ -245,10 +175,6 @@ namespace elbeRo.Statemachine
 			}
 		}
 
-		/// <summary>
-		/// Resolves the graph once: parents, controller, transition sources and targets, the predecessor map, the
-		/// action and condition checks and the GameObjectParameter fields.
-		/// </summary>
 		internal void Link()
 		{
 			if (this.linked)
@@ -366,11 +292,6 @@ namespace elbeRo.Statemachine
 			}
 		}
 
-		/// <summary>
-		/// Records that a node leads into another.
-		/// </summary>
-		/// <param name="node">The node led into.</param>
-		/// <param name="from">The node leading into it.</param>
 		private void AddPredecessor(SerializedNode node, SerializedNode from)
 		{
 			List<SerializedNode> list;
@@ -386,12 +307,6 @@ namespace elbeRo.Statemachine
 			}
 		}
 
-		/// <summary>
-		/// Reports an action or condition that implements none of the accepted types.
-		/// </summary>
-		/// <param name="item">The action or condition.</param>
-		/// <param name="accepted">The accepted interfaces.</param>
-		/// <param name="where">The node name, for the error text.</param>
 		private void CheckType(object item, Type[] accepted, string where)
 		{
 			for (int i = 0; i < accepted.Length; i++)
@@ -405,11 +320,6 @@ namespace elbeRo.Statemachine
 			Debug.LogError("Statemachine " + this.name + ": " + item.GetType().Name + " at " + where + " is not accepted there");
 		}
 
-		/// <summary>
-		/// Binds every GameObjectParameter field of an action or condition to this controller.
-		/// </summary>
-		/// <param name="item">The action or condition.</param>
-		/// <param name="where">The node name, for the error text.</param>
 		private void BindParameterFields(object item, string where)
 		{
 			foreach (FieldInfo field in SerializedFields.Of(item.GetType()))
@@ -431,11 +341,6 @@ namespace elbeRo.Statemachine
 			}
 		}
 
-		/// <summary>
-		/// Sets a parameter's value, or warns when the controller has no such parameter.
-		/// </summary>
-		/// <param name="name">The parameter name.</param>
-		/// <param name="value">The value.</param>
 		private void SetValue(string name, object value)
 		{
 			StatemachineParameter parameter = this.FindParameter(name);

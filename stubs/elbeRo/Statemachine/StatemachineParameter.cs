@@ -4,55 +4,30 @@ namespace elbeRo.Statemachine
 	using System;
 	using UnityEngine;
 
-	/// <summary>
-	/// A named parameter of a <see cref="StatemachineController"/>: its kind and default value are serialized, its
-	/// current value lives while the game runs; float and bool values are written through to the bound
-	/// <see cref="ParameterStore"/>.
-	/// </summary>
+	/// <summary>A named parameter of a <see cref="StatemachineController"/>: its kind and default value are serialized, its current value lives while the game runs; float and bool values are written through to the bound <see cref="ParameterStore"/>.</summary>
 	[Serializable]
 	public class StatemachineParameter
 	{
 		#region Fields
 
-		/// <summary>
-		/// The name.
-		/// </summary>
 		[SerializeField]
 		private string name;
 
-		/// <summary>
-		/// The kind.
-		/// </summary>
 		[SerializeField]
 		private StatemachineParameterType type;
 
-		/// <summary>
-		/// The default value of a float parameter.
-		/// </summary>
 		[SerializeField]
 		private float floatValue;
 
-		/// <summary>
-		/// The default value of a bool parameter.
-		/// </summary>
 		[SerializeField]
 		private bool boolValue;
 
-		/// <summary>
-		/// The default value of an object parameter.
-		/// </summary>
 		[SerializeField]
 		private UnityEngine.Object objectValue;
 
-		/// <summary>
-		/// The current value: a float, a bool (also for triggers) or an object.
-		/// </summary>
 		[NonSerialized]
 		private object current;
 
-		/// <summary>
-		/// The store float and bool values are written to, or null.
-		/// </summary>
 		[NonSerialized]
 		private ParameterStore store;
 
@@ -60,26 +35,16 @@ namespace elbeRo.Statemachine
 
 		#region Properties
 
-		/// <summary>
-		/// Gets the name.
-		/// </summary>
 		public string Name
 		{
 			get { return this.name; }
 		}
 
-		/// <summary>
-		/// Gets the kind.
-		/// </summary>
 		public StatemachineParameterType Type
 		{
 			get { return this.type; }
 		}
 
-		/// <summary>
-		/// Gets or sets the current value. A float parameter takes any number, a bool or trigger parameter a bool, an
-		/// object parameter any object.
-		/// </summary>
 		public object InstanceValue
 		{
 			get { return this.current; }
@@ -103,9 +68,6 @@ namespace elbeRo.Statemachine
 			}
 		}
 
-		/// <summary>
-		/// Gets the value as a number: floats as they are, bools and triggers as 1 / 0, objects as 1 when set.
-		/// </summary>
 		internal float NumericValue
 		{
 			get
@@ -129,10 +91,6 @@ namespace elbeRo.Statemachine
 
 		#region Operators
 
-		/// <summary>
-		/// A parameter tests true when it exists.
-		/// </summary>
-		/// <param name="parameter">The parameter.</param>
 		public static implicit operator bool(StatemachineParameter parameter)
 		{
 			return !(parameter is null);
@@ -142,9 +100,6 @@ namespace elbeRo.Statemachine
 
 		#region Methods
 
-		/// <summary>
-		/// Puts the default value back.
-		/// </summary>
 		internal void ResetValue()
 		{
 			switch (this.type)
@@ -164,11 +119,6 @@ namespace elbeRo.Statemachine
 			}
 		}
 
-		/// <summary>
-		/// Binds a store: a float or bool value found in it replaces the current value, otherwise the current value is
-		/// written into it. Null unbinds.
-		/// </summary>
-		/// <param name="parameterStore">The store, or null.</param>
 		internal void Bind(ParameterStore parameterStore)
 		{
 			this.store = parameterStore;
@@ -191,9 +141,6 @@ namespace elbeRo.Statemachine
 			}
 		}
 
-		/// <summary>
-		/// Writes a float or bool value into the bound store.
-		/// </summary>
 		private void WriteToStore()
 		{
 			if (this.store == null)

@@ -5,40 +5,21 @@ namespace elbeRo.Statemachine
 	using elbeRo.Graphs;
 	using UnityEngine;
 
-	/// <summary>
-	/// Runs the graph of a <see cref="StatemachineController"/>. The owner calls <see cref="Start"/> once and
-	/// <see cref="Update"/> every frame. Each Update advances the time in the current state, takes the first transition
-	/// that holds (those of the current state first, then those of each enclosing statemachine outwards), clears the
-	/// triggers and enters the target's state (a statemachine is entered through its default node).
-	/// </summary>
+	/// <summary>Runs the graph of a <see cref="StatemachineController"/>. The owner calls <see cref="Start"/> once and <see cref="Update"/> every frame. Each Update advances the time in the current state, takes the first transition that holds (those of the current state first, then those of each enclosing statemachine outwards), clears the triggers and enters the target's state (a statemachine is entered through its default node).</summary>
 	public class StatemachineRuntime : IDisposable
 	{
 		#region Fields
 
-		/// <summary>
-		/// The time spent in the current state, in seconds.
-		/// </summary>
 		protected float time;
 
-		/// <summary>
-		/// The current state, or null before Start.
-		/// </summary>
 		private IState current;
 
-		/// <summary>
-		/// Whether the runtime was disposed.
-		/// </summary>
 		private bool disposed;
 
 		#endregion
 
 		#region Constructors
 
-		/// <summary>
-		/// Creates a runtime for the controller, registers it as the controller's runtime and puts the parameters back
-		/// to their defaults.
-		/// </summary>
-		/// <param name="controller">The controller asset.</param>
 		public StatemachineRuntime(StatemachineController controller)
 		{
 			this.Controller = controller;
@@ -51,28 +32,16 @@ namespace elbeRo.Statemachine
 
 		#region Events
 
-		/// <summary>
-		/// Raised after a state is entered (and its actions ran), with the state left before.
-		/// </summary>
 		public event StateEventHandler OnStateEnter;
 
-		/// <summary>
-		/// Raised before a state is left, with the state entered next.
-		/// </summary>
 		public event StateEventHandler OnStateExit;
 
 		#endregion
 
 		#region Properties
 
-		/// <summary>
-		/// Gets the controller.
-		/// </summary>
 		public StatemachineController Controller { get; private set; }
 
-		/// <summary>
-		/// Gets the root statemachine of the controller.
-		/// </summary>
 		public SerializedStatemachine Statemachine
 		{
 			get { return this.Controller.Statemachine; }
@@ -82,10 +51,6 @@ namespace elbeRo.Statemachine
 
 		#region Operators
 
-		/// <summary>
-		/// A runtime tests true while it exists and is not disposed.
-		/// </summary>
-		/// <param name="runtime">The runtime.</param>
 		public static implicit operator bool(StatemachineRuntime runtime)
 		{
 			return !(runtime is null) && !runtime.disposed;
@@ -95,9 +60,6 @@ namespace elbeRo.Statemachine
 
 		#region Methods
 
-		/// <summary>
-		/// Enters the default state of the root statemachine.
-		/// </summary>
 		public virtual void Start()
 		{
 			SerializedState state = EntryOf(this.Statemachine);
@@ -110,11 +72,6 @@ namespace elbeRo.Statemachine
 			this.SetState(state);
 		}
 
-		/// <summary>
-		/// Leaves the current state (OnStateExit) and enters the given one: the time restarts at 0, the state's actions
-		/// get OnStateEnter in order, then OnStateEnter is raised.
-		/// </summary>
-		/// <param name="state">The state to enter.</param>
 		public virtual void SetState(IState state)
 		{
 			IState last = this.current;
@@ -148,9 +105,6 @@ namespace elbeRo.Statemachine
 			}
 		}
 
-		/// <summary>
-		/// Advances the runtime by one frame (<see cref="Time.deltaTime"/>) and takes at most one transition.
-		/// </summary>
 		public void Update()
 		{
 			if (this.disposed || this.current == null)
@@ -192,10 +146,6 @@ namespace elbeRo.Statemachine
 			}
 		}
 
-		/// <summary>
-		/// Stops the runtime without leaving the current state (no OnStateExit) and unregisters it from the controller.
-		/// Handlers stay subscribed; a Dispose from a state's action still lets that state's OnStateEnter be raised.
-		/// </summary>
 		public void Dispose()
 		{
 			this.disposed = true;
@@ -206,11 +156,6 @@ namespace elbeRo.Statemachine
 			}
 		}
 
-		/// <summary>
-		/// Gets the state entered for a node: the node itself for a state, the default node's entry for a statemachine.
-		/// </summary>
-		/// <param name="node">The node.</param>
-		/// <returns>The state, or null when a statemachine is empty.</returns>
 		private static SerializedState EntryOf(SerializedNode node)
 		{
 			while (node is SerializedStatemachine)

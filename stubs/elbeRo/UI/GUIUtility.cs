@@ -3,16 +3,10 @@ using UnityEngine;
 
 namespace elbeRo.UI
 {
-	/// <summary>
-	/// GUI helpers.
-	/// </summary>
+	/// <summary>GUI helpers.</summary>
 	public static class GUIUtility
 	{
 		#region Methods
-		/// <summary>
-		/// Gets the first active camera whose culling mask contains <paramref name="layer"/>, or
-		/// null.
-		/// </summary>
 		public static Camera FindCameraForLayer(int layer)
 		{
 			Camera[] cameras = Object.FindObjectsOfType<Camera>();

@@ -3,9 +3,7 @@ using PetHotel.GameLogic.Player;
 
 namespace PetHotel.GameLogic.Minigames.Statemachine
 {
-	/// <summary>
-	/// Cleans the enclosure (LocalPlayer.CleanEnclosure); a clean one refuses it.
-	/// </summary>
+	/// <summary>Cleans the enclosure (LocalPlayer.CleanEnclosure); a clean one refuses it.</summary>
 	public sealed class CleanEnclosure : AbstractMinigameAction
 	{
 

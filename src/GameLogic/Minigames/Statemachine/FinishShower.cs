@@ -12,9 +12,7 @@ namespace PetHotel.GameLogic.Minigames.Statemachine
 	{
 
 		#region Variables
-		/// <summary>
-		/// The seconds until the minigame stops.
-		/// </summary>
+		/// <summary>The seconds until the minigame stops.</summary>
 		[SerializeField]
 		private float delay;
 		#endregion

@@ -3,9 +3,7 @@ using PetHotel.GameLogic.Player;
 
 namespace PetHotel.GameLogic.Minigames.Statemachine
 {
-	/// <summary>
-	/// Fills the food bowl of the enclosure with one of its food items (LocalPlayer.GiveFood); a filled bowl or an empty stock refuses it.
-	/// </summary>
+	/// <summary>Fills the food bowl of the enclosure with one of its food items (LocalPlayer.GiveFood); a filled bowl or an empty stock refuses it.</summary>
 	public sealed class GiveFood : AbstractMinigameAction
 	{
 

@@ -3,9 +3,7 @@ using PetHotel.GameLogic.Player;
 
 namespace PetHotel.GameLogic.Minigames.Statemachine
 {
-	/// <summary>
-	/// Gives the first animal of the enclosure one treat (LocalPlayer.GiveTreat), which makes it happier; one treat per enclosure and day.
-	/// </summary>
+	/// <summary>Gives the first animal of the enclosure one treat (LocalPlayer.GiveTreat), which makes it happier; one treat per enclosure and day.</summary>
 	public sealed class GiveTreat : AbstractMinigameAction
 	{
 

@@ -3,9 +3,7 @@ using PetHotel.GameLogic.Player;
 
 namespace PetHotel.GameLogic.Minigames.Statemachine
 {
-	/// <summary>
-	/// Fills the water bowl of the enclosure (LocalPlayer.GiveWater); a filled bowl refuses it.
-	/// </summary>
+	/// <summary>Fills the water bowl of the enclosure (LocalPlayer.GiveWater); a filled bowl refuses it.</summary>
 	public sealed class GiveWater : AbstractMinigameAction
 	{
 

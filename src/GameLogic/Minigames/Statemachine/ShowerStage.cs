@@ -19,15 +19,11 @@ namespace PetHotel.GameLogic.Minigames.Statemachine
 	{
 
 		#region Variables
-		/// <summary>
-		/// The effect the tool works on.
-		/// </summary>
+		/// <summary>The effect the tool works on.</summary>
 		[SerializeField]
 		private AnimalShowerEffects.Type effect;
 
-		/// <summary>
-		/// Whether the tool stops the effect (rinses the foam off, dries) instead of starting it.
-		/// </summary>
+		/// <summary>Whether the tool stops the effect (rinses the foam off, dries) instead of starting it.</summary>
 		[SerializeField]
 		private bool stopEffect;
 		#endregion
@@ -42,9 +38,7 @@ namespace PetHotel.GameLogic.Minigames.Statemachine
 			Coroutine.Create(this.Wash(this.Runtime));
 		}
 
-		/// <summary>
-		/// Runs each frame until the stage is done or the minigame stops.
-		/// </summary>
+		/// <summary>Runs each frame until the stage is done or the minigame stops.</summary>
 		/// <param name="runtime">The minigame.</param>
 		private IEnumerator Wash(MinigameRuntime runtime)
 		{

@@ -9,18 +9,14 @@ namespace PetHotel.GameLogic.Quests.Goals
 	public abstract class AbstractGoal : ScriptableObject
 	{
 		#region Variables
-		/// <summary>
-		/// The amount to reach.
-		/// </summary>
+		/// <summary>The amount to reach.</summary>
 		[SerializeField]
 		private int amount = 1;
 		#endregion
 
 
 		#region Properties
-		/// <summary>
-		/// Gets the amount to reach.
-		/// </summary>
+		/// <summary>Gets the amount to reach.</summary>
 		/// <value>The amount.</value>
 		public int Amount
 		{
@@ -30,9 +26,7 @@ namespace PetHotel.GameLogic.Quests.Goals
 
 
 		#region Methods
-		/// <summary>
-		/// Gets whether progress of this goal's kind counts for this goal.
-		/// </summary>
+		/// <summary>Gets whether progress of this goal's kind counts for this goal.</summary>
 		/// <returns><c>true</c> if it counts.</returns>
 		/// <param name="progress">The progress.</param>
 		public abstract bool Accepts(QuestProgress progress);

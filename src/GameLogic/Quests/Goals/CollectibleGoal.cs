@@ -4,15 +4,11 @@ using UnityEngine;
 
 namespace PetHotel.GameLogic.Quests.Goals
 {
-	/// <summary>
-	/// A goal counting collected collectibles, of one item or of any item.
-	/// </summary>
+	/// <summary>A goal counting collected collectibles, of one item or of any item.</summary>
 	public sealed class CollectibleGoal : AbstractGoal
 	{
 		#region Variables
-		/// <summary>
-		/// The item to collect; none counts every collectible.
-		/// </summary>
+		/// <summary>The item to collect; none counts every collectible.</summary>
 		[SerializeField]
 		private ItemSettings item;
 		#endregion

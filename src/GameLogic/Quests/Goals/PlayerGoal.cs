@@ -9,43 +9,29 @@ namespace PetHotel.GameLogic.Quests.Goals
 	public sealed class PlayerGoal : AbstractGoal
 	{
 		#region Types
-		/// <summary>
-		/// The player actions a goal can count.
-		/// </summary>
+		/// <summary>The player actions a goal can count.</summary>
 		public enum TriggerType
 		{
-			/// <summary>
-			/// Credits paid as mission rewards.
-			/// </summary>
+			/// <summary>Credits paid as mission rewards.</summary>
 			MissionReward,
 
-			/// <summary>
-			/// Credits earned in any way.
-			/// </summary>
+			/// <summary>Credits earned in any way.</summary>
 			AddCredits,
 
-			/// <summary>
-			/// Credits spent.
-			/// </summary>
+			/// <summary>Credits spent.</summary>
 			RemoveCredits,
 
-			/// <summary>
-			/// Days ended.
-			/// </summary>
+			/// <summary>Days ended.</summary>
 			DayCycle,
 
-			/// <summary>
-			/// Daily spins made.
-			/// </summary>
+			/// <summary>Daily spins made.</summary>
 			DailySpin
 		}
 		#endregion
 
 
 		#region Variables
-		/// <summary>
-		/// The action counted.
-		/// </summary>
+		/// <summary>The action counted.</summary>
 		[SerializeField]
 		private TriggerType trigger;
 		#endregion

@@ -17,37 +17,27 @@ namespace PetHotel.GameLogic.Quests.Records
 	public sealed class QuestRecord : SerializedUnique
 	{
 		#region Variables
-		/// <summary>
-		/// The quest.
-		/// </summary>
+		/// <summary>The quest.</summary>
 		[SerializeField]
 		[DataMember]
 		private AssetRef<QuestSettings> questSettings;
 
-		/// <summary>
-		/// The progress of each goal, by goal index.
-		/// </summary>
+		/// <summary>The progress of each goal, by goal index.</summary>
 		[SerializeField]
 		[DataMember]
 		private List<int> progress = new List<int>();
 
-		/// <summary>
-		/// Whether the quest was not looked at yet.
-		/// </summary>
+		/// <summary>Whether the quest was not looked at yet.</summary>
 		[SerializeField]
 		[DataMember]
 		private bool isNew;
 
-		/// <summary>
-		/// Whether all goals were reached.
-		/// </summary>
+		/// <summary>Whether all goals were reached.</summary>
 		[SerializeField]
 		[DataMember]
 		private bool succeeded;
 
-		/// <summary>
-		/// Whether the reward was paid.
-		/// </summary>
+		/// <summary>Whether the reward was paid.</summary>
 		[SerializeField]
 		[DataMember]
 		private bool rewarded;
@@ -68,24 +58,18 @@ namespace PetHotel.GameLogic.Quests.Records
 
 
 		#region Properties
-		/// <summary>
-		/// Gets the quest.
-		/// </summary>
+		/// <summary>Gets the quest.</summary>
 		[IgnoreDataMember]
 		public QuestSettings Settings
 		{
 			get { return this.questSettings; }
 		}
 
-		/// <summary>
-		/// Gets or sets the runtime controller while the quest is registered with the QuestManager.
-		/// </summary>
+		/// <summary>Gets or sets the runtime controller while the quest is registered with the QuestManager.</summary>
 		[IgnoreDataMember]
 		public QuestController Controller { get; set; }
 
-		/// <summary>
-		/// Gets or sets whether the quest was not looked at yet.
-		/// </summary>
+		/// <summary>Gets or sets whether the quest was not looked at yet.</summary>
 		[IgnoreDataMember]
 		public bool IsNew
 		{
@@ -93,9 +77,7 @@ namespace PetHotel.GameLogic.Quests.Records
 			set { this.isNew = value; }
 		}
 
-		/// <summary>
-		/// Gets whether all goals were reached; the reward can then be claimed.
-		/// </summary>
+		/// <summary>Gets whether all goals were reached; the reward can then be claimed.</summary>
 		[IgnoreDataMember]
 		public bool IsSucceeded
 		{
@@ -103,9 +85,7 @@ namespace PetHotel.GameLogic.Quests.Records
 			internal set { this.succeeded = value; }
 		}
 
-		/// <summary>
-		/// Gets whether the reward was paid.
-		/// </summary>
+		/// <summary>Gets whether the reward was paid.</summary>
 		[IgnoreDataMember]
 		public bool IsRewarded
 		{
@@ -113,9 +93,7 @@ namespace PetHotel.GameLogic.Quests.Records
 			internal set { this.rewarded = value; }
 		}
 
-		/// <summary>
-		/// Gets the progress over all goals, each counted up to its amount.
-		/// </summary>
+		/// <summary>Gets the progress over all goals, each counted up to its amount.</summary>
 		[IgnoreDataMember]
 		public int Progress
 		{
@@ -133,9 +111,7 @@ namespace PetHotel.GameLogic.Quests.Records
 			}
 		}
 
-		/// <summary>
-		/// Gets the sum of the amounts of all goals.
-		/// </summary>
+		/// <summary>Gets the sum of the amounts of all goals.</summary>
 		[IgnoreDataMember]
 		public int Target
 		{
@@ -156,9 +132,7 @@ namespace PetHotel.GameLogic.Quests.Records
 
 
 		#region Methods
-		/// <summary>
-		/// Gets the progress of a goal.
-		/// </summary>
+		/// <summary>Gets the progress of a goal.</summary>
 		/// <returns>The progress.</returns>
 		/// <param name="index">The goal index.</param>
 		public int GetProgress(int index)
@@ -166,9 +140,7 @@ namespace PetHotel.GameLogic.Quests.Records
 			return index < this.progress.Count ? this.progress[index] : 0;
 		}
 
-		/// <summary>
-		/// Sets the progress of a goal.
-		/// </summary>
+		/// <summary>Sets the progress of a goal.</summary>
 		/// <param name="index">The goal index.</param>
 		/// <param name="value">The progress.</param>
 		internal void SetProgress(int index, int value)
@@ -181,9 +153,7 @@ namespace PetHotel.GameLogic.Quests.Records
 			this.progress[index] = value;
 		}
 
-		/// <summary>
-		/// Repairs the list, which the serializer leaves null when it was missing.
-		/// </summary>
+		/// <summary>Repairs the list, which the serializer leaves null when it was missing.</summary>
 		/// <param name="context">The streaming context.</param>
 		[OnDeserialized]
 		private void OnDeserialized(StreamingContext context)

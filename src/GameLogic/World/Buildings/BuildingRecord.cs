@@ -19,30 +19,22 @@ namespace PetHotel.GameLogic.World.Buildings
 	public sealed class BuildingRecord : SerializedUnique
 	{
 		#region Variables
-		/// <summary>
-		/// The id of the building settings.
-		/// </summary>
+		/// <summary>The id of the building settings.</summary>
 		[SerializeField]
 		[DataMember]
 		private string buildingSettingsId = IdAsset.InvalidId;
 
-		/// <summary>
-		/// Unlocked or not.
-		/// </summary>
+		/// <summary>Unlocked or not.</summary>
 		[SerializeField]
 		[DataMember]
 		private bool isUnlocked;
 
-		/// <summary>
-		/// The GuidHash of the state the statemachine was in; 0 when none was saved.
-		/// </summary>
+		/// <summary>The GuidHash of the state the statemachine was in; 0 when none was saved.</summary>
 		[SerializeField]
 		[DataMember]
 		private int currentStateUniqueHash;
 
-		/// <summary>
-		/// The statemachine's parameters; the live store while the building runs.
-		/// </summary>
+		/// <summary>The statemachine's parameters; the live store while the building runs.</summary>
 		[DataMember]
 		private ParameterStore parameters = new ParameterStore();
 
@@ -54,16 +46,12 @@ namespace PetHotel.GameLogic.World.Buildings
 		[DataMember]
 		private List<UpgradeStateRecord> upgradeStateRecords = new List<UpgradeStateRecord>();
 
-		/// <summary>
-		/// The enclosures.
-		/// </summary>
+		/// <summary>The enclosures.</summary>
 		[SerializeField]
 		[DataMember]
 		private List<EnclosureRecord> enclosures = new List<EnclosureRecord>();
 
-		/// <summary>
-		/// The settings, once resolved.
-		/// </summary>
+		/// <summary>The settings, once resolved.</summary>
 		[NonSerialized]
 		[IgnoreDataMember]
 		private BuildingSettings cachedSettings;
@@ -88,18 +76,14 @@ namespace PetHotel.GameLogic.World.Buildings
 
 
 		#region Properties
-		/// <summary>
-		/// Gets the settings id.
-		/// </summary>
+		/// <summary>Gets the settings id.</summary>
 		[IgnoreDataMember]
 		public string SettingsId
 		{
 			get { return this.buildingSettingsId; }
 		}
 
-		/// <summary>
-		/// Gets the settings; after a load they are looked up by id in the building database.
-		/// </summary>
+		/// <summary>Gets the settings; after a load they are looked up by id in the building database.</summary>
 		[IgnoreDataMember]
 		public BuildingSettings Settings
 		{
@@ -113,15 +97,11 @@ namespace PetHotel.GameLogic.World.Buildings
 			}
 		}
 
-		/// <summary>
-		/// Gets or sets the controller; set and cleared by the BuildingController.
-		/// </summary>
+		/// <summary>Gets or sets the controller; set and cleared by the BuildingController.</summary>
 		[IgnoreDataMember]
 		public BuildingController Controller { get; set; }
 
-		/// <summary>
-		/// Gets or sets whether the building is unlocked.
-		/// </summary>
+		/// <summary>Gets or sets whether the building is unlocked.</summary>
 		[IgnoreDataMember]
 		public bool IsUnlocked
 		{
@@ -129,27 +109,21 @@ namespace PetHotel.GameLogic.World.Buildings
 			set { this.isUnlocked = value; }
 		}
 
-		/// <summary>
-		/// Gets whether one of the enclosures is dirty.
-		/// </summary>
+		/// <summary>Gets whether one of the enclosures is dirty.</summary>
 		[IgnoreDataMember]
 		public bool IsDirty
 		{
 			get { return this.FindFirst(e => e.IsDirty) != null; }
 		}
 
-		/// <summary>
-		/// Gets the saved state (the GuidHash that SerializedStatemachine.FindNode takes), or 0.
-		/// </summary>
+		/// <summary>Gets the saved state (the GuidHash that SerializedStatemachine.FindNode takes), or 0.</summary>
 		[IgnoreDataMember]
 		public int CurrentStateUniqueHash
 		{
 			get { return this.currentStateUniqueHash; }
 		}
 
-		/// <summary>
-		/// Gets the parameter store that the building's statemachine reads and writes.
-		/// </summary>
+		/// <summary>Gets the parameter store that the building's statemachine reads and writes.</summary>
 		[IgnoreDataMember]
 		public ParameterStore Parameters
 		{
@@ -159,27 +133,21 @@ namespace PetHotel.GameLogic.World.Buildings
 
 
 		#region Methods
-		/// <summary>
-		/// Saves the state the runtime is in; null saves "none".
-		/// </summary>
+		/// <summary>Saves the state the runtime is in; null saves "none".</summary>
 		/// <param name="state">The state.</param>
 		public void SetState(BuildingState state)
 		{
 			this.currentStateUniqueHash = state ? state.GuidHash : 0;
 		}
 
-		/// <summary>
-		/// Gets the runtime of the building, or null while the building is not in the scene.
-		/// </summary>
+		/// <summary>Gets the runtime of the building, or null while the building is not in the scene.</summary>
 		/// <returns>The runtime.</returns>
 		public BuildingRuntime GetRuntime()
 		{
 			return this.Controller ? this.Controller.Runtime : null;
 		}
 
-		/// <summary>
-		/// Gets the settings the runtime runs on, or the settings when there is no runtime.
-		/// </summary>
+		/// <summary>Gets the settings the runtime runs on, or the settings when there is no runtime.</summary>
 		/// <returns>The settings.</returns>
 		public BuildingSettings GetRuntimeSettings()
 		{
@@ -187,9 +155,7 @@ namespace PetHotel.GameLogic.World.Buildings
 			return runtime ? runtime.BuildingInstance : this.Settings;
 		}
 
-		/// <summary>
-		/// Finds the first enclosure that matches.
-		/// </summary>
+		/// <summary>Finds the first enclosure that matches.</summary>
 		/// <param name="predicate">The test.</param>
 		/// <returns>The enclosure, or null.</returns>
 		public EnclosureRecord FindFirst(Predicate<EnclosureRecord> predicate)
@@ -205,9 +171,7 @@ namespace PetHotel.GameLogic.World.Buildings
 			return null;
 		}
 
-		/// <summary>
-		/// Runs the callback for every enclosure, on a snapshot.
-		/// </summary>
+		/// <summary>Runs the callback for every enclosure, on a snapshot.</summary>
 		/// <param name="callback">The callback.</param>
 		public void ForEachEnclosure(Action<EnclosureRecord> callback)
 		{
@@ -218,9 +182,7 @@ namespace PetHotel.GameLogic.World.Buildings
 			}
 		}
 
-		/// <summary>
-		/// Finds the record of an enclosure by its settings, or creates it; links it to this building.
-		/// </summary>
+		/// <summary>Finds the record of an enclosure by its settings, or creates it; links it to this building.</summary>
 		/// <param name="settings">The enclosure settings.</param>
 		/// <returns>The enclosure record; null for null settings.</returns>
 		public EnclosureRecord LoadOrCreateEnclosure(EnclosureSettings settings)
@@ -261,9 +223,7 @@ namespace PetHotel.GameLogic.World.Buildings
 			return record != null;
 		}
 
-		/// <summary>
-		/// Finds the record of an upgrade state; one is created if the state has none yet.
-		/// </summary>
+		/// <summary>Finds the record of an upgrade state; one is created if the state has none yet.</summary>
 		/// <param name="state">The upgrade state.</param>
 		/// <param name="record">The record, or null for a null state.</param>
 		/// <returns>true unless the state is null.</returns>
@@ -285,9 +245,7 @@ namespace PetHotel.GameLogic.World.Buildings
 			return true;
 		}
 
-		/// <summary>
-		/// Gets whether an upgrade state is unlocked.
-		/// </summary>
+		/// <summary>Gets whether an upgrade state is unlocked.</summary>
 		/// <param name="state">The upgrade state.</param>
 		/// <returns>true if its record is unlocked.</returns>
 		public bool IsUpgradeUnlocked(UpgradeState state)
@@ -331,9 +289,7 @@ namespace PetHotel.GameLogic.World.Buildings
 			return settings.BreadthFirstBottomUp(state, s => s is UpgradeState && (UpgradeState)s != state) as UpgradeState;
 		}
 
-		/// <summary>
-		/// Gets the current level: the highest level among the unlocked upgrade states, or 0.
-		/// </summary>
+		/// <summary>Gets the current level: the highest level among the unlocked upgrade states, or 0.</summary>
 		/// <returns>The level.</returns>
 		public int GetCurrentLevel()
 		{
@@ -350,9 +306,7 @@ namespace PetHotel.GameLogic.World.Buildings
 			return level;
 		}
 
-		/// <summary>
-		/// Gets the first upgrade state of a level.
-		/// </summary>
+		/// <summary>Gets the first upgrade state of a level.</summary>
 		/// <param name="level">The level.</param>
 		/// <param name="includeLocked">false to only return an unlocked state.</param>
 		/// <returns>The state, or null.</returns>
@@ -399,9 +353,7 @@ namespace PetHotel.GameLogic.World.Buildings
 			}
 		}
 
-		/// <summary>
-		/// Repairs what the DataContract serializer leaves null and links the enclosures back.
-		/// </summary>
+		/// <summary>Repairs what the DataContract serializer leaves null and links the enclosures back.</summary>
 		[OnDeserialized]
 		private void OnDeserialized(StreamingContext context)
 		{

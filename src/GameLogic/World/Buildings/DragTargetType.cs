@@ -4,39 +4,25 @@ namespace PetHotel.GameLogic.World.Buildings {
 	/// target whose type equals its own, so the values are compared one to one (no flags).
 	/// </summary>
 	public enum DragTargetType {
-		/// <summary>
-		/// The default of a target that takes no care item.
-		/// </summary>
+		/// <summary>The default of a target that takes no care item.</summary>
 		Move = 0,
 
-		/// <summary>
-		/// Takes food (the food bowl).
-		/// </summary>
+		/// <summary>Takes food (the food bowl).</summary>
 		Food,
 
-		/// <summary>
-		/// Takes water (the water bowl).
-		/// </summary>
+		/// <summary>Takes water (the water bowl).</summary>
 		Water,
 
-		/// <summary>
-		/// Takes the cleaning tool.
-		/// </summary>
+		/// <summary>Takes the cleaning tool.</summary>
 		Clean,
 
-		/// <summary>
-		/// Takes a treat.
-		/// </summary>
+		/// <summary>Takes a treat.</summary>
 		Treat,
 
-		/// <summary>
-		/// Takes the petting hand.
-		/// </summary>
+		/// <summary>Takes the petting hand.</summary>
 		Pet,
 
-		/// <summary>
-		/// Takes the item that starts the animal's custom minigame.
-		/// </summary>
+		/// <summary>Takes the item that starts the animal's custom minigame.</summary>
 		CustomMinigame
 	}
 }

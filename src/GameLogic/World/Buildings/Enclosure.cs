@@ -11,9 +11,7 @@ namespace PetHotel.GameLogic.World.Buildings {
 	/// </summary>
 	[AddComponentMenu("PetHotel/GameLogic/World/Buildings/Buildings: Enclosure")]
 	public sealed class Enclosure : CachedMonoBehaviour, IEnclosureDragTarget, IPointerClickHandler {
-		/// <summary>
-		/// Null means the enclosure is skipped: it gets no record and no controller.
-		/// </summary>
+		/// <summary>Null means the enclosure is skipped: it gets no record and no controller.</summary>
 		[SerializeField]
 		[HeaderAttribute("Settings")]
 		private EnclosureSettings settings = null;
@@ -39,9 +37,7 @@ namespace PetHotel.GameLogic.World.Buildings {
 			get { return this.spawnpoints; }
 		}
 
-		/// <summary>
-		/// Null until an EnclosureController has been attached to this enclosure.
-		/// </summary>
+		/// <summary>Null until an EnclosureController has been attached to this enclosure.</summary>
 		public EnclosureController Controller { get; set; }
 
 		/// <summary>
@@ -65,9 +61,7 @@ namespace PetHotel.GameLogic.World.Buildings {
 			get { return GetComponentsInChildren<IEnclosureDragTarget>(false); }
 		}
 
-		/// <summary>
-		/// The enclosure takes the cleaning tool.
-		/// </summary>
+		/// <summary>The enclosure takes the cleaning tool.</summary>
 		public DragTargetType DragTarget {
 			get { return DragTargetType.Clean; }
 		}

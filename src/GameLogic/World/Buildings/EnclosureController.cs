@@ -66,9 +66,7 @@ namespace PetHotel.GameLogic.World.Buildings {
 			get { return this.Record.WaterBowlState; }
 		}
 
-		/// <summary>
-		/// Follows the enclosure's collider, like AbstractBuilding.IsInteractable.
-		/// </summary>
+		/// <summary>Follows the enclosure's collider, like AbstractBuilding.IsInteractable.</summary>
 		public bool IsInteractable {
 			get { return this.Enclosure && this.Enclosure.IsInteractable; }
 			set {
@@ -112,9 +110,7 @@ namespace PetHotel.GameLogic.World.Buildings {
 			}
 		}
 
-		/// <summary>
-		/// Returns the first animal spawned into this enclosure that matches, in spawn order.
-		/// </summary>
+		/// <summary>Returns the first animal spawned into this enclosure that matches, in spawn order.</summary>
 		public AnimalController FindFirst(Predicate<AnimalController> predicate) {
 			for (int i = 0, count = this.animals.Count; i < count; ++i) {
 				if (predicate(this.animals[i])) {
@@ -141,9 +137,7 @@ namespace PetHotel.GameLogic.World.Buildings {
 			return free.Count > 0 ? free[UnityEngine.Random.Range(0, free.Count)] : null;
 		}
 
-		/// <summary>
-		/// Finds a spawnpoint of the enclosure by its Guid, or null.
-		/// </summary>
+		/// <summary>Finds a spawnpoint of the enclosure by its Guid, or null.</summary>
 		public Spawnpoint GetSpawnpoint(string guid) {
 			var spawnpoints = this.Enclosure.Spawnpoints;
 			for (int i = 0; i < spawnpoints.Length; i++) {
@@ -196,9 +190,7 @@ namespace PetHotel.GameLogic.World.Buildings {
 			}
 		}
 
-		/// <summary>
-		/// Registers an animal spawned into this enclosure.
-		/// </summary>
+		/// <summary>Registers an animal spawned into this enclosure.</summary>
 		public void AddAnimal(AnimalController animal) {
 			if (animal && !this.animals.Contains(animal)) {
 				this.animals.Add(animal);
@@ -209,9 +201,7 @@ namespace PetHotel.GameLogic.World.Buildings {
 			return this.animals.Remove(animal);
 		}
 
-		/// <summary>
-		/// Disposes the object controllers and clears both links.
-		/// </summary>
+		/// <summary>Disposes the object controllers and clears both links.</summary>
 		public void Dispose() {
 			int count = this.interactableObjects.Count;
 			while (--count >= 0) {
@@ -230,9 +220,7 @@ namespace PetHotel.GameLogic.World.Buildings {
 			}
 		}
 
-		/// <summary>
-		/// Null check by reference only, with no Unity object semantics.
-		/// </summary>
+		/// <summary>Null check by reference only, with no Unity object semantics.</summary>
 		public static implicit operator bool(EnclosureController obj) {
 			return !ReferenceEquals(obj, null);
 		}

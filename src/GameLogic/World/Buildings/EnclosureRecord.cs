@@ -17,72 +17,52 @@ namespace PetHotel.GameLogic.World.Buildings
 	public sealed class EnclosureRecord : SerializedUnique
 	{
 		#region Variables
-		/// <summary>
-		/// The id of the enclosure settings.
-		/// </summary>
+		/// <summary>The id of the enclosure settings.</summary>
 		[SerializeField]
 		[DataMember]
 		private string enclosureSettingsId;
 
-		/// <summary>
-		/// Unlocked or not.
-		/// </summary>
+		/// <summary>Unlocked or not.</summary>
 		[SerializeField]
 		[DataMember]
 		private bool isUnlocked;
 
-		/// <summary>
-		/// Dirty or not.
-		/// </summary>
+		/// <summary>Dirty or not.</summary>
 		[SerializeField]
 		[DataMember]
 		private bool isDirty;
 
-		/// <summary>
-		/// The food bowl.
-		/// </summary>
+		/// <summary>The food bowl.</summary>
 		[SerializeField]
 		[DataMember]
 		private BowlState foodBowlState = BowlState.Empty;
 
-		/// <summary>
-		/// The water bowl.
-		/// </summary>
+		/// <summary>The water bowl.</summary>
 		[SerializeField]
 		[DataMember]
 		private BowlState waterBowlState = BowlState.Empty;
 
-		/// <summary>
-		/// A treat was given today.
-		/// </summary>
+		/// <summary>A treat was given today.</summary>
 		[SerializeField]
 		[DataMember]
 		private bool usedTreat;
 
-		/// <summary>
-		/// A pet was asked for and not yet handled.
-		/// </summary>
+		/// <summary>A pet was asked for and not yet handled.</summary>
 		[SerializeField]
 		[DataMember]
 		private bool petAnimal;
 
-		/// <summary>
-		/// The animals staying in the enclosure; this record owns them.
-		/// </summary>
+		/// <summary>The animals staying in the enclosure; this record owns them.</summary>
 		[SerializeField]
 		[DataMember]
 		private List<AnimalRecord> animals = new List<AnimalRecord>();
 
-		/// <summary>
-		/// The interactable objects of the enclosure.
-		/// </summary>
+		/// <summary>The interactable objects of the enclosure.</summary>
 		[SerializeField]
 		[DataMember]
 		private List<InteractableObjectRecord> interactableObjects = new List<InteractableObjectRecord>();
 
-		/// <summary>
-		/// The settings, once known.
-		/// </summary>
+		/// <summary>The settings, once known.</summary>
 		[NonSerialized]
 		[IgnoreDataMember]
 		private EnclosureSettings cachedSettings;
@@ -105,9 +85,7 @@ namespace PetHotel.GameLogic.World.Buildings
 
 
 		#region Properties
-		/// <summary>
-		/// Gets the settings id.
-		/// </summary>
+		/// <summary>Gets the settings id.</summary>
 		[IgnoreDataMember]
 		public string SettingsId
 		{
@@ -131,21 +109,15 @@ namespace PetHotel.GameLogic.World.Buildings
 			}
 		}
 
-		/// <summary>
-		/// Gets or sets the building the enclosure belongs to.
-		/// </summary>
+		/// <summary>Gets or sets the building the enclosure belongs to.</summary>
 		[IgnoreDataMember]
 		public BuildingRecord Building { get; set; }
 
-		/// <summary>
-		/// Gets or sets the controller; set and cleared by the EnclosureController.
-		/// </summary>
+		/// <summary>Gets or sets the controller; set and cleared by the EnclosureController.</summary>
 		[IgnoreDataMember]
 		public EnclosureController Controller { get; set; }
 
-		/// <summary>
-		/// Gets or sets whether the enclosure is unlocked. A change shows on the enclosure at once.
-		/// </summary>
+		/// <summary>Gets or sets whether the enclosure is unlocked. A change shows on the enclosure at once.</summary>
 		[IgnoreDataMember]
 		public bool IsUnlocked
 		{
@@ -157,9 +129,7 @@ namespace PetHotel.GameLogic.World.Buildings
 			}
 		}
 
-		/// <summary>
-		/// Gets or sets whether the enclosure is dirty.
-		/// </summary>
+		/// <summary>Gets or sets whether the enclosure is dirty.</summary>
 		[IgnoreDataMember]
 		public bool IsDirty
 		{
@@ -167,18 +137,14 @@ namespace PetHotel.GameLogic.World.Buildings
 			set { this.isDirty = value; }
 		}
 
-		/// <summary>
-		/// Gets whether no animal stays in the enclosure.
-		/// </summary>
+		/// <summary>Gets whether no animal stays in the enclosure.</summary>
 		[IgnoreDataMember]
 		public bool IsEmpty
 		{
 			get { return this.animals.Count == 0; }
 		}
 
-		/// <summary>
-		/// Gets or sets the food bowl state. A change shows on the bowl at once.
-		/// </summary>
+		/// <summary>Gets or sets the food bowl state. A change shows on the bowl at once.</summary>
 		[IgnoreDataMember]
 		public BowlState FoodBowlState
 		{
@@ -190,9 +156,7 @@ namespace PetHotel.GameLogic.World.Buildings
 			}
 		}
 
-		/// <summary>
-		/// Gets or sets the water bowl state. A change shows on the bowl at once.
-		/// </summary>
+		/// <summary>Gets or sets the water bowl state. A change shows on the bowl at once.</summary>
 		[IgnoreDataMember]
 		public BowlState WaterBowlState
 		{
@@ -204,9 +168,7 @@ namespace PetHotel.GameLogic.World.Buildings
 			}
 		}
 
-		/// <summary>
-		/// Gets or sets whether a treat was given today (one treat per enclosure and day).
-		/// </summary>
+		/// <summary>Gets or sets whether a treat was given today (one treat per enclosure and day).</summary>
 		[IgnoreDataMember]
 		public bool UsedTreat
 		{
@@ -214,9 +176,7 @@ namespace PetHotel.GameLogic.World.Buildings
 			set { this.usedTreat = value; }
 		}
 
-		/// <summary>
-		/// Gets or sets whether the player petted the animals today; the night spares them its satisfaction loss.
-		/// </summary>
+		/// <summary>Gets or sets whether the player petted the animals today; the night spares them its satisfaction loss.</summary>
 		[IgnoreDataMember]
 		public bool PetAnimal
 		{
@@ -227,9 +187,7 @@ namespace PetHotel.GameLogic.World.Buildings
 
 
 		#region Methods
-		/// <summary>
-		/// Gets the animal at an index.
-		/// </summary>
+		/// <summary>Gets the animal at an index.</summary>
 		/// <param name="index">The index.</param>
 		/// <returns>The animal, or null out of range.</returns>
 		public AnimalRecord GetAnimal(int index)
@@ -241,9 +199,7 @@ namespace PetHotel.GameLogic.World.Buildings
 			return null;
 		}
 
-		/// <summary>
-		/// Puts an animal into the enclosure and links it back.
-		/// </summary>
+		/// <summary>Puts an animal into the enclosure and links it back.</summary>
 		/// <param name="animal">The animal.</param>
 		/// <returns>false for null or an animal already here.</returns>
 		public bool AddAnimal(AnimalRecord animal)
@@ -278,9 +234,7 @@ namespace PetHotel.GameLogic.World.Buildings
 			return true;
 		}
 
-		/// <summary>
-		/// Runs the callback for each animal, on a snapshot so it may add or remove animals.
-		/// </summary>
+		/// <summary>Runs the callback for each animal, on a snapshot so it may add or remove animals.</summary>
 		/// <param name="callback">The callback.</param>
 		public void ForEachAnimal(Action<AnimalRecord> callback)
 		{
@@ -337,18 +291,14 @@ namespace PetHotel.GameLogic.World.Buildings
 			return record;
 		}
 
-		/// <summary>
-		/// Binds the settings found in the scene, so they need not be looked up again.
-		/// </summary>
+		/// <summary>Binds the settings found in the scene, so they need not be looked up again.</summary>
 		/// <param name="settings">The settings.</param>
 		internal void BindSettings(EnclosureSettings settings)
 		{
 			this.cachedSettings = settings;
 		}
 
-		/// <summary>
-		/// Lets a live controller show the changed state.
-		/// </summary>
+		/// <summary>Lets a live controller show the changed state.</summary>
 		private void UpdateController()
 		{
 			if (this.Controller)

@@ -1,9 +1,7 @@
 using System;
 
 namespace PetHotel.GameLogic.World.Buildings {
-	/// <summary>
-	/// Links one interactable object in the scene with its saved record and shows its lock.
-	/// </summary>
+	/// <summary>Links one interactable object in the scene with its saved record and shows its lock.</summary>
 	public class InteractableObjectController : IDisposable {
 		public InteractableObjectController(InteractableObjectRecord record, InteractableObject interactableObject) {
 			this.Record = record;
@@ -44,9 +42,7 @@ namespace PetHotel.GameLogic.World.Buildings {
 			}
 		}
 
-		/// <summary>
-		/// Null check by reference only, with no Unity object semantics.
-		/// </summary>
+		/// <summary>Null check by reference only, with no Unity object semantics.</summary>
 		public static implicit operator bool(InteractableObjectController obj) {
 			return !ReferenceEquals(obj, null);
 		}

@@ -14,23 +14,17 @@ namespace PetHotel.GameLogic.World.Buildings
 	public sealed class InteractableObjectRecord : SerializedUnique
 	{
 		#region Variables
-		/// <summary>
-		/// The id of the interactable object settings.
-		/// </summary>
+		/// <summary>The id of the interactable object settings.</summary>
 		[SerializeField]
 		[DataMember]
 		private string interactableObjectSettingsId;
 
-		/// <summary>
-		/// Unlocked or not.
-		/// </summary>
+		/// <summary>Unlocked or not.</summary>
 		[SerializeField]
 		[DataMember]
 		private bool isUnlocked;
 
-		/// <summary>
-		/// The settings, once known.
-		/// </summary>
+		/// <summary>The settings, once known.</summary>
 		[NonSerialized]
 		[IgnoreDataMember]
 		private InteractableObjectSettings cachedSettings;
@@ -53,9 +47,7 @@ namespace PetHotel.GameLogic.World.Buildings
 
 
 		#region Properties
-		/// <summary>
-		/// Gets the settings id.
-		/// </summary>
+		/// <summary>Gets the settings id.</summary>
 		[IgnoreDataMember]
 		public string SettingsId
 		{
@@ -79,21 +71,15 @@ namespace PetHotel.GameLogic.World.Buildings
 			}
 		}
 
-		/// <summary>
-		/// Gets or sets the enclosure record the object belongs to.
-		/// </summary>
+		/// <summary>Gets or sets the enclosure record the object belongs to.</summary>
 		[IgnoreDataMember]
 		public EnclosureRecord Enclosure { get; set; }
 
-		/// <summary>
-		/// Gets or sets the controller; set and cleared by the InteractableObjectController.
-		/// </summary>
+		/// <summary>Gets or sets the controller; set and cleared by the InteractableObjectController.</summary>
 		[IgnoreDataMember]
 		public InteractableObjectController Controller { get; set; }
 
-		/// <summary>
-		/// Gets or sets whether the object is unlocked. A change shows on the object at once.
-		/// </summary>
+		/// <summary>Gets or sets whether the object is unlocked. A change shows on the object at once.</summary>
 		[IgnoreDataMember]
 		public bool IsUnlocked
 		{
@@ -112,9 +98,7 @@ namespace PetHotel.GameLogic.World.Buildings
 
 
 		#region Methods
-		/// <summary>
-		/// Binds the settings found in the scene, so they need not be looked up again.
-		/// </summary>
+		/// <summary>Binds the settings found in the scene, so they need not be looked up again.</summary>
 		/// <param name="settings">The settings.</param>
 		internal void BindSettings(InteractableObjectSettings settings)
 		{

@@ -4,34 +4,22 @@ namespace PetHotel.GameLogic.World.Buildings {
 	/// value that allows the upgrade.
 	/// </summary>
 	public enum UpgradeError {
-		/// <summary>
-		/// The upgrade can be bought, or was bought.
-		/// </summary>
+		/// <summary>The upgrade can be bought, or was bought.</summary>
 		NoError = 0,
 
-		/// <summary>
-		/// The building record or the upgrade state is missing.
-		/// </summary>
+		/// <summary>The building record or the upgrade state is missing.</summary>
 		InvalidArguments,
 
-		/// <summary>
-		/// The building itself is still locked.
-		/// </summary>
+		/// <summary>The building itself is still locked.</summary>
 		BuildingLocked,
 
-		/// <summary>
-		/// The upgrade state is already unlocked.
-		/// </summary>
+		/// <summary>The upgrade state is already unlocked.</summary>
 		AlreadyUnlocked,
 
-		/// <summary>
-		/// The level before this one is not unlocked yet, or there is none.
-		/// </summary>
+		/// <summary>The level before this one is not unlocked yet, or there is none.</summary>
 		PreviousLevelLocked,
 
-		/// <summary>
-		/// The player cannot pay the costs of the upgrade state.
-		/// </summary>
+		/// <summary>The player cannot pay the costs of the upgrade state.</summary>
 		NotEnoughCredits
 	}
 }

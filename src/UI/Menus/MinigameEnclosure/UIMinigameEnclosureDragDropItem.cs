@@ -18,9 +18,7 @@ namespace PetHotel.UI.Menus.MinigameEnclosure
 	public sealed class UIMinigameEnclosureDragDropItem : UGUIDragDropItem
 	{
 		#region Fields
-		/// <summary>
-		/// The kind of target this item is used on.
-		/// </summary>
+		/// <summary>The kind of target this item is used on.</summary>
 		[SerializeField]
 		private DragTargetType dragTarget;
 		#endregion
@@ -34,9 +32,7 @@ namespace PetHotel.UI.Menus.MinigameEnclosure
 		#endregion
 
 		#region Properties
-		/// <summary>
-		/// Gets the kind of target this item is used on.
-		/// </summary>
+		/// <summary>Gets the kind of target this item is used on.</summary>
 		public DragTargetType DragTarget
 		{
 			get { return this.dragTarget; }
@@ -44,9 +40,7 @@ namespace PetHotel.UI.Menus.MinigameEnclosure
 		#endregion
 
 		#region Methods
-		/// <summary>
-		/// Overrides <see cref="CachedMonoBehaviour.Awake"/>
-		/// </summary>
+		/// <summary>Overrides <see cref="CachedMonoBehaviour.Awake"/></summary>
 		protected override void Awake()
 		{
 			base.Awake();

@@ -11,9 +11,7 @@ namespace PetHotel.UI.Menus.MinigameEnclosure
 	public sealed class UIMinigameShowerDragDropItem : UGUIDragDropItem
 	{
 		#region Fields
-		/// <summary>
-		/// Shown once the tool's stage is done.
-		/// </summary>
+		/// <summary>Shown once the tool's stage is done.</summary>
 		[SerializeField, VerifyNotNull]
 		private GameObject hook;
 		#endregion

@@ -1,15 +1,9 @@
 // Stand-in for the maker's framework (elbeRo.Statemachine.Conditions): IStatemachineCondition, the contract of conditions.
 namespace elbeRo.Statemachine.Conditions
 {
-	/// <summary>
-	/// A condition of a transition.
-	/// </summary>
+	/// <summary>A condition of a transition.</summary>
 	public interface IStatemachineCondition
 	{
-		/// <summary>
-		/// Checks the condition.
-		/// </summary>
-		/// <returns>True when it holds.</returns>
 		bool Validate();
 	}
 }

@@ -3,35 +3,20 @@ namespace elbeRo.Statemachine.Conditions
 {
 	using UnityEngine;
 
-	/// <summary>
-	/// Compares a parameter of the controller with a constant, or with another parameter when one is named. Floats
-	/// compare as numbers, bools and triggers as 1 / 0, objects as 1 when set and 0 when not.
-	/// </summary>
+	/// <summary>Compares a parameter of the controller with a constant, or with another parameter when one is named. Floats compare as numbers, bools and triggers as 1 / 0, objects as 1 when set and 0 when not.</summary>
 	public class ParameterCondition : SerializedCondition
 	{
 		#region Fields
 
-		/// <summary>
-		/// The name of the parameter to compare.
-		/// </summary>
 		[SerializeField]
 		private string parameter;
 
-		/// <summary>
-		/// The comparison.
-		/// </summary>
 		[SerializeField]
 		private ParameterComparison comparison;
 
-		/// <summary>
-		/// The constant compared with, when no other parameter is named.
-		/// </summary>
 		[SerializeField]
 		private float value;
 
-		/// <summary>
-		/// The name of a parameter compared with instead of the constant; empty for the constant.
-		/// </summary>
 		[SerializeField]
 		private string otherParameter;
 
@@ -39,7 +24,6 @@ namespace elbeRo.Statemachine.Conditions
 
 		#region Methods
 
-		/// <inheritdoc />
 		public override bool Validate()
 		{
 			StatemachineController controller = this.Controller;

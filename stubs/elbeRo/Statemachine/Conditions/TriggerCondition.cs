@@ -3,16 +3,11 @@ namespace elbeRo.Statemachine.Conditions
 {
 	using UnityEngine;
 
-	/// <summary>
-	/// Holds while the named trigger parameter of the controller is set (until the end of the runtime's next Update).
-	/// </summary>
+	/// <summary>Holds while the named trigger parameter of the controller is set (until the end of the runtime's next Update).</summary>
 	public class TriggerCondition : SerializedCondition
 	{
 		#region Fields
 
-		/// <summary>
-		/// The name of the trigger parameter.
-		/// </summary>
 		[SerializeField]
 		private string parameter;
 
@@ -20,7 +15,6 @@ namespace elbeRo.Statemachine.Conditions
 
 		#region Methods
 
-		/// <inheritdoc />
 		public override bool Validate()
 		{
 			StatemachineController controller = this.Controller;

@@ -3,19 +3,10 @@ using System;
 
 namespace elbeRo.UI.Menu
 {
-	/// <summary>
-	/// A screen under the MenuManager, addressed by its object's name. Activation and deactivation
-	/// have no transition here: they happen at once, then the callback runs.
-	/// </summary>
-	/// <remarks>
-	/// Declares no OnDisable, Update or OnDestroy: subclasses declare their own.
-	/// </remarks>
+	/// <summary>A screen under the MenuManager, addressed by its object's name. Activation and deactivation have no transition here: they happen at once, then the callback runs.</summary>
 	public class Menu : CachedMonoBehaviour
 	{
 		#region Methods
-		/// <summary>
-		/// Shows the menu, then calls <paramref name="onComplete"/>.
-		/// </summary>
 		public virtual void Activate(Action onComplete = null)
 		{
 			this.cachedGameObject.SetActive(true);
@@ -25,9 +16,6 @@ namespace elbeRo.UI.Menu
 			}
 		}
 
-		/// <summary>
-		/// Hides the menu, then calls <paramref name="onComplete"/>.
-		/// </summary>
 		public virtual void Deactivate(Action onComplete = null)
 		{
 			this.cachedGameObject.SetActive(false);

@@ -5,10 +5,7 @@ using UnityEngine;
 
 namespace elbeRo.UI.Menu
 {
-	/// <summary>
-	/// Switches the menus among its children (found by object name, inactive ones included), keeps
-	/// the menus left behind as navigation history and records which dialogs are shown.
-	/// </summary>
+	/// <summary>Switches the menus among its children (found by object name, inactive ones included), keeps the menus left behind as navigation history and records which dialogs are shown.</summary>
 	public sealed class MenuManager : MonoBehaviourSingleton<MenuManager>
 	{
 		#region Fields
@@ -18,10 +15,6 @@ namespace elbeRo.UI.Menu
 		#endregion
 
 		#region Properties
-		/// <summary>
-		/// Gets whether a dialog is shown (one registered with <see cref="SetDialogActive"/> and not
-		/// destroyed since).
-		/// </summary>
 		public bool IsAnyDialogActive
 		{
 			get
@@ -45,9 +38,6 @@ namespace elbeRo.UI.Menu
 		#endregion
 
 		#region Methods
-		/// <summary>
-		/// Records that <paramref name="dialog"/> is shown (true) or hidden (false).
-		/// </summary>
 		public void SetDialogActive(UnityEngine.Object dialog, bool active)
 		{
 			if (active)
@@ -60,10 +50,6 @@ namespace elbeRo.UI.Menu
 			}
 		}
 
-		/// <summary>
-		/// Shows the menu named <paramref name="name"/>, then calls <paramref name="onComplete"/>.
-		/// The menu shown so far is deactivated and put in the navigation history.
-		/// </summary>
 		public void ActivateMenu(string name, Action onComplete = null, MenuDeactivationType deactivationType = MenuDeactivationType.Deactivate)
 		{
 			Menu menu = this.FindMenu(name);
@@ -87,9 +73,6 @@ namespace elbeRo.UI.Menu
 			menu.Activate(onComplete);
 		}
 
-		/// <summary>
-		/// Hides <paramref name="menu"/> with its transition.
-		/// </summary>
 		public void DeactivateMenu(Menu menu)
 		{
 			if (this.current == menu)
@@ -100,9 +83,6 @@ namespace elbeRo.UI.Menu
 			menu.Deactivate();
 		}
 
-		/// <summary>
-		/// Hides the menu named <paramref name="name"/> at once, without its transition.
-		/// </summary>
 		public void DeactivateMenuImmediately(string name)
 		{
 			Menu menu = this.FindMenu(name);
@@ -120,9 +100,6 @@ namespace elbeRo.UI.Menu
 			menu.gameObject.SetActive(false);
 		}
 
-		/// <summary>
-		/// Forgets the menus left behind, so back navigation cannot return to them.
-		/// </summary>
 		public void ClearNavigationHistory()
 		{
 			this.history.Clear();

@@ -5,18 +5,10 @@ using UnityEngine;
 
 namespace elbeRo.UI.UGUI
 {
-	/// <summary>
-	/// Counters for displayed numbers.
-	/// </summary>
+	/// <summary>Counters for displayed numbers.</summary>
 	public static class CounterTools
 	{
 		#region Methods
-		/// <summary>
-		/// After <paramref name="delay"/> seconds, counts from <paramref name="from"/> to
-		/// <paramref name="to"/> over <paramref name="duration"/> seconds, calling
-		/// <paramref name="onStep"/> with each new value (the last call has <paramref name="to"/>).
-		/// The returned coroutine can be killed.
-		/// </summary>
 		public static Coroutine StartCountUpTime(int from, int to, float duration, float delay, Action<int> onStep)
 		{
 			return Coroutine.Create(CountUp(from, to, duration, delay, onStep));

@@ -6,10 +6,7 @@ using UnityEngine.EventSystems;
 
 namespace elbeRo.UI.UGUI
 {
-	/// <summary>
-	/// A UI item that reports its drags (begin, each move, end) while it is
-	/// <see cref="IsDraggable"/>. Subclasses may override the handlers.
-	/// </summary>
+	/// <summary>A UI item that reports its drags (begin, each move, end) while it is <see cref="IsDraggable"/>. Subclasses may override the handlers.</summary>
 	public class UGUIDragDropItem : CachedMonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
 	{
 		#region Static
@@ -20,9 +17,6 @@ namespace elbeRo.UI.UGUI
 			EngineHost.Resetting += () => dragging.Clear();
 		}
 
-		/// <summary>
-		/// Gets whether any live, active item is being dragged.
-		/// </summary>
 		public static bool IsAnyDrag
 		{
 			get
@@ -38,20 +32,14 @@ namespace elbeRo.UI.UGUI
 		#endregion
 
 		#region Events
-		/// <summary>Raised when a drag of this item begins.</summary>
 		public event Action<UGUIDragDropItem, PointerEventData> OnBeginDragging;
 
-		/// <summary>Raised on each move of a drag of this item.</summary>
 		public event Action<UGUIDragDropItem, PointerEventData> OnDragging;
 
-		/// <summary>Raised when a drag of this item ends (the drop).</summary>
 		public event Action<UGUIDragDropItem, PointerEventData> OnEndDragging;
 		#endregion
 
 		#region Properties
-		/// <summary>
-		/// Gets or sets whether a drag may begin on this item (true by default).
-		/// </summary>
 		public bool IsDraggable
 		{
 			get { return this.isDraggable; }
@@ -60,9 +48,6 @@ namespace elbeRo.UI.UGUI
 		#endregion
 
 		#region Methods
-		/// <summary>
-		/// Begins a drag if the item is draggable.
-		/// </summary>
 		public virtual void OnBeginDrag(PointerEventData eventData)
 		{
 			if (!this.isDraggable)
@@ -77,9 +62,6 @@ namespace elbeRo.UI.UGUI
 			}
 		}
 
-		/// <summary>
-		/// Reports a move of a drag that began on this item.
-		/// </summary>
 		public virtual void OnDrag(PointerEventData eventData)
 		{
 			if (dragging.Contains(this) && this.OnDragging != null)
@@ -88,9 +70,6 @@ namespace elbeRo.UI.UGUI
 			}
 		}
 
-		/// <summary>
-		/// Ends a drag that began on this item.
-		/// </summary>
 		public virtual void OnEndDrag(PointerEventData eventData)
 		{
 			if (!dragging.Remove(this))

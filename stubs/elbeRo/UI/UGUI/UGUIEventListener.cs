@@ -5,25 +5,16 @@ using UnityEngine.EventSystems;
 
 namespace elbeRo.UI.UGUI
 {
-	/// <summary>
-	/// Turns pointer clicks on its object into the <see cref="onPointerClick"/> callback while it
-	/// is <see cref="Interactable"/>.
-	/// </summary>
+	/// <summary>Turns pointer clicks on its object into the <see cref="onPointerClick"/> callback while it is <see cref="Interactable"/>.</summary>
 	public sealed class UGUIEventListener : MonoBehaviour, IPointerClickHandler
 	{
 		#region Fields
-		/// <summary>
-		/// Called with the clicked object on a click.
-		/// </summary>
 		public Action<GameObject> onPointerClick;
 
 		private bool interactable = true;
 		#endregion
 
 		#region Properties
-		/// <summary>
-		/// Gets or sets whether clicks are passed on (true by default).
-		/// </summary>
 		public bool Interactable
 		{
 			get { return this.interactable; }
@@ -32,9 +23,6 @@ namespace elbeRo.UI.UGUI
 		#endregion
 
 		#region Methods
-		/// <summary>
-		/// Gets the listener of <paramref name="go"/>, adding one when it has none.
-		/// </summary>
 		public static UGUIEventListener Get(GameObject go)
 		{
 			UGUIEventListener listener = go.GetComponent<UGUIEventListener>();
@@ -46,9 +34,6 @@ namespace elbeRo.UI.UGUI
 			return listener;
 		}
 
-		/// <summary>
-		/// Passes a click on (the event data may be null, e.g. for the back key).
-		/// </summary>
 		public void OnPointerClick(PointerEventData eventData)
 		{
 			if (this.interactable && this.onPointerClick != null)

@@ -8,9 +8,7 @@ namespace PetHotel.GameLogic.World.Buildings.Statemachine.Actions
     /// </summary>
     public interface IBuildingStatemachineAction : IStatemachineAction
     {
-        /// <summary>
-        /// Gets the building runtime the action runs in.
-        /// </summary>
+        /// <summary>Gets the building runtime the action runs in.</summary>
         BuildingRuntime Runtime { get; }
     }
 }

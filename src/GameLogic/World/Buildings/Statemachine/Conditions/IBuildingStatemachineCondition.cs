@@ -8,9 +8,7 @@ namespace PetHotel.GameLogic.World.Buildings.Statemachine.Conditions
     /// </summary>
     public interface IBuildingStatemachineCondition : IStatemachineCondition
     {
-        /// <summary>
-        /// Gets the building runtime the condition is evaluated in.
-        /// </summary>
+        /// <summary>Gets the building runtime the condition is evaluated in.</summary>
         BuildingRuntime Runtime { get; }
     }
 }
