@@ -91,7 +91,7 @@ namespace PetHotel.Host
 		private void Click(string path)
 		{
 			GameObject target;
-			if (ScenePath.TryFind(path, this.output, out target))
+			if (ScenePath.TryFind(path, this.output, out target) && !this.IsBlocked(path, target))
 			{
 				EngineHost.Click(target);
 				Settle();
@@ -115,11 +115,30 @@ namespace PetHotel.Host
 
 			GameObject item;
 			GameObject target;
-			if (ScenePath.TryFind(paths[0], this.output, out item) && ScenePath.TryFind(paths[1], this.output, out target))
+			if (ScenePath.TryFind(paths[0], this.output, out item) && ScenePath.TryFind(paths[1], this.output, out target)
+				&& !this.IsBlocked(paths[0], item) && !this.IsBlocked(paths[1], target))
 			{
 				EngineHost.Drag(item, target, hold);
 				Settle();
 			}
+		}
+
+		/// <summary>
+		/// Prints one line if a shown dialog or the shutter catches the pointer aimed at the object.
+		/// </summary>
+		/// <param name="path">The path as given.</param>
+		/// <param name="target">The object.</param>
+		/// <returns>True if the pointer does not reach the object.</returns>
+		private bool IsBlocked(string path, GameObject target)
+		{
+			Transform blocker = PointerBlocker.Find();
+			if (PointerBlocker.Blocks(blocker, target.transform))
+			{
+				this.output.WriteLine("blocked: " + path + " is under " + blocker.name);
+				return true;
+			}
+
+			return false;
 		}
 
 		/// <summary>Presses a key for the next frame.</summary>

@@ -128,6 +128,9 @@ namespace PetHotel.Host
 			GameObject bowlModel = SceneObjects.Create("BowlModel", prefabs, false);
 			bowlModel.AddComponent<Animator>();
 
+			// What lights up on a drag target while a matching tool is dragged.
+			GameObject highlight = SceneObjects.Create("HighlightFX", prefabs, false);
+
 			AbstractDatabase<BuildingSettings> buildings;
 			if (!Data.TryGetDatabase(out buildings) || !buildings)
 			{
@@ -144,7 +147,7 @@ namespace PetHotel.Host
 						continue;
 					}
 
-					BuildBuilding(world.transform, settings, new Vector3(i * 40f, 0f, 0f), bowlModel);
+					BuildBuilding(world.transform, settings, new Vector3(i * 40f, 0f, 0f), bowlModel, highlight);
 				}
 			}
 
@@ -206,7 +209,8 @@ namespace PetHotel.Host
 		/// <param name="settings">The building asset.</param>
 		/// <param name="position">Where it stands.</param>
 		/// <param name="bowlModel">The bowls' model template.</param>
-		private static void BuildBuilding(Transform world, BuildingSettings settings, Vector3 position, GameObject bowlModel)
+		/// <param name="highlight">The drag targets' highlight template.</param>
+		private static void BuildBuilding(Transform world, BuildingSettings settings, Vector3 position, GameObject bowlModel, GameObject highlight)
 		{
 			Building building = SceneObjects.Create<Building>(NameOf(settings, "Building"), world);
 			building.transform.position = position;
@@ -226,6 +230,7 @@ namespace PetHotel.Host
 				enclosure.transform.localPosition = new Vector3(e * 15f, 0f, 0f);
 				enclosure.gameObject.AddComponent<Collider>();
 				SceneObjects.Set(enclosure, "settings", enclosures[e]);
+				SceneObjects.Set(enclosure, "highlightFX", highlight);
 
 				string path = "World/" + building.name + "/" + enclosure.name;
 				Spawnpoint[] spawnpoints = new Spawnpoint[EnclosureSpawnpoints];
@@ -235,8 +240,8 @@ namespace PetHotel.Host
 				}
 
 				SceneObjects.Set(enclosure, "spawnpoints", spawnpoints);
-				AddBowl(enclosure.transform, "foodBowl", DragTargetType.Food, new Vector3(-4f, 0f, -3f), bowlModel);
-				AddBowl(enclosure.transform, "waterBowl", DragTargetType.Water, new Vector3(4f, 0f, -3f), bowlModel);
+				AddBowl(enclosure.transform, "foodBowl", DragTargetType.Food, new Vector3(-4f, 0f, -3f), bowlModel, highlight);
+				AddBowl(enclosure.transform, "waterBowl", DragTargetType.Water, new Vector3(4f, 0f, -3f), bowlModel, highlight);
 
 				List<InteractableObjectSettings> objects = SceneObjects.Get<List<InteractableObjectSettings>>(enclosures[e], "interactableObjects");
 				for (int o = 0; o < objects.Count; o++)
@@ -261,12 +266,14 @@ namespace PetHotel.Host
 		/// <param name="target">What is dropped into it.</param>
 		/// <param name="localPosition">Where it stands in the enclosure.</param>
 		/// <param name="model">The model template.</param>
-		private static void AddBowl(Transform enclosure, string name, DragTargetType target, Vector3 localPosition, GameObject model)
+		/// <param name="highlight">The highlight template.</param>
+		private static void AddBowl(Transform enclosure, string name, DragTargetType target, Vector3 localPosition, GameObject model, GameObject highlight)
 		{
 			Bowl bowl = SceneObjects.Create<Bowl>(name, enclosure);
 			bowl.transform.localPosition = localPosition;
 			SceneObjects.Set(bowl, "dragTarget", target);
 			SceneObjects.Set(bowl, "model", model);
+			SceneObjects.Set(bowl, "highlightFX", highlight);
 
 			// The states of the model's animator and the triggers that lead to them.
 			SceneObjects.Set(bowl, "emptyState", "Empty");
@@ -333,12 +340,16 @@ namespace PetHotel.Host
 					satisfaction.SetActive(false);
 					break;
 				case UIMinigameEnclosure _:
-					DragItem(component, "foodDragDrop", DragTargetType.Food);
-					DragItem(component, "waterDragDrop", DragTargetType.Water);
-					DragItem(component, "cleanDragDrop", DragTargetType.Clean);
-					DragItem(component, "treatDragDrop", DragTargetType.Treat);
-					DragItem(component, "customMinigameDragDrop", DragTargetType.CustomMinigame);
-					DragItem(component, "petDragDrop", DragTargetType.Pet);
+					DragItem(component, "foodDragDrop", DragTargetType.Food, t);
+					DragItem(component, "waterDragDrop", DragTargetType.Water, t);
+					DragItem(component, "cleanDragDrop", DragTargetType.Clean, t);
+					DragItem(component, "treatDragDrop", DragTargetType.Treat, t);
+					// The custom minigame's item sits in its button, which the menu shows only for animals that have one.
+					GameObject customButton = SceneObjects.Create("customMinigameButton", t, true);
+					customButton.AddComponent<Image>();
+					SceneObjects.Set(component, "customMinigameButton", customButton);
+					DragItem(component, "customMinigameDragDrop", DragTargetType.CustomMinigame, customButton.transform);
+					DragItem(component, "petDragDrop", DragTargetType.Pet, t);
 					break;
 				case UIIAPShopDialog _:
 					Template<UIIAPShopItem>(component, "itemPrefab");
@@ -370,11 +381,11 @@ namespace PetHotel.Host
 					SceneObjects.Set(component, "satisfactionIcons", stars);
 					break;
 				case UIDailySpinDialog _:
-					// The wheel: two coin prizes and two food or treat prizes.
+					// The wheel: three coin prizes and one food or treat prize.
 					SceneObjects.Set(component, "rewards", new[]
 					{
-						SpinReward(2, "Items/Coin", 2f, "Items/Coins25", 1f, "Items/Coins50", 1f),
-						SpinReward(2, "Items/DogFood", 1f, "Items/DogTreat", 1f, "Items/CatFood", 1f, "Items/CatTreat", 1f)
+						SpinReward(3, "Items/Coin", 2f, "Items/Coins25", 1f, "Items/Coins50", 1f),
+						SpinReward(1, "Items/DogFood", 2f, "Items/DogTreat", 1f, "Items/CatFood", 1f, "Items/CatTreat", 1f)
 					});
 					break;
 				case UIQuestsDialog _:
@@ -412,9 +423,10 @@ namespace PetHotel.Host
 		/// <param name="menu">The menu.</param>
 		/// <param name="field">The field.</param>
 		/// <param name="target">The drag target kind.</param>
-		private static void DragItem(Component menu, string field, DragTargetType target)
+		/// <param name="parent">Where the item sits.</param>
+		private static void DragItem(Component menu, string field, DragTargetType target, Transform parent)
 		{
-			UIMinigameEnclosureDragDropItem item = SceneObjects.Create<UIMinigameEnclosureDragDropItem>(field, menu.transform);
+			UIMinigameEnclosureDragDropItem item = SceneObjects.Create<UIMinigameEnclosureDragDropItem>(field, parent);
 			SceneObjects.Set(item, "dragTarget", target);
 			SceneObjects.Set(menu, field, item);
 			Setup(item);

@@ -113,7 +113,7 @@ namespace PetHotel.Host
 			if (matches.Count > 1)
 			{
 				output.WriteLine("ambiguous path '" + path + "': " + matches.Count + " active objects have it: "
-				                 + string.Join(", ", matches.Take(5).Select(m => Of(m))) + (matches.Count > 5 ? ", ..." : string.Empty));
+					+ string.Join(", ", matches.Take(5).Select(m => Of(m))) + (matches.Count > 5 ? ", ..." : string.Empty));
 				return false;
 			}
 

@@ -24,6 +24,7 @@ namespace PetHotel.Host
 		public static void Print(TextWriter output)
 		{
 			List<Transform> roots = ScenePath.Roots();
+			Transform blocker = PointerBlocker.Find();
 			MenuManager[] managers = Object.FindObjectsOfType<MenuManager>();
 			Transform managerTransform = managers.Length > 0 ? managers[0].transform : null;
 
@@ -34,7 +35,7 @@ namespace PetHotel.Host
 				{
 					output.WriteLine((screen.GetComponent<Menu>() ? "menu " : "dialog ") + ScenePath.Segment(screen));
 					List<string> lines = new List<string>();
-					Collect(screen, managerTransform, null, lines);
+					Collect(screen, managerTransform, null, blocker, lines);
 					lines.ForEach(output.WriteLine);
 					shown++;
 				}
@@ -48,7 +49,7 @@ namespace PetHotel.Host
 			foreach (Transform root in roots)
 			{
 				List<string> lines = new List<string>();
-				Collect(root, null, managerTransform, lines);
+				Collect(root, null, managerTransform, blocker, lines);
 				if (lines.Count > 0)
 				{
 					output.WriteLine("scene " + ScenePath.Segment(root));
@@ -65,8 +66,9 @@ namespace PetHotel.Host
 		/// <param name="t">The object.</param>
 		/// <param name="above">Where the printed paths start (not included); null for the root.</param>
 		/// <param name="skip">A subtree left out (the menu manager, printed on its own); may be null.</param>
+		/// <param name="blocker">What catches the pointer now (a shown dialog or the shutter); may be null.</param>
 		/// <param name="lines">The lines.</param>
-		private static void Collect(Transform t, Transform above, Transform skip, List<string> lines)
+		private static void Collect(Transform t, Transform above, Transform skip, Transform blocker, List<string> lines)
 		{
 			if (t == skip)
 			{
@@ -75,18 +77,26 @@ namespace PetHotel.Host
 
 			string path = ScenePath.Of(t, above);
 			bool click = false, drag = false, drop = false;
-			string state = string.Empty;
+			string state = PointerBlocker.Blocks(blocker, t) ? " (blocked)" : string.Empty;
+			string dragState = state;
 			List<string> texts = new List<string>();
 			foreach (Component c in t.GetComponents<Component>())
 			{
 				click |= c is IPointerClickHandler;
 				drag |= c is IBeginDragHandler || c is IDragHandler;
+
 				// Enclosure tools are dropped on drag targets (bowls, the enclosure) and on animals.
 				drop |= c is IDropHandler || c is IEnclosureDragTarget || c is AbstractAnimalAgent;
 				UGUIEventListener listener = c as UGUIEventListener;
 				if (listener && !listener.Interactable)
 				{
-					state = " (not interactable)";
+					state += " (not interactable)";
+				}
+
+				UGUIDragDropItem item = c as UGUIDragDropItem;
+				if (item && !item.IsDraggable)
+				{
+					dragState += " (not draggable)";
 				}
 
 				Text text = c as Text;
@@ -103,19 +113,19 @@ namespace PetHotel.Host
 
 			if (drag)
 			{
-				lines.Add("  drag  " + path + state);
+				lines.Add("  drag  " + path + dragState);
 			}
 
 			if (drop)
 			{
-				lines.Add("  drop  " + path);
+				lines.Add("  drop  " + path + (PointerBlocker.Blocks(blocker, t) ? " (blocked)" : string.Empty));
 			}
 
 			lines.AddRange(texts);
 
 			foreach (Transform child in ScenePath.ActiveChildren(t))
 			{
-				Collect(child, above, skip, lines);
+				Collect(child, above, skip, blocker, lines);
 			}
 		}
 

@@ -8,11 +8,32 @@ namespace UnityEngine
 
 		public int cullingMask { get; set; } = -1;
 
+		public static Camera main
+		{
+			get
+			{
+				foreach (Camera camera in Object.FindObjectsOfType<Camera>())
+				{
+					if (camera.isActiveAndEnabled)
+					{
+						return camera;
+					}
+				}
+
+				return null;
+			}
+		}
+
 		#endregion
 
 		#region Public methods
 
 		public Vector3 ScreenToWorldPoint(Vector3 position)
+		{
+			return position;
+		}
+
+		public Vector3 WorldToScreenPoint(Vector3 position)
 		{
 			return position;
 		}

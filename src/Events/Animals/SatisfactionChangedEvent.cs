@@ -11,6 +11,9 @@ namespace PetHotel.Events.Animals
 
 		/// <summary>Gets or sets the new satisfaction.</summary>
 		public int Satisfaction { get; set; }
+
+		/// <summary>Gets or sets the change: the new satisfaction minus the one before.</summary>
+		public int Change { get; set; }
 		#endregion
 	}
 }

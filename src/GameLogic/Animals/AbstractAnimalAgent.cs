@@ -1,4 +1,8 @@
+using elbeRo.Extensions;
+using PetHotel.Events.Animals;
 using PetHotel.GameLogic.Agent;
+using PetHotel.UI;
+using UnityEngine;
 
 
 namespace PetHotel.GameLogic.Animals
@@ -33,6 +37,39 @@ namespace PetHotel.GameLogic.Animals
 		public AnimalRecord Record
 		{
 			get { return this.controller != null ? this.controller.Record as AnimalRecord : null; }
+		}
+		#endregion
+
+
+		#region Methods
+		/// <summary>Listens for satisfaction changes while the model is in the scene.</summary>
+		protected override void OnEnable()
+		{
+			base.OnEnable();
+
+			EventSystem.Instance.AddListener<SatisfactionChangedEvent>(this.HandleSatisfactionChangedEvent);
+		}
+
+		/// <summary>Stops listening when the model goes back to the pool.</summary>
+		private void OnDisable()
+		{
+			EventSystem.Instance.RemoveListener<SatisfactionChangedEvent>(this.HandleSatisfactionChangedEvent);
+		}
+
+		/// <summary>
+		/// Pops the new satisfaction's icon and the change up on the canvas where this animal is seen.
+		/// </summary>
+		/// <param name="ev">The event.</param>
+		private void HandleSatisfactionChangedEvent(SatisfactionChangedEvent ev)
+		{
+			if (ev.Animal == null || ev.Animal != this.Record || !UICanvas.Instance || !UnityEngine.Camera.main)
+			{
+				return;
+			}
+
+			Vector3 screenPosition = UnityEngine.Camera.main.WorldToScreenPoint(this.cachedTransform.position);
+			UICanvas.ShowSatisfactionMessage(GameSettings.GetSatisfactionIcon(ev.Satisfaction), ev.Change > 0 ? "+" + ev.Change : ev.Change.ToString(),
+				UICanvas.Instance.cachedRectTransform.ScreenPointToWorldPoint(screenPosition));
 		}
 		#endregion
 

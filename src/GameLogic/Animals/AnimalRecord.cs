@@ -102,12 +102,14 @@ namespace PetHotel.GameLogic.Animals
 				int clamped = Mathf.Clamp(value, MinSatisfaction, MaxSatisfaction);
 				if (clamped != this.satisfaction)
 				{
+					int change = clamped - this.satisfaction;
 					this.satisfaction = clamped;
 
 					EventSystem.Instance.SendEvent<SatisfactionChangedEvent>((e) =>
 					{
 						e.Animal = this;
 						e.Satisfaction = clamped;
+						e.Change = change;
 					});
 				}
 			}

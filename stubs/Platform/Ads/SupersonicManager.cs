@@ -1,13 +1,18 @@
-// Stand-in for the ad network SDK (interstitials and rewarded videos): no ad is ever available.
+// Stand-in for the ad network SDK (interstitials and rewarded videos): no ad is ever available, unless a test makes a rewarded video available and watched.
 using System;
 using System.Collections;
 using UnityEngine;
 
 namespace PetHotel.Platform.Ads
 {
-	/// <summary>Interstitial and rewarded-video ads. No ad ever becomes available here: waiting for an interstitial ends after its timeout reporting false, and a rewarded video reports that it was not shown unless a test sets <see cref="SimulateRewardedVideoWatched"/>.</summary>
+	/// <summary>Interstitial and rewarded-video ads. No ad ever becomes available here: waiting for an interstitial ends after its timeout reporting false, and a rewarded video is neither available nor shown unless a test sets <see cref="SimulateRewardedVideoWatched"/>.</summary>
 	public sealed class SupersonicManager : MonoBehaviourSingleton<SupersonicManager>
 	{
+		#region Fields
+		private bool simulateRewardedVideoWatched;
+		#endregion
+
+
 		#region Events
 		public event Action<bool> OnRewardedVideoAvailabilityChanged;
 		#endregion
@@ -26,10 +31,22 @@ namespace PetHotel.Platform.Ads
 
 		public bool RewardedVideoAvailable
 		{
-			get { return false; }
+			get { return this.simulateRewardedVideoWatched; }
 		}
 
-		public bool SimulateRewardedVideoWatched { get; set; }
+		public bool SimulateRewardedVideoWatched
+		{
+			get { return this.simulateRewardedVideoWatched; }
+			set
+			{
+				this.simulateRewardedVideoWatched = value;
+
+				if(this.OnRewardedVideoAvailabilityChanged != null)
+				{
+					this.OnRewardedVideoAvailabilityChanged(value);
+				}
+			}
+		}
 		#endregion
 
 
