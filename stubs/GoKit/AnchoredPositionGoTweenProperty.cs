@@ -8,8 +8,6 @@ internal sealed class AnchoredPositionGoTweenProperty : GoTweenProperty
 
 	private readonly Vector2 value;
 
-	private readonly bool isRelative;
-
 	private Vector2 start;
 
 	private Vector2 end;
@@ -18,31 +16,19 @@ internal sealed class AnchoredPositionGoTweenProperty : GoTweenProperty
 
 	#region Constructors
 
-	internal AnchoredPositionGoTweenProperty(Vector2 value, bool isRelative)
-		: base(false)
+	internal AnchoredPositionGoTweenProperty(Vector2 value)
 	{
 		this.value = value;
-		this.isRelative = isRelative;
 	}
 
 	#endregion
 
 	#region Methods
 
-	protected override bool PrepareValues(object target, bool reverse)
+	internal override void PrepareValues(object target, bool reverse)
 	{
-		RectTransform rectTransform = target as RectTransform;
-		if (rectTransform is null)
-		{
-			Debug.LogError("Go: anchoredPosition was tweened on " + target.GetType().Name);
-			return false;
-		}
-
-		Vector2 current = rectTransform.anchoredPosition;
-		Vector2 given = this.isRelative ? current + this.value : this.value;
-		this.start = reverse ? given : current;
-		this.end = reverse ? current : given;
-		return true;
+		this.start = ((RectTransform)target).anchoredPosition;
+		this.end = this.start + this.value;
 	}
 
 	internal override void Apply(object target, float t)

@@ -11,18 +11,15 @@ internal sealed class ColorGoTweenProperty : GoTweenProperty
 
 	private readonly Color value;
 
-	private MemberInfo member;
+	private PropertyInfo member;
 
 	private Color start;
-
-	private Color end;
 
 	#endregion
 
 	#region Constructors
 
 	internal ColorGoTweenProperty(string name, Color value)
-		: base(false)
 	{
 		this.name = name;
 		this.value = value;
@@ -32,23 +29,15 @@ internal sealed class ColorGoTweenProperty : GoTweenProperty
 
 	#region Methods
 
-	protected override bool PrepareValues(object target, bool reverse)
+	internal override void PrepareValues(object target, bool reverse)
 	{
-		this.member = FindMember(target, this.name);
-		if (this.member == null)
-		{
-			return false;
-		}
-
-		Color current = (Color)GetValue(this.member, target);
-		this.start = reverse ? this.value : current;
-		this.end = reverse ? current : this.value;
-		return true;
+		this.member = target.GetType().GetProperty(this.name);
+		this.start = (Color)this.member.GetValue(target);
 	}
 
 	internal override void Apply(object target, float t)
 	{
-		SetValue(this.member, target, Color.Lerp(this.start, this.end, t));
+		this.member.SetValue(target, Color.Lerp(this.start, this.value, t));
 	}
 
 	#endregion

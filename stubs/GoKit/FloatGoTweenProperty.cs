@@ -11,18 +11,15 @@ internal sealed class FloatGoTweenProperty : GoTweenProperty
 
 	private readonly float value;
 
-	private MemberInfo member;
+	private PropertyInfo member;
 
 	private float start;
-
-	private float end;
 
 	#endregion
 
 	#region Constructors
 
-	internal FloatGoTweenProperty(string name, float value, bool isFrom)
-		: base(isFrom)
+	internal FloatGoTweenProperty(string name, float value)
 	{
 		this.name = name;
 		this.value = value;
@@ -32,23 +29,15 @@ internal sealed class FloatGoTweenProperty : GoTweenProperty
 
 	#region Methods
 
-	protected override bool PrepareValues(object target, bool reverse)
+	internal override void PrepareValues(object target, bool reverse)
 	{
-		this.member = FindMember(target, this.name);
-		if (this.member == null)
-		{
-			return false;
-		}
-
-		float current = Convert.ToSingle(GetValue(this.member, target));
-		this.start = reverse ? this.value : current;
-		this.end = reverse ? current : this.value;
-		return true;
+		this.member = target.GetType().GetProperty(this.name);
+		this.start = Convert.ToSingle(this.member.GetValue(target));
 	}
 
 	internal override void Apply(object target, float t)
 	{
-		SetValue(this.member, target, this.start + ((this.end - this.start) * t));
+		this.member.SetValue(target, this.start + ((this.value - this.start) * t));
 	}
 
 	#endregion

@@ -2,7 +2,5 @@
 /// <summary>How the iterations of a tween follow each other.</summary>
 public enum GoLoopType
 {
-	RestartFromBeginning,
-
 	PingPong,
 }

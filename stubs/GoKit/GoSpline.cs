@@ -1,7 +1,7 @@
 // Stand-in for the GoKit tween library: GoSpline, a path through points.
 using UnityEngine;
 
-/// <summary>A path for <see cref="GoTweenConfig.positionPath"/>. With four or more nodes it is a Catmull-Rom curve through the inner nodes (the first and last nodes only shape the ends); with fewer it is straight lines through all nodes.</summary>
+/// <summary>A path for <see cref="GoTweenConfig.positionPath"/>. It is a Catmull-Rom curve through the inner nodes (the first and last nodes only shape the ends); it needs four nodes or more.</summary>
 public class GoSpline
 {
 	#region Fields
@@ -21,29 +21,9 @@ public class GoSpline
 
 	#region Methods
 
-	internal Vector3 GetPoint(float t, Vector3 offset)
+	internal Vector3 GetPoint(float t)
 	{
-		int count = this.nodes.Length;
-		if (count == 0)
-		{
-			return offset;
-		}
-
-		if (count == 1)
-		{
-			return this.nodes[0] + offset;
-		}
-
-		t = Mathf.Clamp01(t);
-		if (count < 4)
-		{
-			int segments = count - 1;
-			int index = Mathf.Min((int)(t * segments), segments - 1);
-			float u = (t * segments) - index;
-			return Vector3.Lerp(this.nodes[index], this.nodes[index + 1], u) + offset;
-		}
-
-		int curves = count - 3;
+		int curves = this.nodes.Length - 3;
 		int segment = Mathf.Min((int)(t * curves), curves - 1);
 		float s = (t * curves) - segment;
 		Vector3 p0 = this.nodes[segment];
@@ -52,8 +32,7 @@ public class GoSpline
 		Vector3 p3 = this.nodes[segment + 3];
 		float s2 = s * s;
 		float s3 = s2 * s;
-		Vector3 point = 0.5f * ((2f * p1) + ((p2 - p0) * s) + (((2f * p0) - (5f * p1) + (4f * p2) - p3) * s2) + (((3f * p1) - p0 - (3f * p2) + p3) * s3));
-		return point + offset;
+		return 0.5f * ((2f * p1) + ((p2 - p0) * s) + (((2f * p0) - (5f * p1) + (4f * p2) - p3) * s2) + (((3f * p1) - p0 - (3f * p2) + p3) * s3));
 	}
 
 	#endregion

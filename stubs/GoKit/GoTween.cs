@@ -23,8 +23,6 @@ public class GoTween : AbstractGoTween
 
 	private readonly int iterations;
 
-	private readonly GoLoopType loopType;
-
 	private readonly GoEaseType easeType;
 
 	private readonly List<GoTweenProperty> properties = new List<GoTweenProperty>();
@@ -44,7 +42,6 @@ public class GoTween : AbstractGoTween
 		this.isFrom = isFrom;
 		this.delay = config.Delay;
 		this.iterations = config.Iterations;
-		this.loopType = config.LoopType;
 		this.easeType = config.EaseType;
 		this.CompleteHandler = config.CompleteHandler;
 		for (int i = 0; i < config.Properties.Count; i++)
@@ -96,8 +93,7 @@ public class GoTween : AbstractGoTween
 		float time = this.elapsed - this.delay;
 		if (this.iterations > 0 && time >= (this.duration * this.iterations) - Epsilon)
 		{
-			bool endsBackwards = this.loopType == GoLoopType.PingPong && this.iterations % 2 == 0;
-			this.ApplyAt(endsBackwards ? 0f : 1f);
+			this.ApplyAt(this.iterations % 2 == 0 ? 0f : 1f);
 			return true;
 		}
 
@@ -110,7 +106,7 @@ public class GoTween : AbstractGoTween
 		float cycles = time / this.duration;
 		int index = (int)cycles;
 		float t = cycles - index;
-		if (this.loopType == GoLoopType.PingPong && index % 2 == 1)
+		if (index % 2 == 1)
 		{
 			t = 1f - t;
 		}
@@ -122,12 +118,9 @@ public class GoTween : AbstractGoTween
 	private void Prepare()
 	{
 		this.prepared = true;
-		for (int i = this.properties.Count - 1; i >= 0; i--)
+		for (int i = 0; i < this.properties.Count; i++)
 		{
-			if (!this.properties[i].Prepare(this.target, this.isFrom))
-			{
-				this.properties.RemoveAt(i);
-			}
+			this.properties[i].PrepareValues(this.target, this.isFrom);
 		}
 	}
 

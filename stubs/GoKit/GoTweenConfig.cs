@@ -14,8 +14,6 @@ public class GoTweenConfig
 
 	internal int Iterations { get; private set; } = 1;
 
-	internal GoLoopType LoopType { get; private set; }
-
 	internal GoEaseType EaseType { get; private set; }
 
 	internal Action<AbstractGoTween> CompleteHandler { get; private set; }
@@ -26,7 +24,7 @@ public class GoTweenConfig
 
 	public GoTweenConfig floatProp(string propertyName, float endValue, bool isFrom)
 	{
-		this.Properties.Add(new FloatGoTweenProperty(propertyName, endValue, isFrom));
+		this.Properties.Add(new FloatGoTweenProperty(propertyName, endValue));
 		return this;
 	}
 
@@ -38,13 +36,13 @@ public class GoTweenConfig
 
 	public GoTweenConfig positionPath(GoSpline path, bool isRelative, GoLookAtType lookAtType)
 	{
-		this.Properties.Add(new PositionPathGoTweenProperty(path, isRelative));
+		this.Properties.Add(new PositionPathGoTweenProperty(path));
 		return this;
 	}
 
 	public GoTweenConfig anchoredPosition(Vector3 endValue, bool isRelative)
 	{
-		this.Properties.Add(new AnchoredPositionGoTweenProperty(new Vector2(endValue.x, endValue.y), isRelative));
+		this.Properties.Add(new AnchoredPositionGoTweenProperty(endValue));
 		return this;
 	}
 
@@ -62,7 +60,7 @@ public class GoTweenConfig
 
 	public GoTweenConfig localRotation(Vector3 endValue, bool isFrom)
 	{
-		this.Properties.Add(new LocalRotationGoTweenProperty(endValue, isFrom));
+		this.Properties.Add(new LocalRotationGoTweenProperty(endValue));
 		return this;
 	}
 
@@ -81,7 +79,6 @@ public class GoTweenConfig
 	public GoTweenConfig setIterations(int iterations, GoLoopType loopType)
 	{
 		this.Iterations = iterations;
-		this.LoopType = loopType;
 		return this;
 	}
 

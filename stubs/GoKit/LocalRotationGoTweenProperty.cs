@@ -10,14 +10,11 @@ internal sealed class LocalRotationGoTweenProperty : GoTweenProperty
 
 	private Vector3 start;
 
-	private Vector3 end;
-
 	#endregion
 
 	#region Constructors
 
-	internal LocalRotationGoTweenProperty(Vector3 value, bool isFrom)
-		: base(isFrom)
+	internal LocalRotationGoTweenProperty(Vector3 value)
 	{
 		this.value = value;
 	}
@@ -26,23 +23,14 @@ internal sealed class LocalRotationGoTweenProperty : GoTweenProperty
 
 	#region Methods
 
-	protected override bool PrepareValues(object target, bool reverse)
+	internal override void PrepareValues(object target, bool reverse)
 	{
-		Transform transform = AsTransform(target);
-		if (transform is null)
-		{
-			return false;
-		}
-
-		Vector3 current = transform.localEulerAngles;
-		this.start = reverse ? this.value : current;
-		this.end = reverse ? current : this.value;
-		return true;
+		this.start = ((Transform)target).localEulerAngles;
 	}
 
 	internal override void Apply(object target, float t)
 	{
-		((Transform)target).localRotation = Quaternion.Euler(Vector3.LerpUnclamped(this.start, this.end, t));
+		((Transform)target).localRotation = Quaternion.Euler(Vector3.LerpUnclamped(this.start, this.value, t));
 	}
 
 	#endregion

@@ -17,7 +17,6 @@ internal sealed class ScaleGoTweenProperty : GoTweenProperty
 	#region Constructors
 
 	internal ScaleGoTweenProperty(Vector3 value)
-		: base(false)
 	{
 		this.value = value;
 	}
@@ -26,18 +25,11 @@ internal sealed class ScaleGoTweenProperty : GoTweenProperty
 
 	#region Methods
 
-	protected override bool PrepareValues(object target, bool reverse)
+	internal override void PrepareValues(object target, bool reverse)
 	{
-		Transform transform = AsTransform(target);
-		if (transform is null)
-		{
-			return false;
-		}
-
-		Vector3 current = transform.localScale;
+		Vector3 current = ((Transform)target).localScale;
 		this.start = reverse ? this.value : current;
 		this.end = reverse ? current : this.value;
-		return true;
 	}
 
 	internal override void Apply(object target, float t)

@@ -21,7 +21,6 @@ internal sealed class ShakeGoTweenProperty : GoTweenProperty
 	#region Constructors
 
 	internal ShakeGoTweenProperty(Vector3 magnitude)
-		: base(false)
 	{
 		this.magnitude = magnitude;
 	}
@@ -30,16 +29,9 @@ internal sealed class ShakeGoTweenProperty : GoTweenProperty
 
 	#region Methods
 
-	protected override bool PrepareValues(object target, bool reverse)
+	internal override void PrepareValues(object target, bool reverse)
 	{
-		Transform transform = AsTransform(target);
-		if (transform is null)
-		{
-			return false;
-		}
-
-		this.start = transform.localEulerAngles;
-		return true;
+		this.start = ((Transform)target).localEulerAngles;
 	}
 
 	internal override void Apply(object target, float t)

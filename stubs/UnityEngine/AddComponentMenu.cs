@@ -9,9 +9,6 @@ namespace UnityEngine
 	{
 		public AddComponentMenu(string menuName)
 		{
-			this.componentMenu = menuName;
 		}
-
-		public string componentMenu { get; }
 	}
 }

@@ -6,8 +6,6 @@ namespace UnityEngine
 	{
 		#region Properties
 
-		public int cullingMask { get; set; } = -1;
-
 		public static Camera main
 		{
 			get

@@ -19,18 +19,6 @@ namespace UnityEngine
 
 		#endregion
 
-		#region Constructors
-
-		public Color32(byte r, byte g, byte b, byte a)
-		{
-			this.r = r;
-			this.g = g;
-			this.b = b;
-			this.a = a;
-		}
-
-		#endregion
-
 		#region Operators
 
 		public static implicit operator Color(Color32 c)

@@ -61,9 +61,9 @@ namespace UnityEngine
 			return this.go.GetComponentsInChildren<T>(includeInactive);
 		}
 
-		public T GetComponentInParent<T>(bool includeInactive = false)
+		public T GetComponentInParent<T>()
 		{
-			return this.go.GetComponentInParent<T>(includeInactive);
+			return this.go.GetComponentInParent<T>();
 		}
 
 		#endregion

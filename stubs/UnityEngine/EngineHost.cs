@@ -14,8 +14,6 @@ namespace UnityEngine
 
 		public static Action<string> Log = Console.WriteLine;
 
-		private const float DefaultDpi = 326f;
-
 		#endregion
 
 		#region Events
@@ -29,8 +27,6 @@ namespace UnityEngine
 		public static string DataPath { get; set; } = AppContext.BaseDirectory;
 
 		public static string PersistentDataPath { get; set; } = System.IO.Path.Combine(AppContext.BaseDirectory, "save");
-
-		public static float ScreenDpi { get; set; } = DefaultDpi;
 
 		internal static bool InEndOfFrame { get; private set; }
 
@@ -117,7 +113,6 @@ namespace UnityEngine
 			Input.mousePosition = Vector3.zero;
 			Application.isEditor = false;
 			Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-			ScreenDpi = DefaultDpi;
 			Resetting?.Invoke();
 		}
 

@@ -109,12 +109,6 @@ namespace UnityEngine
 				return this.transform as RectTransform ?? this.transform.ToRectTransform();
 			}
 
-			if (!typeof(Component).IsAssignableFrom(type) || type.IsAbstract || typeof(Transform).IsAssignableFrom(type))
-			{
-				Debug.LogError("AddComponent: cannot add a component of type " + type.FullName);
-				return null;
-			}
-
 			Component c = this.Attach(type);
 			SerializedFields.ApplyDefaults(c);
 			c.Refresh();
@@ -171,11 +165,11 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
-		public T GetComponentInParent<T>(bool includeInactive = false)
+		public T GetComponentInParent<T>()
 		{
 			for (Transform t = this.transform; t != null; t = t.parent)
 			{
-				if (includeInactive || t.gameObject.activeInHierarchy)
+				if (t.gameObject.activeInHierarchy)
 				{
 					T found = t.gameObject.GetComponent<T>();
 					if (found != null)

@@ -4,8 +4,6 @@ namespace UnityEngine
 	/// <summary>Key codes (Unity's values).</summary>
 	public enum KeyCode
 	{
-		None = 0,
-
 		Escape = 27,
 	}
 }

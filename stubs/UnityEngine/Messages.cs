@@ -17,17 +17,12 @@ namespace UnityEngine
 
 		#region Internal methods
 
-		internal static bool Send(object target, string message)
-		{
-			return Send(target, message, null);
-		}
-
-		internal static bool Send(object target, string message, object arg)
+		internal static void Send(object target, string message, object arg = null)
 		{
 			MethodInfo method = Find(target.GetType(), message);
 			if (method == null)
 			{
-				return false;
+				return;
 			}
 
 			object[] args = method.GetParameters().Length == 0 ? null : new object[] { arg };
@@ -38,8 +33,6 @@ namespace UnityEngine
 			{
 				behaviour.StartCoroutine(routine);
 			}
-
-			return true;
 		}
 
 		#endregion

@@ -6,8 +6,6 @@ namespace UnityEngine
 	{
 		NotReachable = 0,
 
-		ReachableViaCarrierDataNetwork = 1,
-
 		ReachableViaLocalAreaNetwork = 2,
 	}
 }

@@ -1,25 +1,9 @@
 // Stand-in for the Unity engine: ParticleSystem (calls are accepted; no particles).
 namespace UnityEngine
 {
-	/// <summary>A particle effect; its calls do nothing but the emission flag is kept.</summary>
+	/// <summary>A particle effect; its calls do nothing.</summary>
 	public class ParticleSystem : Component
 	{
-		#region Fields
-
-		[SerializeField]
-		private bool emissionEnabled = true;
-
-		#endregion
-
-		#region Properties
-
-		public EmissionModule emission
-		{
-			get { return new EmissionModule(this); }
-		}
-
-		#endregion
-
 		#region Public methods
 
 		public void Play(bool withChildren)
@@ -36,27 +20,6 @@ namespace UnityEngine
 
 		public void Emit(int count)
 		{
-		}
-
-		#endregion
-
-		#region Nested types
-
-		/// <summary>The emission settings of a particle system (a view on it, as in Unity).</summary>
-		public struct EmissionModule
-		{
-			private readonly ParticleSystem system;
-
-			internal EmissionModule(ParticleSystem system)
-			{
-				this.system = system;
-			}
-
-			public bool enabled
-			{
-				get { return this.system.emissionEnabled; }
-				set { this.system.emissionEnabled = value; }
-			}
 		}
 
 		#endregion

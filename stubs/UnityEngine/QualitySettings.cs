@@ -1,15 +1,9 @@
-// Stand-in for the Unity engine: QualitySettings (the quality levels; the choice is stored only).
+// Stand-in for the Unity engine: QualitySettings (the quality levels; a choice changes nothing).
 namespace UnityEngine
 {
 	/// <summary>Graphics quality levels (Unity's default six).</summary>
 	public static class QualitySettings
 	{
-		#region Fields
-
-		private static int level = 5;
-
-		#endregion
-
 		#region Properties
 
 		public static string[] names
@@ -23,7 +17,6 @@ namespace UnityEngine
 
 		public static void SetQualityLevel(int index, bool applyExpensiveChanges)
 		{
-			level = index;
 		}
 
 		#endregion

@@ -1,7 +1,7 @@
-// Stand-in for the Unity engine: Screen (a fixed portrait phone screen; dpi set by the host).
+// Stand-in for the Unity engine: Screen (a fixed portrait phone screen).
 namespace UnityEngine
 {
-	/// <summary>The screen: 1920 pixels high; the dpi is EngineHost.ScreenDpi (default 326).</summary>
+	/// <summary>The screen: 1920 pixels high; 326 dpi.</summary>
 	public static class Screen
 	{
 		#region Properties
@@ -13,7 +13,7 @@ namespace UnityEngine
 
 		public static float dpi
 		{
-			get { return EngineHost.ScreenDpi; }
+			get { return 326f; }
 		}
 
 		#endregion

@@ -42,7 +42,7 @@ namespace UnityEngine
 		public Vector3 position
 		{
 			get { return this.parentTransform == null ? this.localPosition : this.parentTransform.localToWorldMatrix.MultiplyPoint3x4(this.localPosition); }
-			set { this.localPosition = this.parentTransform == null ? value : this.parentTransform.localToWorldMatrix.inverse.MultiplyPoint3x4(value); }
+			set { this.localPosition = this.parentTransform == null ? value : this.parentTransform.InverseTransformPoint(value); }
 		}
 
 		public Quaternion rotation
@@ -60,11 +60,6 @@ namespace UnityEngine
 		{
 			get { return this.parentTransform; }
 			set { this.SetParent(value, true); }
-		}
-
-		public Transform root
-		{
-			get { return this.parentTransform == null ? this : this.parentTransform.root; }
 		}
 
 		public int childCount
@@ -93,11 +88,6 @@ namespace UnityEngine
 		#endregion
 
 		#region Public methods
-
-		public void SetParent(Transform newParent)
-		{
-			this.SetParent(newParent, true);
-		}
 
 		public void SetParent(Transform newParent, bool worldPositionStays)
 		{
@@ -226,6 +216,13 @@ namespace UnityEngine
 		#endregion
 
 		#region Private methods
+
+		private Vector3 InverseTransformPoint(Vector3 world)
+		{
+			Vector3 p = this.parentTransform == null ? world : this.parentTransform.InverseTransformPoint(world);
+			p = Quaternion.Inverse(this.rotationLocal) * (p - this.localPosition);
+			return new Vector3(Divide(p.x, this.scaleLocal.x), Divide(p.y, this.scaleLocal.y), Divide(p.z, this.scaleLocal.z));
+		}
 
 		private static float Divide(float a, float b)
 		{

@@ -24,18 +24,6 @@ namespace elbeRo
 		}
 		#endregion
 
-		#region Properties
-		public int Min
-		{
-			get { return this.min; }
-		}
-
-		public int Max
-		{
-			get { return this.max; }
-		}
-		#endregion
-
 		#region Methods
 		public int RandomRange()
 		{

@@ -39,59 +39,24 @@ namespace elbeRo
 
 		private int IndexOf(float random01)
 		{
-			if (this.items.Count == 0)
-			{
-				return -1;
-			}
-
-			if (random01 < 0f)
-			{
-				random01 = 0f;
-			}
-			else if (random01 > 1f)
-			{
-				random01 = 1f;
-			}
-
 			float total = 0f;
 			for (int i = 0; i < this.items.Count; i++)
 			{
-				total += Weight(this.items[i]);
+				total += this.items[i].Weight;
 			}
 
-			if (total <= 0f)
-			{
-				// No entry has weight: every entry is equally likely.
-				int uniform = (int)(random01 * this.items.Count);
-				return uniform >= this.items.Count ? this.items.Count - 1 : uniform;
-			}
-
+			// random01 == 1 (or rounding) lands past the end: the last entry.
 			float target = random01 * total;
-			int last = -1;
-			float sum = 0f;
 			for (int i = 0; i < this.items.Count; i++)
 			{
-				float weight = Weight(this.items[i]);
-				if (weight <= 0f)
-				{
-					continue;
-				}
-
-				last = i;
-				sum += weight;
-				if (target < sum)
+				target -= this.items[i].Weight;
+				if (target < 0f)
 				{
 					return i;
 				}
 			}
 
-			// random01 == 1 (or rounding) lands past the end: the last entry with weight.
-			return last;
-		}
-
-		private static float Weight(T item)
-		{
-			return item == null ? 0f : item.Weight;
+			return this.items.Count - 1;
 		}
 		#endregion
 	}

@@ -29,13 +29,10 @@ namespace UnityEngine.EventSystems
 					Execute<IPointerUpHandler>(data.pointerPress, h => h.OnPointerUp(data));
 					data.eligibleForClick = false;
 					data.pointerPress = null;
-					data.rawPointerPress = null;
 				}
 			}
 
-			Vector2 from = data.position;
 			MoveOver(data, target);
-			data.delta = new Vector2(data.position.x - from.x, data.position.y - from.y);
 			if (data.dragging)
 			{
 				Execute<IDragHandler>(data.pointerDrag, h => h.OnDrag(data));
@@ -61,10 +58,6 @@ namespace UnityEngine.EventSystems
 
 			MoveOver(data, target);
 			data.eligibleForClick = true;
-			data.pressPosition = data.position;
-			data.pointerPressRaycast = data.pointerCurrentRaycast;
-			data.clickCount = 1;
-			data.rawPointerPress = target;
 			data.pointerPress = ExecuteHierarchy<IPointerDownHandler>(target, h => h.OnPointerDown(data)) ?? GetHandler<IPointerClickHandler>(target);
 			return data;
 		}
@@ -84,7 +77,6 @@ namespace UnityEngine.EventSystems
 
 			data.eligibleForClick = false;
 			data.pointerPress = null;
-			data.rawPointerPress = null;
 			if (data.pointerDrag != null && data.dragging)
 			{
 				Execute<IEndDragHandler>(data.pointerDrag, h => h.OnEndDrag(data));
@@ -99,7 +91,7 @@ namespace UnityEngine.EventSystems
 			Vector3 p = target.transform.position;
 			data.position = new Vector2(p.x, p.y);
 			Input.mousePosition = new Vector3(p.x, p.y, 0f);
-			data.pointerCurrentRaycast = new RaycastResult { gameObject = target, screenPosition = data.position };
+			data.pointerCurrentRaycast = new RaycastResult { gameObject = target };
 			Hover(data, target);
 		}
 

@@ -5,7 +5,5 @@ namespace UnityEngine.EventSystems
 	public struct RaycastResult
 	{
 		public GameObject gameObject { get; set; }
-
-		public Vector2 screenPosition { get; set; }
 	}
 }

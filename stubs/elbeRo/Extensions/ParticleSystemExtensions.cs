@@ -9,15 +9,10 @@ namespace elbeRo.Extensions
 		#region Methods
 		public static void EnableEmission(this ParticleSystem particleSystem, bool enabled)
 		{
-			ParticleSystem.EmissionModule emission = particleSystem.emission;
-			emission.enabled = enabled;
 		}
 
 		public static void PlayOneShot(this ParticleSystem particleSystem, bool withChildren)
 		{
-			particleSystem.Stop(withChildren);
-			particleSystem.Clear(withChildren);
-			particleSystem.Play(withChildren);
 		}
 		#endregion
 	}

@@ -16,11 +16,10 @@ namespace elbeRo.Extensions
 
 		public static Vector3 ScreenPointToWorldPoint(this RectTransform rectTransform, Vector3 screenPoint)
 		{
-			Canvas canvas = rectTransform.GetComponentInParent<Canvas>();
-			Camera camera = canvas && canvas.renderMode != RenderMode.ScreenSpaceOverlay ? canvas.worldCamera : null;
-			Vector3 world;
-			RectTransformUtility.ScreenPointToWorldPointInRectangle(rectTransform, screenPoint, camera, out world);
-			return world;
+			// Screen and world coincide (see Camera): the point is cast along +z onto the rectangle's plane.
+			Vector3 origin = new Vector3(screenPoint.x, screenPoint.y, 0f);
+			Vector3 normal = rectTransform.rotation * Vector3.forward;
+			return normal.z == 0f ? Vector3.zero : origin + (Vector3.forward * (Vector3.Dot(rectTransform.position - origin, normal) / normal.z));
 		}
 		#endregion
 	}

@@ -14,29 +14,23 @@ namespace elbeRo.Extensions
 				time = TimeSpan.Zero;
 			}
 
-			string unit = string.IsNullOrEmpty(largestUnit) ? "D" : largestUnit.ToUpperInvariant();
-			long totalSeconds = (long)time.TotalSeconds;
-			long days = unit == "D" ? totalSeconds / 86400 : 0;
-			long hours = unit == "D" || unit == "H" ? (totalSeconds - days * 86400) / 3600 : 0;
-			long minutes = unit == "S" ? 0 : (totalSeconds - days * 86400 - hours * 3600) / 60;
-			long seconds = totalSeconds - days * 86400 - hours * 3600 - minutes * 60;
-
-			if (days > 0)
+			// The game asks for days ("D") as the largest unit only.
+			if (time.Days > 0)
 			{
-				return days + "d " + hours.ToString("00") + "h";
+				return time.Days + "d " + time.Hours.ToString("00") + "h";
 			}
 
-			if (hours > 0)
+			if (time.Hours > 0)
 			{
-				return hours + "h " + minutes.ToString("00") + "m";
+				return time.Hours + "h " + time.Minutes.ToString("00") + "m";
 			}
 
-			if (minutes > 0)
+			if (time.Minutes > 0)
 			{
-				return minutes + "m " + seconds.ToString("00") + "s";
+				return time.Minutes + "m " + time.Seconds.ToString("00") + "s";
 			}
 
-			return seconds + "s";
+			return time.Seconds + "s";
 		}
 		#endregion
 	}

@@ -56,13 +56,9 @@ namespace elbeRo.Statemachine
 
 		#region Methods
 
-		internal void Bind(StatemachineController owner, bool optional, string user)
+		internal void Bind(StatemachineController owner)
 		{
 			this.controller = owner;
-			if (!string.IsNullOrEmpty(this.parameter) && owner.FindParameter(this.parameter) == null && !optional)
-			{
-				Debug.LogError("Statemachine " + owner.name + ": " + user + " uses missing parameter " + this.parameter);
-			}
 		}
 
 		#endregion

@@ -4,8 +4,6 @@ namespace elbeRo.Statemachine
 	/// <summary>A state of a statemachine.</summary>
 	public interface IState
 	{
-		int GuidHash { get; }
-
 		string UniqueName { get; }
 
 		SerializedStatemachine ParentStatemachine { get; }

@@ -4,6 +4,5 @@ namespace elbeRo.Statemachine
 	/// <summary>An action run by a state.</summary>
 	public interface IStatemachineAction
 	{
-		void OnStateEnter();
 	}
 }

@@ -3,7 +3,7 @@ namespace elbeRo.Statemachine
 {
 	using System;
 
-	/// <summary>On a <see cref="GameObjectParameter"/> field of an action or condition: with <see cref="Optional"/> the named controller parameter may be missing without an error when the graph is linked.</summary>
+	/// <summary>On a <see cref="GameObjectParameter"/> field of an action or condition: with <see cref="Optional"/> the named controller parameter may be missing. The check belongs to the editor; at runtime it is plain.</summary>
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class ParameterAttribute : Attribute
 	{

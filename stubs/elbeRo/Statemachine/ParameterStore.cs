@@ -4,7 +4,7 @@ namespace elbeRo.Statemachine
 	using System.Collections.Generic;
 	using System.Runtime.Serialization;
 
-	/// <summary>The float and bool parameter values of a statemachine controller, by parameter name. A record keeps one and hands it to <see cref="StatemachineController.InitializeParameters"/>; the controller then writes every change into it, so saving the record saves the values (DataContract).</summary>
+	/// <summary>The float parameter values of a statemachine controller, by parameter name. A record keeps one and hands it to <see cref="StatemachineController.InitializeParameters"/>; the controller then writes every change into it, so saving the record saves the values (DataContract).</summary>
 	[DataContract]
 	public class ParameterStore
 	{
@@ -12,9 +12,6 @@ namespace elbeRo.Statemachine
 
 		[DataMember]
 		private Dictionary<string, float> floats = new Dictionary<string, float>();
-
-		[DataMember]
-		private Dictionary<string, bool> bools = new Dictionary<string, bool>();
 
 		#endregion
 
@@ -26,12 +23,6 @@ namespace elbeRo.Statemachine
 			return this.floats != null && this.floats.TryGetValue(name ?? string.Empty, out value);
 		}
 
-		internal bool TryGetBool(string name, out bool value)
-		{
-			value = false;
-			return this.bools != null && this.bools.TryGetValue(name ?? string.Empty, out value);
-		}
-
 		internal void SetFloat(string name, float value)
 		{
 			// The DataContract serializer runs no constructor or initializer, so a loaded store may lack a dictionary.
@@ -41,16 +32,6 @@ namespace elbeRo.Statemachine
 			}
 
 			this.floats[name ?? string.Empty] = value;
-		}
-
-		internal void SetBool(string name, bool value)
-		{
-			if (this.bools == null)
-			{
-				this.bools = new Dictionary<string, bool>();
-			}
-
-			this.bools[name ?? string.Empty] = value;
 		}
 
 		#endregion

@@ -5,16 +5,13 @@ namespace elbeRo.Statemachine
 	using elbeRo.Graphs;
 	using UnityEngine;
 
-	/// <summary>A statemachine: a node holding other nodes (states and nested statemachines). Entering it enters its default node; its own transitions apply to every state inside it.</summary>
+	/// <summary>A statemachine: a node holding other nodes (states and nested statemachines). Entering it enters its first node; its own transitions apply to every state inside it.</summary>
 	public class SerializedStatemachine : SerializedNode
 	{
 		#region Fields
 
 		[SerializeField]
 		protected List<SerializedNode> nodes = new List<SerializedNode>();
-
-		[SerializeField]
-		private string defaultNode;
 
 		#endregion
 
@@ -34,30 +31,7 @@ namespace elbeRo.Statemachine
 
 		internal SerializedNode DefaultNode
 		{
-			get
-			{
-				SerializedNode first = null;
-				for (int i = 0; i < this.nodes.Count; i++)
-				{
-					SerializedNode node = this.nodes[i];
-					if (node == null)
-					{
-						continue;
-					}
-
-					if (first == null)
-					{
-						first = node;
-					}
-
-					if (!string.IsNullOrEmpty(this.defaultNode) && node.Guid == this.defaultNode)
-					{
-						return node;
-					}
-				}
-
-				return first;
-			}
+			get { return this.nodes.Count > 0 ? this.nodes[0] : null; }
 		}
 
 		#endregion
@@ -74,11 +48,6 @@ namespace elbeRo.Statemachine
 				for (int i = 0; i < list.Count; i++)
 				{
 					SerializedNode node = list[i];
-					if (node == null)
-					{
-						continue;
-					}
-
 					if (node.GuidHash == hash)
 					{
 						return node;

@@ -54,7 +54,7 @@ namespace elbeRo.Statemachine
 		{
 			for (int i = 0; i < this.conditions.Count; i++)
 			{
-				if (this.conditions[i] != null && !this.conditions[i].Validate())
+				if (!this.conditions[i].Validate())
 				{
 					return false;
 				}

@@ -1,12 +1,11 @@
 // Stand-in for the maker's framework (elbeRo.Statemachine): StatemachineController, the asset holding a statemachine graph.
 //
 // DATA SHAPE (JSON asset, format in stubs/UnityEngine/Resources.cs). A controller fills "statemachine" (the root, a
-// sub-asset) and "parameters" (plain objects: name, type Trigger|Float|Bool|Object, floatValue, boolValue, objectValue).
-// A statemachine fills "uniqueName", "nodes" (sub-assets: states and nested statemachines) and "defaultNode" (a node's
-// id; empty = the first node). Every node fills "uniqueName" (unique in the controller), optionally "guid" (its id and
-// hash source; the unique name when empty) and "transitions" (sub-assets: "target" = the id of any node of the
-// controller, "conditions" = sub-assets, all must hold). A state fills "actions" (sub-assets). A GameObjectParameter
-// field fills "parameter" (an object parameter's name) or "constant" (a GameObject).
+// sub-asset) and "parameters" (plain objects: name, type Trigger|Float|Object, floatValue). A statemachine fills
+// "uniqueName" and "nodes" (sub-assets: states and nested statemachines; the first is entered). Every node fills
+// "uniqueName" (unique in the controller), optionally "guid" (its id and hash source; the unique name when empty) and
+// "transitions" (sub-assets: "target" = the id of any node of the controller, "conditions" = sub-assets, all must hold). A state fills "actions" (sub-assets).
+// A GameObjectParameter field fills "parameter" (an object parameter's name) or "constant" (a GameObject).
 //
 //   {
 //     "$type": "PetHotel.GameLogic.World.Buildings.BuildingSettings",
@@ -185,11 +184,6 @@ namespace elbeRo.Statemachine
 			this.linked = true;
 			this.predecessors = new Dictionary<SerializedNode, List<SerializedNode>>();
 			this.ResetParameters();
-			if (this.statemachine == null)
-			{
-				Debug.LogError("Statemachine controller " + this.name + " has no statemachine");
-				return;
-			}
 
 			// First pass: parents and ids of every node.
 			Dictionary<string, SerializedNode> byGuid = new Dictionary<string, SerializedNode>();
@@ -201,25 +195,11 @@ namespace elbeRo.Statemachine
 			while (open.Count > 0)
 			{
 				SerializedStatemachine machine = open.Dequeue();
-				for (int i = 0; i < machine.Nodes.Count; i++)
+				foreach (SerializedNode node in machine.Nodes)
 				{
-					SerializedNode node = machine.Nodes[i];
-					if (node == null)
-					{
-						continue;
-					}
-
 					node.Parent = machine;
 					all.Add(node);
-					if (byGuid.ContainsKey(node.Guid))
-					{
-						Debug.LogError("Statemachine " + this.name + ": two nodes have the id " + node.Guid);
-					}
-					else
-					{
-						byGuid.Add(node.Guid, node);
-					}
-
+					byGuid[node.Guid] = node;
 					SerializedStatemachine child = node as SerializedStatemachine;
 					if (child != null)
 					{
@@ -230,43 +210,28 @@ namespace elbeRo.Statemachine
 			}
 
 			// Second pass: transitions, conditions and actions.
-			for (int n = 0; n < all.Count; n++)
+			foreach (SerializedNode node in all)
 			{
-				SerializedNode node = all[n];
-				SerializedStatemachine parent = node.Parent;
-				if (parent != null && parent.DefaultNode == node)
+				if (node.Parent.DefaultNode == node)
 				{
-					this.AddPredecessor(node, parent);
+					this.AddPredecessor(node, node.Parent);
 				}
 
 				SerializedState state = node as SerializedState;
 				if (state != null)
 				{
-					for (int i = 0; i < state.Actions.Count; i++)
+					foreach (SerializedAction action in state.Actions)
 					{
-						SerializedAction action = state.Actions[i];
-						if (action == null)
-						{
-							continue;
-						}
-
 						action.Parent = state;
-						this.CheckType(action, state.ActionTypes, state.UniqueName);
-						this.BindParameterFields(action, state.UniqueName);
+						this.BindParameterFields(action);
 					}
 				}
 
-				for (int t = 0; t < node.Transitions.Count; t++)
+				foreach (SerializedTransition transition in node.Transitions)
 				{
-					SerializedTransition transition = node.Transitions[t];
-					if (transition == null)
-					{
-						continue;
-					}
-
 					transition.Source = node;
 					SerializedNode target;
-					if (transition.TargetGuid != null && byGuid.TryGetValue(transition.TargetGuid, out target))
+					if (byGuid.TryGetValue(transition.TargetGuid, out target))
 					{
 						transition.Target = target;
 						this.AddPredecessor(target, node);
@@ -276,17 +241,10 @@ namespace elbeRo.Statemachine
 						Debug.LogError("Statemachine " + this.name + ": transition from " + node.UniqueName + " leads to unknown node " + transition.TargetGuid);
 					}
 
-					for (int c = 0; c < transition.Conditions.Count; c++)
+					foreach (SerializedCondition condition in transition.Conditions)
 					{
-						SerializedCondition condition = transition.Conditions[c];
-						if (condition == null)
-						{
-							continue;
-						}
-
 						condition.Parent = transition;
-						this.CheckType(condition, transition.ConditionTypes, node.UniqueName);
-						this.BindParameterFields(condition, node.UniqueName);
+						this.BindParameterFields(condition);
 					}
 				}
 			}
@@ -301,43 +259,17 @@ namespace elbeRo.Statemachine
 				this.predecessors.Add(node, list);
 			}
 
-			if (!list.Contains(from))
-			{
-				list.Add(from);
-			}
+			list.Add(from);
 		}
 
-		private void CheckType(object item, Type[] accepted, string where)
-		{
-			for (int i = 0; i < accepted.Length; i++)
-			{
-				if (accepted[i].IsInstanceOfType(item))
-				{
-					return;
-				}
-			}
-
-			Debug.LogError("Statemachine " + this.name + ": " + item.GetType().Name + " at " + where + " is not accepted there");
-		}
-
-		private void BindParameterFields(object item, string where)
+		private void BindParameterFields(object item)
 		{
 			foreach (FieldInfo field in SerializedFields.Of(item.GetType()))
 			{
-				if (field.FieldType != typeof(GameObjectParameter))
+				if (field.FieldType == typeof(GameObjectParameter))
 				{
-					continue;
+					((GameObjectParameter)field.GetValue(item)).Bind(this);
 				}
-
-				GameObjectParameter parameter = (GameObjectParameter)field.GetValue(item);
-				if (parameter == null)
-				{
-					parameter = new GameObjectParameter();
-					field.SetValue(item, parameter);
-				}
-
-				ParameterAttribute attribute = field.GetCustomAttribute<ParameterAttribute>();
-				parameter.Bind(this, attribute != null && attribute.Optional, item.GetType().Name + " at " + where);
 			}
 		}
 

@@ -4,7 +4,7 @@ namespace elbeRo.Statemachine
 	using System;
 	using UnityEngine;
 
-	/// <summary>A named parameter of a <see cref="StatemachineController"/>: its kind and default value are serialized, its current value lives while the game runs; float and bool values are written through to the bound <see cref="ParameterStore"/>.</summary>
+	/// <summary>A named parameter of a <see cref="StatemachineController"/>: its kind and default value are serialized, its current value lives while the game runs; float values are written through to the bound <see cref="ParameterStore"/>.</summary>
 	[Serializable]
 	public class StatemachineParameter
 	{
@@ -18,12 +18,6 @@ namespace elbeRo.Statemachine
 
 		[SerializeField]
 		private float floatValue;
-
-		[SerializeField]
-		private bool boolValue;
-
-		[SerializeField]
-		private UnityEngine.Object objectValue;
 
 		[NonSerialized]
 		private object current;
@@ -55,7 +49,6 @@ namespace elbeRo.Statemachine
 					case StatemachineParameterType.Float:
 						this.current = value == null ? 0f : Convert.ToSingle(value);
 						break;
-					case StatemachineParameterType.Bool:
 					case StatemachineParameterType.Trigger:
 						this.current = value != null && Convert.ToBoolean(value);
 						break;
@@ -76,13 +69,10 @@ namespace elbeRo.Statemachine
 				{
 					case StatemachineParameterType.Float:
 						return this.current is float number ? number : 0f;
-					case StatemachineParameterType.Bool:
 					case StatemachineParameterType.Trigger:
 						return this.current is bool flag && flag ? 1f : 0f;
 					default:
-						UnityEngine.Object unityObject = this.current as UnityEngine.Object;
-						bool isSet = unityObject is null ? this.current != null : (bool)unityObject;
-						return isSet ? 1f : 0f;
+						return 0f;
 				}
 			}
 		}
@@ -107,14 +97,11 @@ namespace elbeRo.Statemachine
 				case StatemachineParameterType.Float:
 					this.current = this.floatValue;
 					break;
-				case StatemachineParameterType.Bool:
-					this.current = this.boolValue;
-					break;
 				case StatemachineParameterType.Trigger:
 					this.current = false;
 					break;
 				default:
-					this.current = this.objectValue;
+					this.current = null;
 					break;
 			}
 		}
@@ -130,10 +117,6 @@ namespace elbeRo.Statemachine
 			if (this.type == StatemachineParameterType.Float && this.store.TryGetFloat(this.name, out float number))
 			{
 				this.current = number;
-			}
-			else if (this.type == StatemachineParameterType.Bool && this.store.TryGetBool(this.name, out bool flag))
-			{
-				this.current = flag;
 			}
 			else
 			{
@@ -151,10 +134,6 @@ namespace elbeRo.Statemachine
 			if (this.type == StatemachineParameterType.Float)
 			{
 				this.store.SetFloat(this.name, this.current is float number ? number : 0f);
-			}
-			else if (this.type == StatemachineParameterType.Bool)
-			{
-				this.store.SetBool(this.name, this.current is bool flag && flag);
 			}
 		}
 

@@ -8,8 +8,6 @@ namespace elbeRo.Statemachine
 
 		Float,
 
-		Bool,
-
 		Object,
 	}
 }

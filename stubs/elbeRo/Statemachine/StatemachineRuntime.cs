@@ -5,7 +5,7 @@ namespace elbeRo.Statemachine
 	using elbeRo.Graphs;
 	using UnityEngine;
 
-	/// <summary>Runs the graph of a <see cref="StatemachineController"/>. The owner calls <see cref="Start"/> once and <see cref="Update"/> every frame. Each Update advances the time in the current state, takes the first transition that holds (those of the current state first, then those of each enclosing statemachine outwards), clears the triggers and enters the target's state (a statemachine is entered through its default node).</summary>
+	/// <summary>Runs the graph of a <see cref="StatemachineController"/>. The owner calls <see cref="Start"/> once and <see cref="Update"/> every frame. Each Update advances the time in the current state, takes the first transition that holds (those of the current state first, then those of each enclosing statemachine outwards), clears the triggers and enters the target's state (a statemachine is entered through its first node).</summary>
 	public class StatemachineRuntime : IDisposable
 	{
 		#region Fields
@@ -62,14 +62,7 @@ namespace elbeRo.Statemachine
 
 		public virtual void Start()
 		{
-			SerializedState state = EntryOf(this.Statemachine);
-			if (state == null)
-			{
-				Debug.LogWarning("Statemachine " + this.Controller.name + " has no state to start in");
-				return;
-			}
-
-			this.SetState(state);
+			this.SetState(EntryOf(this.Statemachine));
 		}
 
 		public virtual void SetState(IState state)
@@ -92,10 +85,7 @@ namespace elbeRo.Statemachine
 			{
 				for (int i = 0; i < serialized.Actions.Count; i++)
 				{
-					if (serialized.Actions[i] != null)
-					{
-						serialized.Actions[i].OnStateEnter();
-					}
+					serialized.Actions[i].OnStateEnter();
 				}
 			}
 
@@ -120,7 +110,7 @@ namespace elbeRo.Statemachine
 				for (int i = 0; i < node.Transitions.Count; i++)
 				{
 					SerializedTransition transition = node.Transitions[i];
-					if (transition != null && transition.Target != null && transition.Validate())
+					if (transition.Target != null && transition.Validate())
 					{
 						taken = transition;
 						break;
@@ -134,15 +124,7 @@ namespace elbeRo.Statemachine
 			this.Controller.ResetTriggers();
 			if (taken != null)
 			{
-				SerializedState state = EntryOf(taken.Target);
-				if (state != null)
-				{
-					this.SetState(state);
-				}
-				else
-				{
-					Debug.LogWarning("Statemachine " + this.Controller.name + ": " + taken.Target.UniqueName + " has no state to enter");
-				}
+				this.SetState(EntryOf(taken.Target));
 			}
 		}
 

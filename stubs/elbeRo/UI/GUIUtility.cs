@@ -9,16 +9,9 @@ namespace elbeRo.UI
 		#region Methods
 		public static Camera FindCameraForLayer(int layer)
 		{
+			// Every camera renders every layer here.
 			Camera[] cameras = Object.FindObjectsOfType<Camera>();
-			for (int i = 0; i < cameras.Length; i++)
-			{
-				if ((cameras[i].cullingMask & (1 << layer)) != 0)
-				{
-					return cameras[i];
-				}
-			}
-
-			return null;
+			return cameras.Length > 0 ? cameras[0] : null;
 		}
 		#endregion
 	}

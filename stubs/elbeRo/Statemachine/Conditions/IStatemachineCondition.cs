@@ -4,6 +4,5 @@ namespace elbeRo.Statemachine.Conditions
 	/// <summary>A condition of a transition.</summary>
 	public interface IStatemachineCondition
 	{
-		bool Validate();
 	}
 }

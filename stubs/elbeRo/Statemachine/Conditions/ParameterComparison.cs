@@ -4,16 +4,6 @@ namespace elbeRo.Statemachine.Conditions
 	/// <summary>A comparison of a parameter with a value.</summary>
 	public enum ParameterComparison
 	{
-		Equal,
-
-		NotEqual,
-
-		Greater,
-
 		GreaterOrEqual,
-
-		Less,
-
-		LessOrEqual,
 	}
 }

@@ -12,11 +12,7 @@ namespace elbeRo.Statemachine.Conditions
 
 		internal StatemachineController Controller
 		{
-			get
-			{
-				SerializedStatemachine statemachine = this.Parent != null ? this.Parent.ParentStatemachine : null;
-				return statemachine != null ? statemachine.Controller : null;
-			}
+			get { return this.Parent.ParentStatemachine.Controller; }
 		}
 
 		#endregion

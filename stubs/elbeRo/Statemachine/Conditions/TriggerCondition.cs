@@ -17,9 +17,8 @@ namespace elbeRo.Statemachine.Conditions
 
 		public override bool Validate()
 		{
-			StatemachineController controller = this.Controller;
-			StatemachineParameter trigger = controller != null ? controller.FindParameter(this.parameter) : null;
-			return trigger != null && trigger.Type == StatemachineParameterType.Trigger && trigger.NumericValue != 0;
+			StatemachineParameter trigger = this.Controller.FindParameter(this.parameter);
+			return trigger != null && trigger.NumericValue != 0;
 		}
 
 		#endregion

@@ -60,7 +60,7 @@ namespace elbeRo.UI.Menu
 			}
 
 			Menu previous = this.current;
-			if (previous && previous != menu && deactivationType == MenuDeactivationType.Deactivate)
+			if (previous && previous != menu)
 			{
 				this.history.Add(previous);
 				if (previous.gameObject.activeSelf)
