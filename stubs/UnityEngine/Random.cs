@@ -32,12 +32,8 @@ namespace UnityEngine
 
 		public static int Range(int min, int max)
 		{
-			if (min == max)
-			{
-				return min;
-			}
-
-			return min < max ? (int)(min + (long)(generator.NextDouble() * ((long)max - min))) : (int)(max + 1 + (long)(generator.NextDouble() * ((long)min - max)));
+			// With min > max the truncation gives (max, min], as Unity does.
+			return (int)(min + (long)(generator.NextDouble() * ((long)max - min)));
 		}
 
 		public static float Range(float min, float max)

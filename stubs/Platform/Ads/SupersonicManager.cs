@@ -58,14 +58,11 @@ namespace PetHotel.Platform.Ads
 
 		public IEnumerator PreloadAndShowInterstitial(string placement, Action<bool> callback, float maxWait)
 		{
-			if(!this.InterstitialAvailable && !this.IsPreloadingInterstitial)
-			{
-				this.PreloadInterstitial();
-			}
+			this.PreloadInterstitial();
 
 			float waited = 0f;
 
-			while(!this.InterstitialAvailable && waited < maxWait)
+			while(waited < maxWait)
 			{
 				yield return null;
 				waited += Time.deltaTime;

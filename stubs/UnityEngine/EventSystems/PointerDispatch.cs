@@ -13,7 +13,7 @@ namespace UnityEngine.EventSystems
 		{
 			PointerEventData data = Press(target);
 			Release(data, target);
-			Hover(data, null);
+			data.pointerEnter = null;
 		}
 
 		internal static void Drag(GameObject item, GameObject target, float hold)
@@ -26,7 +26,6 @@ namespace UnityEngine.EventSystems
 				data.dragging = true;
 				if (data.pointerPress != data.pointerDrag)
 				{
-					Execute<IPointerUpHandler>(data.pointerPress, h => h.OnPointerUp(data));
 					data.eligibleForClick = false;
 					data.pointerPress = null;
 				}
@@ -40,7 +39,7 @@ namespace UnityEngine.EventSystems
 
 			EngineHost.Run(hold);
 			Release(data, target);
-			Hover(data, null);
+			data.pointerEnter = null;
 		}
 
 		#endregion
@@ -58,13 +57,12 @@ namespace UnityEngine.EventSystems
 
 			MoveOver(data, target);
 			data.eligibleForClick = true;
-			data.pointerPress = ExecuteHierarchy<IPointerDownHandler>(target, h => h.OnPointerDown(data)) ?? GetHandler<IPointerClickHandler>(target);
+			data.pointerPress = GetHandler<IPointerClickHandler>(target);
 			return data;
 		}
 
 		private static void Release(PointerEventData data, GameObject over)
 		{
-			Execute<IPointerUpHandler>(data.pointerPress, h => h.OnPointerUp(data));
 			GameObject clickHandler = GetHandler<IPointerClickHandler>(over);
 			if (data.pointerPress != null && data.pointerPress == clickHandler && data.eligibleForClick)
 			{
@@ -72,7 +70,7 @@ namespace UnityEngine.EventSystems
 			}
 			else if (data.pointerDrag != null && data.dragging)
 			{
-				ExecuteHierarchy<IDropHandler>(over, h => h.OnDrop(data));
+				Execute<IDropHandler>(GetHandler<IDropHandler>(over), h => h.OnDrop(data));
 			}
 
 			data.eligibleForClick = false;
@@ -92,57 +90,15 @@ namespace UnityEngine.EventSystems
 			data.position = new Vector2(p.x, p.y);
 			Input.mousePosition = new Vector3(p.x, p.y, 0f);
 			data.pointerCurrentRaycast = new RaycastResult { gameObject = target };
-			Hover(data, target);
+			data.pointerEnter = target;
 		}
 
-		private static void Hover(PointerEventData data, GameObject newEnter)
+		private static void Execute<T>(GameObject go, Action<T> call) where T : class, IEventSystemHandler
 		{
-			HashSet<GameObject> newChain = new HashSet<GameObject>();
-			for (Transform t = newEnter ? newEnter.transform : null; t != null; t = t.parent)
+			if (go)
 			{
-				newChain.Add(t.gameObject);
+				Handlers<T>(go).ForEach(call);
 			}
-
-			GameObject common = null;
-			for (Transform t = data.pointerEnter ? data.pointerEnter.transform : null; t != null; t = t.parent)
-			{
-				if (newChain.Contains(t.gameObject))
-				{
-					common = t.gameObject;
-					break;
-				}
-
-				Execute<IPointerExitHandler>(t.gameObject, h => h.OnPointerExit(data));
-			}
-
-			data.pointerEnter = newEnter;
-			for (Transform t = newEnter ? newEnter.transform : null; t != null && t.gameObject != common; t = t.parent)
-			{
-				Execute<IPointerEnterHandler>(t.gameObject, h => h.OnPointerEnter(data));
-			}
-		}
-
-		private static bool Execute<T>(GameObject go, Action<T> call) where T : class, IEventSystemHandler
-		{
-			if (!go)
-			{
-				return false;
-			}
-
-			List<T> handlers = Handlers<T>(go);
-			foreach (T handler in handlers)
-			{
-				call(handler);
-			}
-
-			return handlers.Count > 0;
-		}
-
-		private static GameObject ExecuteHierarchy<T>(GameObject go, Action<T> call) where T : class, IEventSystemHandler
-		{
-			GameObject handler = GetHandler<T>(go);
-			Execute(handler, call);
-			return handler;
 		}
 
 		private static GameObject GetHandler<T>(GameObject go) where T : class, IEventSystemHandler
