@@ -41,7 +41,7 @@ namespace UnityEngine
 
 		public Vector3 position
 		{
-			get { return this.parentTransform == null ? this.localPosition : this.parentTransform.localToWorldMatrix.MultiplyPoint3x4(this.localPosition); }
+			get { return this.parentTransform == null ? this.localPosition : this.parentTransform.TransformPoint(this.localPosition); }
 			set { this.localPosition = this.parentTransform == null ? value : this.parentTransform.InverseTransformPoint(value); }
 		}
 
@@ -71,8 +71,17 @@ namespace UnityEngine
 		{
 			get
 			{
-				Matrix4x4 local = Matrix4x4.TRS(this.localPosition, this.rotationLocal, this.scaleLocal);
-				return this.parentTransform == null ? local : this.parentTransform.localToWorldMatrix * local;
+				Vector3 o = this.TransformPoint(Vector3.zero);
+				Vector3 x = this.TransformPoint(new Vector3(1f, 0f, 0f)) - o;
+				Vector3 y = this.TransformPoint(new Vector3(0f, 1f, 0f)) - o;
+				Vector3 z = this.TransformPoint(Vector3.forward) - o;
+				return new Matrix4x4
+				{
+					m00 = x.x, m01 = y.x, m02 = z.x, m03 = o.x,
+					m10 = x.y, m11 = y.y, m12 = z.y, m13 = o.y,
+					m20 = x.z, m21 = y.z, m22 = z.z, m23 = o.z,
+					m33 = 1f,
+				};
 			}
 		}
 
@@ -121,7 +130,8 @@ namespace UnityEngine
 
 		public Vector3 TransformPoint(Vector3 position)
 		{
-			return this.localToWorldMatrix.MultiplyPoint3x4(position);
+			Vector3 p = this.localPosition + (this.rotationLocal * Vector3.Scale(this.scaleLocal, position));
+			return this.parentTransform == null ? p : this.parentTransform.TransformPoint(p);
 		}
 
 		public Transform GetChild(int index)

@@ -87,7 +87,6 @@ namespace UnityEngine.EventSystems
 		private static void MoveOver(PointerEventData data, GameObject target)
 		{
 			Vector3 p = target.transform.position;
-			data.position = new Vector2(p.x, p.y);
 			Input.mousePosition = new Vector3(p.x, p.y, 0f);
 			data.pointerCurrentRaycast = new RaycastResult { gameObject = target };
 			data.pointerEnter = target;

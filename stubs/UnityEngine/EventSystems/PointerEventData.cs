@@ -20,8 +20,6 @@ namespace UnityEngine.EventSystems
 
 		public int pointerId { get; set; }
 
-		public Vector2 position { get; set; }
-
 		public RaycastResult pointerCurrentRaycast { get; set; }
 
 		public GameObject pointerEnter { get; set; }
