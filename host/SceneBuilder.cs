@@ -339,6 +339,12 @@ namespace PetHotel.Host
 					satisfaction.AddComponent<CanvasGroup>();
 					satisfaction.SetActive(false);
 					break;
+				case UIHUDMenu _:
+					// The spin timer's text sits in its clock, which shows only while the spin is not due.
+					GameObject clock = SceneObjects.Create("clock", t, true);
+					SceneObjects.Set(component, "clock", clock);
+					SceneObjects.Add(component, "dailySpinTimerText", clock.transform);
+					break;
 				case UIMinigameEnclosure _:
 					DragItem(component, "foodDragDrop", DragTargetType.Food, t);
 					DragItem(component, "waterDragDrop", DragTargetType.Water, t);
