@@ -119,21 +119,6 @@ namespace UnityEngine
 			}
 		}
 
-		internal override void DestroyNow()
-		{
-			if (this is Transform)
-			{
-				Debug.LogError("Can't destroy Transform component of '" + this.name + "'.");
-				return;
-			}
-
-			this.destroyed = true;
-			this.SendDisable();
-			this.SendDestroy();
-			this.go.components.Remove(this);
-			Scene.Components.Remove(this);
-		}
-
 		#endregion
 	}
 }

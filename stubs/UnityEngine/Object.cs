@@ -79,14 +79,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static void DestroyImmediate(Object obj)
-		{
-			if (obj)
-			{
-				obj.DestroyNow();
-			}
-		}
-
 		public static T FindObjectOfType<T>(bool includeInactive) where T : Object
 		{
 			foreach (Object o in Scene.AllObjects(includeInactive))

@@ -60,7 +60,10 @@ namespace UnityEngine
 				pendingDestroy.Clear();
 				foreach (Object o in batch)
 				{
-					Object.DestroyImmediate(o);
+					if (o)
+					{
+						o.DestroyNow();
+					}
 				}
 			}
 		}

@@ -6,12 +6,6 @@ namespace UnityEngine
 	/// <summary>A data asset outside the scene.</summary>
 	public class ScriptableObject : Object
 	{
-		#region Fields
-
-		private bool enabledSent;
-
-		#endregion
-
 		#region Public methods
 
 		public static T CreateInstance<T>() where T : ScriptableObject
@@ -36,24 +30,7 @@ namespace UnityEngine
 		internal void SendCreated()
 		{
 			Messages.Send(this, "Awake");
-			if (!this.destroyed && !this.enabledSent)
-			{
-				this.enabledSent = true;
-				Messages.Send(this, "OnEnable");
-			}
-		}
-
-		internal override void DestroyNow()
-		{
-			this.destroyed = true;
-			if (this.enabledSent)
-			{
-				this.enabledSent = false;
-				Messages.Send(this, "OnDisable");
-			}
-
-			Messages.Send(this, "OnDestroy");
-			Scene.Assets.Remove(this);
+			Messages.Send(this, "OnEnable");
 		}
 
 		#endregion

@@ -100,15 +100,6 @@ namespace UnityEngine
 
 		public void SetParent(Transform newParent, bool worldPositionStays)
 		{
-			for (Transform t = newParent; t != null; t = t.parentTransform)
-			{
-				if (t == this)
-				{
-					Debug.LogError("Setting the parent of '" + this.name + "' would create a cycle.");
-					return;
-				}
-			}
-
 			Vector3 worldPosition = this.position;
 			Quaternion worldRotation = this.rotation;
 			Vector3 worldScale = this.LossyScale;

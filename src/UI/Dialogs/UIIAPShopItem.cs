@@ -80,8 +80,6 @@ namespace PetHotel.UI.Dialogs
 		/// <param name="item">Item.</param>
 		public void UpdateData(IAPItemSettings item)
 		{
-			// A pooled row is reused without a new Awake: hook again what OnReturnedToPool took off.
-			this.Awake();
 			this.Item = item;
 
 			var isReady = IAPManager.Instance.IsConnected;

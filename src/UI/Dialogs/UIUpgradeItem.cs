@@ -100,8 +100,6 @@ namespace PetHotel.UI.Dialogs
 
         public void UpdateData(BuildingRecord buildingRecord, UpgradeState upgradeState)
         {
-            // A pooled row is reused without a new Awake: hook again what OnReturnedToPool took off.
-            this.Awake();
             this.UpgradeState = upgradeState;
             this.BuildingRecord = buildingRecord;
 

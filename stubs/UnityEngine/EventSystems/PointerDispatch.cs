@@ -48,7 +48,7 @@ namespace UnityEngine.EventSystems
 
 		private static PointerEventData Press(GameObject target)
 		{
-			PointerEventData data = new PointerEventData(EventSystem.current);
+			PointerEventData data = new PointerEventData();
 			StandaloneInputModule module = EventSystem.current ? EventSystem.current.currentInputModule as StandaloneInputModule : null;
 			if (module)
 			{

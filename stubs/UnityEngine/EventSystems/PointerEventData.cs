@@ -4,21 +4,7 @@ namespace UnityEngine.EventSystems
 	/// <summary>The state of a pointer, passed to the handlers.</summary>
 	public class PointerEventData
 	{
-		#region Constructors
-
-		public PointerEventData(EventSystem eventSystem)
-		{
-			this.eventSystem = eventSystem;
-			this.pointerId = -1;
-		}
-
-		#endregion
-
 		#region Properties
-
-		public EventSystem eventSystem { get; }
-
-		public int pointerId { get; set; }
 
 		public RaycastResult pointerCurrentRaycast { get; set; }
 

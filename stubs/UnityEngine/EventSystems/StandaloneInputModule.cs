@@ -1,14 +1,12 @@
 // Stand-in for the Unity engine: StandaloneInputModule (keeps the last pointer event EngineHost sent).
 namespace UnityEngine.EventSystems
 {
-	using System.Collections.Generic;
-
 	/// <summary>The mouse and touch input module. Here the host's pointer dispatch records its events in it.</summary>
 	public class StandaloneInputModule : BaseInputModule
 	{
 		#region Fields
 
-		private readonly Dictionary<int, PointerEventData> pointerData = new Dictionary<int, PointerEventData>();
+		private PointerEventData lastData;
 
 		#endregion
 
@@ -16,7 +14,7 @@ namespace UnityEngine.EventSystems
 
 		internal void SetLastPointerEventData(PointerEventData data)
 		{
-			this.pointerData[data.pointerId] = data;
+			this.lastData = data;
 		}
 
 		#endregion
@@ -25,9 +23,8 @@ namespace UnityEngine.EventSystems
 
 		protected PointerEventData GetLastPointerEventData(int id)
 		{
-			PointerEventData data;
-			this.pointerData.TryGetValue(id, out data);
-			return data;
+			// The host has one pointer, Unity's mouse (id -1).
+			return this.lastData;
 		}
 
 		#endregion

@@ -6,7 +6,6 @@ namespace UnityEngine
 	using System.Collections.Generic;
 	using System.IO;
 	using System.Reflection;
-	using System.Runtime.CompilerServices;
 	using System.Text.Json;
 
 	/// <summary>Reads asset files for <see cref="Resources"/> and keeps what it loaded: assets by file, blank art by type, prefabs by name. One instance reads one file.</summary>
@@ -99,15 +98,7 @@ namespace UnityEngine
 				asset = loader.Create(document.RootElement);
 				asset.name = Path.GetFileNameWithoutExtension(file);
 				assets[file] = asset;
-				try
-				{
-					loader.Fill(asset, document.RootElement);
-				}
-				catch
-				{
-					assets.Remove(file);
-					throw;
-				}
+				loader.Fill(asset, document.RootElement);
 
 				foreach (ScriptableObject sub in loader.subAssets)
 				{
@@ -218,9 +209,7 @@ namespace UnityEngine
 			object nested = current;
 			if (nested == null)
 			{
-				nested = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null || type.IsValueType
-					? Activator.CreateInstance(type, true)
-					: RuntimeHelpers.GetUninitializedObject(type);
+				nested = SerializedFields.NewInstance(type);
 				SerializedFields.ApplyDefaults(nested);
 			}
 

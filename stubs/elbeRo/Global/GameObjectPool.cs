@@ -32,7 +32,8 @@ public static class GameObjectPool
 	public static GameObject Instantiate(GameObject prefab, Transform parent = null, Vector3? position = null, Quaternion? rotation = null, Vector3? scale = null)
 	{
 		GameObject instance = TakeFree(prefab);
-		if (instance)
+		bool reused = instance;
+		if (reused)
 		{
 			instance.transform.SetParent(parent, false);
 		}
@@ -58,6 +59,12 @@ public static class GameObjectPool
 		}
 
 		instance.SetActive(true);
+		if (reused)
+		{
+			// A reused instance is awakened again (its components hook up what OnReturnedToPool took off).
+			instance.BroadcastMessage("Awake");
+		}
+
 		return instance;
 	}
 

@@ -9,11 +9,7 @@ namespace elbeRo.Rendering
 		#region Methods
 		public static void AutoChooseQualityLevel()
 		{
-			int count = QualitySettings.names.Length;
-			if (count > 0)
-			{
-				QualitySettings.SetQualityLevel(count - 1, true);
-			}
+			QualitySettings.SetQualityLevel(QualitySettings.names.Length - 1, true);
 		}
 		#endregion
 	}
