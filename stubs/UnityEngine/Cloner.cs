@@ -57,7 +57,6 @@ namespace UnityEngine
 			Transform from = source.transform;
 			GameObject clone = new GameObject(source.name, true, from is RectTransform);
 			clone.layer = source.layer;
-			clone.hideFlags = source.hideFlags;
 			if (!source.activeSelf)
 			{
 				clone.SetActive(false);
