@@ -24,13 +24,13 @@ public class GoTweenConfig
 
 	public GoTweenConfig floatProp(string propertyName, float endValue, bool isFrom)
 	{
-		this.Properties.Add(new FloatGoTweenProperty(propertyName, endValue));
+		this.Properties.Add(new NamedGoTweenProperty<float>(propertyName, endValue, (a, b, t) => a + ((b - a) * t)));
 		return this;
 	}
 
 	public GoTweenConfig colorProp(string propertyName, Color endValue)
 	{
-		this.Properties.Add(new ColorGoTweenProperty(propertyName, endValue));
+		this.Properties.Add(new NamedGoTweenProperty<Color>(propertyName, endValue, Color.Lerp));
 		return this;
 	}
 
