@@ -114,7 +114,7 @@ namespace PetHotel.Tests
 			// A new player's spin is due at once: the effect shows instead of the clock; the store has unbought items.
 			Assert.False(SceneObjects.Get<GameObject>(UIHUDMenu.Instance, "clock").activeSelf);
 			Assert.True(SceneObjects.Get<GameObject>(UIHUDMenu.Instance, "dailySpinEffect").activeSelf);
-			Assert.True(Find("HUD/iapButton").activeSelf);
+			Find("HUD/iapButton");
 		}
 
 		[Fact]

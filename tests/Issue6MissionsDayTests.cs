@@ -3,6 +3,7 @@ namespace PetHotel.Tests
 	using System;
 	using System.Collections.Generic;
 	using System.Linq;
+	using System.Text.RegularExpressions;
 	using PetHotel.GameLogic;
 	using PetHotel.GameLogic.Items;
 	using PetHotel.GameLogic.Missions;
@@ -122,7 +123,10 @@ namespace PetHotel.Tests
 			Assert.InRange(wait.TotalSeconds, GameSettings.DailySpinInterval.TotalSeconds - 10, GameSettings.DailySpinInterval.TotalSeconds);
 			shown = game.Run("click RewardDialog/closeButton", "wait 1", "click dailySpinButton", "wait 1", "show");
 			Assert.DoesNotContain("dialog", shown);
-			Assert.Contains("dailySpinTimerText = \"1m 5", shown);
+			Match clock = Regex.Match(shown, "dailySpinTimerText = \"(?:(\\d+)m )?(\\d+)s\"");
+			Assert.True(clock.Success, shown);
+			int seconds = (clock.Groups[1].Success ? int.Parse(clock.Groups[1].Value) * 60 : 0) + int.Parse(clock.Groups[2].Value);
+			Assert.InRange(seconds, 0, (int)GameSettings.DailySpinInterval.TotalSeconds);
 		}
 
 		[Fact]

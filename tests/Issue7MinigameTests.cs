@@ -141,11 +141,14 @@ namespace PetHotel.Tests
 			Assert.False(Field<UIMinigameShowerDragDropItem>(menu, "soapDragAndDrop").IsDraggable);
 		}
 
-		[Fact]
-		public void PettingOrATreatSparesTheNightsSatisfactionLoss()
+		[Theory]
+		[InlineData("petDragDrop")]
+		[InlineData("treatDragDrop")]
+		public void PettingOrATreatSparesTheNightsSatisfactionLoss(string tool)
 		{
 			Game game = Start();
-			game.Run("click Dogs/Enclosure1", "drag petDragDrop Enclosure1/Dog(Clone)#1", "key escape");
+			Stock(Pen(1).Settings.TreatItem);
+			game.Run("click Dogs/Enclosure1", "drag " + tool + " Enclosure1/Dog(Clone)#1", "key escape");
 			int petted = Pen(1).GetAnimal(0).Satisfaction, other = Pen(2).GetAnimal(0).Satisfaction;
 			foreach (EnclosureRecord pen in new[] { Pen(1), Pen(2) })
 			{

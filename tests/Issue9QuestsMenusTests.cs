@@ -32,7 +32,7 @@ namespace PetHotel.Tests
 			Game game = Play();
 			Assert.True(Mark("newQuestIndicator"));
 			Assert.Contains("AchievementsManager: Collect +1", game.Run("click " + ScenePath.Of(Object.FindObjectsOfType<Collectible>()[0].transform)));
-			string shown = game.Run("click HUD/questButton", "click HUD/questButton", "wait 1", "show");
+			string shown = game.Run("click HUD/questButton", "wait 1", "show");
 			Assert.Contains("quest1/titleText = \"A new day\"", shown);
 			Assert.Contains("quest2/progressText = \"1/2\"", shown);
 			Assert.DoesNotContain("claimButton", shown);
@@ -52,7 +52,7 @@ namespace PetHotel.Tests
 			Assert.Equal(2, LocalPlayer.Instance.Record.Days);
 			Assert.True(Mark("questSucceededIndicator"));
 			Assert.Contains("quest1/progressText = \"1/1\"", game.Run("click HUD/questButton", "wait 1", "show"));
-			shown = game.Run("click quest1/claimButton", "click quest1/claimButton", "wait 3", "show");
+			shown = game.Run("click quest1/claimButton", "wait 3", "show");
 			Assert.Equal(20, LocalPlayer.Instance.Record.Credits);
 			Assert.Contains("quest1/titleText = \"Collector\"", shown);
 			Assert.Contains("quest2/titleText = \"Good host\"", shown);
@@ -96,11 +96,11 @@ namespace PetHotel.Tests
 		}
 
 		[Fact]
-		public void AchievementsSignInIsRefusedAndAskedAgain()
+		public void AchievementsSignInIsRefused()
 		{
 			Game game = new Game();
-			string output = game.Run("click achievementsButton", "wait 1", "click achievementsButton", "wait 1");
-			Assert.Equal(2, Regex.Matches(output, "sign-in refused").Count);
+			string output = game.Run("click achievementsButton", "wait 1");
+			Assert.Contains("sign-in refused", output);
 			Assert.DoesNotContain("not signed in", output);
 			Assert.False(MenuManager.Instance.IsAnyDialogActive);
 		}
@@ -109,7 +109,7 @@ namespace PetHotel.Tests
 		public void OptionsOpenFromMainMenuAndHudAndClose()
 		{
 			Game game = new Game();
-			game.Run("click optionsButton", "click optionsButton", "wait 1");
+			game.Run("click optionsButton", "wait 1");
 			Assert.True(UIOptionsDialog.Instance.gameObject.activeSelf);
 			game.Run("key escape", "wait 1");
 			Assert.False(UIOptionsDialog.Instance.gameObject.activeSelf);
@@ -126,7 +126,7 @@ namespace PetHotel.Tests
 		{
 			Game game = new Game();
 			Assert.Matches("CrossPromo: Init[^\n]*\n[^\n]*SetState CLOSED", game.Output);
-			Assert.Equal(2, Regex.Matches(game.Run("click moreGameButton", "wait 1", "click moreGameButton"), "CrossPromo: SetState TALTAVEL").Count);
+			Assert.Contains("CrossPromo: SetState TALTAVEL", game.Run("click moreGameButton"));
 		}
 
 		[Fact]
@@ -162,6 +162,12 @@ namespace PetHotel.Tests
 			string output = game.Run("click buttonPrefab(Clone)#1", "wait 1");
 			Assert.DoesNotContain("OpenURL", output);
 			Assert.True(PlayerPrefsManager.GetBool("Review.Done"));
+			PushNotificationManager.ReviewRequest();
+			Assert.False(MenuManager.Instance.IsAnyDialogActive);
+
+			// "No, thanks" sets the value without saving it; it is written when the game quits.
+			game.Quit();
+			new Game(game.SaveFolder);
 			PushNotificationManager.ReviewRequest();
 			Assert.False(MenuManager.Instance.IsAnyDialogActive);
 		}

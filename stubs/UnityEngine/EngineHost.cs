@@ -20,6 +20,9 @@ namespace UnityEngine
 
 		public static event Action Resetting;
 
+		/// <summary>Raised by Quit after OnApplicationQuit, where the engine writes what it keeps on disk.</summary>
+		public static event Action Quitting;
+
 		#endregion
 
 		#region Properties
@@ -125,6 +128,8 @@ namespace UnityEngine
 					Messages.Send(c, "OnApplicationQuit");
 				}
 			}
+
+			Quitting?.Invoke();
 		}
 
 		#endregion

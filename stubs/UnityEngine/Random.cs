@@ -1,12 +1,12 @@
 // Stand-in for the Unity engine: Random (int ranges exclusive of max, float ranges inclusive).
 namespace UnityEngine
 {
-	/// <summary>Random numbers. Seeded with a fixed seed at start and on EngineHost.Reset, so runs repeat.</summary>
+	/// <summary>Random numbers. Seeded anew on each launch, as the engine does; EngineHost.Reset (the tests) seeds it with a fixed seed, so test runs repeat.</summary>
 	public static class Random
 	{
 		#region Fields
 
-		private static System.Random generator = new System.Random(0);
+		private static System.Random generator = new System.Random();
 
 		#endregion
 

@@ -10,7 +10,7 @@ using UnityEngine;
 
 namespace elbeRo
 {
-	/// <summary>Keeps key/value pairs in one file, <c>PlayerPrefs.xml</c> under Application.persistentDataPath (a DataContract-serialized Dictionary&lt;string, string&gt;). Objects are stored as their DataContract XML; bools as "True"/"False", or, with a secret, as a hash of key, value and secret, so an edited file cannot turn a value true. Changes reach the file on <see cref="Save"/>; the file is read on first use.</summary>
+	/// <summary>Keeps key/value pairs in one file, <c>PlayerPrefs.xml</c> under Application.persistentDataPath (a DataContract-serialized Dictionary&lt;string, string&gt;). Objects are stored as their DataContract XML; bools as "True"/"False", or, with a secret, as a hash of key, value and secret. Changes reach the file on <see cref="Save"/> and, as the engine's PlayerPrefs do, when the game quits (EngineHost.Quit); the file is read on first use.</summary>
 	public static class PlayerPrefsManager
 	{
 		#region Constants
@@ -25,6 +25,13 @@ namespace elbeRo
 		static PlayerPrefsManager()
 		{
 			EngineHost.Resetting += () => values = null;
+			EngineHost.Quitting += () =>
+			{
+				if (values != null)
+				{
+					Save();
+				}
+			};
 		}
 		#endregion
 

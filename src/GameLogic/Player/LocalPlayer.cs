@@ -9,6 +9,7 @@ using PetHotel.GameLogic.Agent;
 using PetHotel.GameLogic.Animals;
 using PetHotel.GameLogic.Items;
 using PetHotel.GameLogic.Minigames;
+using PetHotel.GameLogic.Minigames.Statemachine;
 using PetHotel.GameLogic.Missions;
 using PetHotel.GameLogic.Quests;
 using PetHotel.GameLogic.Quests.Goals;
