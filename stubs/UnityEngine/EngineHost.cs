@@ -116,6 +116,7 @@ namespace UnityEngine
 			Input.mousePosition = Vector3.zero;
 			Application.isEditor = false;
 			Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+			Random.Seed(0);
 			Resetting?.Invoke();
 		}
 

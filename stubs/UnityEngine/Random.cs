@@ -10,15 +10,6 @@ namespace UnityEngine
 
 		#endregion
 
-		#region Constructors
-
-		static Random()
-		{
-			EngineHost.Resetting += () => generator = new System.Random(0);
-		}
-
-		#endregion
-
 		#region Properties
 
 		public static float value
@@ -29,6 +20,12 @@ namespace UnityEngine
 		#endregion
 
 		#region Public methods
+
+		/// <summary>Called by EngineHost.Reset, which may come before this class is first used.</summary>
+		internal static void Seed(int seed)
+		{
+			generator = new System.Random(seed);
+		}
 
 		public static int Range(int min, int max)
 		{
