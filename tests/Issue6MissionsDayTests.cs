@@ -51,9 +51,11 @@ namespace PetHotel.Tests
 		}
 
 		[Theory]
-		[InlineData(false)]
-		[InlineData(true)]
-		public void DaysPassUntilTheDueMissionIsFinishedAndPaid(bool video)
+		[InlineData(false, true, false)]
+		[InlineData(true, true, false)]
+		[InlineData(false, false, false)]
+		[InlineData(false, true, true)]
+		public void DaysPassUntilTheDueMissionIsFinishedAndPaid(bool video, bool adManager, bool customDebriefing)
 		{
 			Game game = Start();
 			SupersonicManager.Instance.SimulateRewardedVideoWatched = video;
@@ -61,6 +63,15 @@ namespace PetHotel.Tests
 			LocalPlayer.Instance.Record.Missions.ForEachMission(missions.Add);
 			MissionRecord due = missions.OrderBy(m => m.Duration).First();
 			EnclosureRecord pen = due.Enclosure;
+
+			// The mission's own debriefings, the defaults reversed, in place of the default ones (its reward stays the default).
+			string[] debriefing = { "Mission.Debriefing.Excellent", "Mission.Debriefing.Good", "Mission.Debriefing.Okay", "Mission.Debriefing.Bad" };
+			if (customDebriefing)
+			{
+				SceneObjects.Set(due.Settings, "useDefaultDebriefing", false);
+				SceneObjects.Set(due.Settings, "debriefing", debriefing);
+			}
+
 			for (int day = 1; day <= due.Duration; day++)
 			{
 				CareAll();
@@ -73,10 +84,16 @@ namespace PetHotel.Tests
 				Assert.Equal(day + 1, LocalPlayer.LoadRecord().Days);
 			}
 
+			if (!adManager)
+			{
+				UnityEngine.Object.Destroy(SupersonicManager.Instance);
+			}
+
 			string shown = game.Run("wait 3", "show");
 			Assert.Contains("dialog MissionFinishDialog", shown);
 			Assert.Equal(video, shown.Contains("MissionFinishDialog/bonusButton"));
 			Assert.Contains(due.GetLocalizedDebriefing(), shown);
+			Assert.Equal(customDebriefing, due.Settings.GetDebriefingLocaId(due.AverageSatisfaction) == debriefing[due.AverageSatisfaction - 1]);
 			Assert.Contains("rewardCreditsText = \"" + due.GetReward() + "\"", shown);
 			Assert.Equal(due.AverageSatisfaction, Field<GameObject[]>(UIMissionFinishDialog.Instance, "satisfactionIcons").Count(s => s.activeSelf));
 

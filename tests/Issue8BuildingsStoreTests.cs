@@ -111,6 +111,16 @@ namespace PetHotel.Tests
 			}
 		}
 
+		[Fact]
+		public void UnlockDialogOffersNoStoreButtonForAPurchasedItem()
+		{
+			Game game = Play(new Game(), 0);
+			IAPItemDatabase.GetIAPItemBySku("pethotel.cathouse").IsPurchased = true;
+			string output = game.Run("click World/Cats", "wait 1", "show");
+			Assert.Contains("dialog UnlockBuildingDialog", output);
+			Assert.DoesNotContain("iapBuyButton", output);
+		}
+
 		[Theory]
 		[InlineData(120, true)]
 		[InlineData(99, false)]

@@ -182,9 +182,6 @@ namespace PetHotel.GameLogic.Missions
 			string debriefing = Localizer.Get(Settings.GetDebriefingLocaId(AverageSatisfaction));
 			debriefing = debriefing.Substitute("PETNAME", GetLocalizedAnimalNames());
 			debriefing = debriefing.Substitute("OWNERNAME", Localizer.Get(Owner.Name));
-			// Runs before the formatted substitution, so wherever it replaces the placeholder the
-			// next line finds nothing left to replace there.
-			debriefing = debriefing.Substitute("DURATION", duration);
 			debriefing = debriefing.Substitute("DURATION", duration + " " + (duration > 1
 				? Localizer.Get("Days")
 				: Localizer.Get("Day")));

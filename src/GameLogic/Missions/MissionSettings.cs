@@ -161,11 +161,11 @@ namespace PetHotel.GameLogic.Missions
 
 		public string GetDebriefingLocaId(int satisfaction)
 		{
-			// The debriefing choice follows the reward flag, not useDefaultDebriefing, so custom
-			// texts are only used with a custom reward.
-			return useDefaultReward
+			// Custom texts are used when the default debriefing is turned off; like the default
+			// texts they take the 1-based satisfaction.
+			return useDefaultDebriefing
 				? GameSettings.GetDebriefing(satisfaction)
-				: debriefing[Mathf.Min(satisfaction, debriefing.Length - 1)];
+				: debriefing[Mathf.Min(satisfaction - 1, debriefing.Length - 1)];
 		}
 
 		OwnerSettings GetOwnerBySetup(OwnerSetup setup)

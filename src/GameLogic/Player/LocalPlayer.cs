@@ -338,9 +338,10 @@ namespace PetHotel.GameLogic.Player
         /// </summary>
         public override void UnlockBuildings(AnimalType animalType)
         {
+            PlayerRecord lp = Record;
             if(IsInitialized == false)
             {
-                PlayerRecord lp = LoadRecord();
+                lp = LoadRecord();
 
                 lp.UnlockBuildings(animalType);
 
@@ -368,13 +369,13 @@ namespace PetHotel.GameLogic.Player
                         case AnimalType.Hamster:
                         case AnimalType.Rat:
                         case AnimalType.Chinchilla:
-                            if(Record)
+                            if(lp)
                             {
-                                AnimalType unlockedAnimalTypes = Record.UnlockedAnimalTypes;
+                                AnimalType unlockedAnimalTypes = lp.UnlockedAnimalTypes;
 
-                                // All three rodents must be in Record.UnlockedAnimalTypes. If
-                                // animalType names several rodents, this is tracked once per
-                                // matching rodent value.
+                                // All three rodents must be in the updated record's
+                                // UnlockedAnimalTypes. If animalType names several rodents, this
+                                // is tracked once per matching rodent value.
                                 if((unlockedAnimalTypes & AnimalType.Chinchilla) != 0 &&
                                       (unlockedAnimalTypes & AnimalType.Hamster) != 0 &&
                                     (unlockedAnimalTypes & AnimalType.Rat) != 0)

@@ -105,7 +105,7 @@ namespace PetHotel.UI.Dialogs
 
 		protected override void UpdateDataInternal()
 		{
-			this.bonusButton.SetActive(SupersonicManager.Instance.RewardedVideoAvailable);
+			this.bonusButton.SetActive(SupersonicManager.Instance && SupersonicManager.Instance.RewardedVideoAvailable);
 			debriefingTextLabel.text = this.currentMission.GetLocalizedDebriefing();
 
 			// Requires the mission to have at least one animal.

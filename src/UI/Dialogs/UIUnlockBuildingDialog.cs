@@ -130,7 +130,7 @@ namespace PetHotel.UI.Dialogs
             this.titleText.text = title;
 
             // Hidden again here, so the store button shows only when store data for the SKU was
-            // found, not just when connected.
+            // found, and still only for a connected store and an item not yet purchased.
             this.iapBuyButton.gameObject.SetActive(false);
             if (this.currentBuilding.Settings.IAPItem)
             {
@@ -147,7 +147,7 @@ namespace PetHotel.UI.Dialogs
                     this.titleText.text = title;
                     this.descriptionText.text = description;
                     this.hardCurrencyText.text = priceText;
-                    this.iapBuyButton.gameObject.SetActive(true);
+                    this.iapBuyButton.gameObject.SetActive(isConnected && !isPurchased);
                 }
             }
             

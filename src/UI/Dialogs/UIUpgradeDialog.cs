@@ -105,9 +105,9 @@ namespace PetHotel.UI.Dialogs
                     if (scorllTo)
                     {
                         var scrollRect = this.layoutGroup.GetComponentInParent<ScrollRect>();
-                        // Sibling index over child count, for example the 3rd of 5 rows gives 2 /
-                        // 5 = 0.4. It never reaches 1, even for the last row.
-                        var normalizedPosition = (float)scorllTo.GetSiblingIndex() / this.layoutGroup.transform.childCount;
+                        // Sibling index over the last index, for example the 3rd of 5 rows gives
+                        // 2 / 4 = 0.5, and the last row gives 1.
+                        var normalizedPosition = (float)scorllTo.GetSiblingIndex() / Mathf.Max(1, this.layoutGroup.transform.childCount - 1);
                         scrollRect.horizontalNormalizedPosition = normalizedPosition;
                     }
                 });

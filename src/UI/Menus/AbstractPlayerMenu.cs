@@ -186,6 +186,13 @@ namespace PetHotel.UI.Menus
             EventSystem.Instance.RemoveListener<QuestChangedEvent>(HandleQuestChangedEvent);
             EventSystem.Instance.RemoveListener<PlayerRecordEvent>(HandlePlayerRecordEvent);
             EventSystem.Instance.RemoveListener<PlayerInitializedEvent>(HandlePlayerInitializedEvent);
+
+            // A running count is stopped too; OnEnable shows the current total again.
+            if (countCreditsCoroutine != null)
+            {
+                countCreditsCoroutine.KillCoroutine();
+                countCreditsCoroutine = null;
+            }
         }
 
         /// <summary>

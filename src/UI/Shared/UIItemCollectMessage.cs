@@ -61,7 +61,7 @@ namespace PetHotel.UI.Shared
 			// to, both directions are zero and the path has no bend.
 			Vector3 perpMovDir = Vector3.Cross(movDir, Vector3.forward).normalized;
 
-			Vector3 center = from + movDir * 0.5f;
+			Vector3 center = (from + to) * 0.5f;
 
 			// The endpoints are repeated so the curve starts exactly at from and ends at to. The
 			// outer copies act only as control points.

@@ -38,7 +38,7 @@ namespace PetHotel.UI.Shared
 		{
 			GameObjectPool.Instantiate(this.effect, this.cachedTransform.parent, this.cachedTransform.position);
 
-			this.image.gameObject.SetActive(this.image);
+			this.image.gameObject.SetActive(sprite != null);
 			this.image.ApplySprite(sprite, true, false);
 			messageText.text = text;
 

@@ -158,9 +158,8 @@ namespace PetHotel.GameLogic.World.Buildings {
 
 		public void ShowHighlight(bool show) {
 			if (show) {
-				// Each call with true spawns a new highlight and keeps only the newest. Calling
-				// true twice in a row leaves the first one spawned.
-				if (this.highlightFX) {
+				// A call with true spawns a highlight unless one is already shown.
+				if (this.highlightFX && !this.highlightInstance) {
 					this.highlightInstance = GameObjectPool.Instantiate(this.highlightFX, this.cachedTransform,
 					                                                    this.cachedTransform.position +
 					                                                    this.highlightOffset);

@@ -57,7 +57,7 @@ namespace PetHotel.UI.Menus.MainMenu
 			AchievementsManager.OnAuthenticated += this.HandleAchievementsAuthenticationEvent;
 
 			// achievements
-			this.achievementsButtonIcon.ApplySprite(this.gameServicesIcon);
+			this.achievementsButtonIcon.ApplySprite(this.defaultAchievementsIcon);
 
 			// Covers a sign-in that finished before this menu subscribed to OnAuthenticated.
 			if (AchievementsManager.Instance.IsAuthenticated)
@@ -89,6 +89,11 @@ namespace PetHotel.UI.Menus.MainMenu
 		private void OnDisable()
 		{
 			Singleton<EventSystem>.Instance.RemoveListener<NetworkReachabilityEvent>(this.HandleNetworkReachabilityEvent);
+		}
+
+		private void OnDestroy()
+		{
+			AchievementsManager.OnAuthenticated -= this.HandleAchievementsAuthenticationEvent;
 		}
 
 		#region Update

@@ -266,7 +266,7 @@ namespace PetHotel.UI.Menus.MinigameEnclosure
 		private void HandleTowelBeginDraggingEvent(UGUIDragDropItem dragDropItem, UnityEngine.EventSystems.PointerEventData data)
 		{
 			this.UpdateScreenEffectPosition(this.towelEffect, data);
-			this.towelEffect.EnableEmission(false);
+			this.towelEffect.EnableEmission(true);
 			this.towelDryEffect.EnableEmission(false);
 		}
 
